@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Talrafen.Device_Classes;
+namespace Talrafen;
 
 public class D3XT_Bootloader : genericBootloader
 {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 
 using Talrafen.Device_Classes;
+namespace Talrafen;
 
 /// <summary>
 /// Register map and command sequences for the first-generation D3XT with up to 4 internal gauges

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO.Ports;
+namespace Talrafen;
 
 //
 // | Generic device detection, data transmission / acquisition, firmware updates etc.

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using Talrafen.Device_Classes;
 using System.Xml;
+namespace Talrafen;
 
 /**
 <summary>

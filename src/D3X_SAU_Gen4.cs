@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Talrafen;
 using Talrafen.Device_Classes;
+namespace Talrafen;
 
 /// <summary>
 /// Fourth generation acquisition unit. It inherits the Gen3 communication and replaces the capacity

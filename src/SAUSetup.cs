@@ -1,3 +1,4 @@
+namespace Talrafen;
 public class SAUSetup {
     public uint serialNumber;
     public uint modbusAddress;

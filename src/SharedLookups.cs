@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+namespace Talrafen;
 
 internal class SharedLookups
 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using System.Xml;
 using Talrafen.Device_Classes;
+namespace Talrafen;
 
 /// <summary>
 /// Drives a serial link to a device with two kinds of traffic. Modbus-style requests get

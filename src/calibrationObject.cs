@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Globalization;
+namespace Talrafen;
 
 /// <summary>
 /// Holds one tool's calibration state: the loaded data files, the models built from them or from

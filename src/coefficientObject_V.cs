@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
+namespace Talrafen;
 
 public class coefficientObject_V {
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+namespace Talrafen;
 
 public class datFileObject
 {

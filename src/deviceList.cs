@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrafen.Device_Classes;
+namespace Talrafen;
 
 /// <summary>
 /// Holds the connected gauges in insertion order. Indices returned by the search methods shift when

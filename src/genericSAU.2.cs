@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using Talrafen;
 using Talrafen.Device_Classes;
 #endregion
+namespace Talrafen;
 
 public partial class genericSAU
 {

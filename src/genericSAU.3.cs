@@ -6,6 +6,7 @@ using System.IO.Ports;
         
 using Talrafen.Device_Classes;
 using System.Windows.Forms;
+namespace Talrafen;
         
     public partial class genericSAU
     {

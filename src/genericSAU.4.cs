@@ -1,6 +1,7 @@
 using System;
 using Talrafen.Device_Classes;
 using System.IO;
+namespace Talrafen;
 
 public partial class genericSAU 
 {
@@ -225,7 +226,7 @@ public partial class genericSAU
                 setMessageBoxMessageText("The creation of file folder failed." +
                     Convert.ToChar(0x0D) + Convert.ToChar(0x0D) + "Ensure that the specified path exists and that " +
                     "proper user write permissions are granted for:" + Convert.ToChar(0x0D) + writeLocation,
-                    (uint)messageBoxSymbol.stopSign);
+                    (int)messageBoxSymbol.stopSign);
             }
         }
 
@@ -468,7 +469,7 @@ public partial class genericSAU
                 setMessageBoxMessageText("The creation of file folder failed." +
                     Convert.ToChar(0x0D) + Convert.ToChar(0x0D) + "Ensure that the specified path exists and that " +
                     "proper user write permissions are granted for:" + Convert.ToChar(0x0D) + writeLocation,
-                    (uint)messageBoxSymbol.stopSign);
+                    (int)messageBoxSymbol.stopSign);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+namespace Talrafen;
 
 public partial class genericSAU
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.IO;
 using Microsoft.Win32;
+namespace Talrafen;
 
 public partial class genericSAU
 {
@@ -360,24 +361,4 @@ public partial class genericSAU
         } // using(StreamWriter textFileOut = new StreamWriter(fileName))
     }
 
-    #region delegates
-    private delegate void EndDataLoggingCallBackEventHandler();
-
-    /// <summary>
-    ///   Message box.
-    /// </summary>
-    private delegate void MessageBoxShowCallBackEventHandler(string text, int messageType);
-
-    /// <summary>
-    ///   Message box which returns a response from user.
-    /// </summary>
-    private delegate bool MessageBoxShow_PromptResponseCallBackEventHandler(string text, int messageType);
-
-    private delegate void SerialPortMessageCallBackEventHandler(string text);
-
-    /// <summary>
-    ///   Updates the toolStripLabel that appears at the bottom of the screen.
-    /// </summary>
-    private delegate void UpdateToolStripCallBackEventHandler(string toolStripLabelText, int toolStripLabelColorIndex, int progressBarValue);
-    #endregion
 }

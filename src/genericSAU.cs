@@ -7,6 +7,7 @@ using System.Timers;
 using System.Globalization;
 
 #endregion
+namespace Talrafen;
 
 public partial class genericSAU
 {
@@ -387,15 +388,6 @@ public partial class genericSAU
     protected int communicationLatency; // milliseconds
     #endregion
 
-    #region Serial Port Listener Callback
-    /// <summary>
-    /// This event has the default private access. It could not be made more accessible while its
-    /// delegate type stays private, because C# rejects a member that is more accessible than its
-    /// type.
-    /// </summary>
-    event SerialPortMessageCallBackEventHandler SerialPortMessageCallBack;
-    private delegate void SerialPortMessageCallBackEventHandler();
-    #endregion
 
     #region SAU Utilities
     /// <summary>
@@ -417,23 +409,6 @@ public partial class genericSAU
     dataFileSettings myDataFileSettings;
 
 
-    event MessageBoxShowCallBackEventHandler MessageBoxShowCallBack;
-    private delegate void MessageBoxShowCallBackEventHandler(string message, string caption, MessageBoxButtons _messageBoxButtons, MessageBoxIcon _messageBoxIcon);
-
-    event MessageBoxShow_PromptResponseCallBackEventHandler MessageBoxShow_PromptResponseCallBack;
-    /// <summary>
-    /// Invoking a delegate with several subscribers returns only the last handler's DialogResult.
-    /// If it has no subscribers, the event is null and must be checked before it is invoked.
-    /// </summary>
-    private delegate DialogResult MessageBoxShow_PromptResponseCallBackEventHandler(string message, string caption);
-    #endregion
-
-    #region Tool UI Callbacks
-    event UpdateToolStripCallBackEventHandler UpdateToolStripCallBack;
-    private delegate void UpdateToolStripCallBackEventHandler(string textToDisplay);
-
-    event EndDataLoggingCallBackEventHandler EndDataLoggingCallBack;
-    private delegate void EndDataLoggingCallBackEventHandler();
     #endregion
 
     #region Maitenance

@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 
 using Talrafen.Device_Classes;
+namespace Talrafen;
 
 
 public partial class genericSAU

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+namespace Talrafen;
 
 public class genericSlaveDeviceNode
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
+namespace Talrafen;
 
 /// <summary>
 /// Holds one genericSlaveDeviceNode per device description file read by parseSlaveXML, in the order

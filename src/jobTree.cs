@@ -1,4 +1,5 @@
 using System;
+namespace Talrafen;
 
 /// <summary>
 /// Unbalanced binary search tree keyed by sequenceJobNumber. Sorted inserts give a depth equal to

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Globalization;
+namespace Talrafen;
 
 /// <summary>
 /// Holds a pressure and a temperature polynomial, each a 2-D polynomial in normalized raw pressure

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Resources;
+namespace Talrafen;
 
 /// <summary>
 /// Holds one vibration calibration, built from calibration data, a coefficient file, a stream or

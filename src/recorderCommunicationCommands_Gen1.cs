@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 using Talrafen.Device_Classes;
+namespace Talrafen;
 
 /// <summary>
 /// Builds recorder memory commands. Erase and read commands share one 14-byte layout and differ

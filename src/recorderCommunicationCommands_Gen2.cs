@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
+namespace Talrafen;
 
 //
 //

@@ -4,6 +4,7 @@ using System.IO.Ports;
 using System.Management;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+namespace Talrafen;
 
 
 /// <summary>

@@ -1,4 +1,5 @@
 using System;
+namespace Talrafen;
 
 /// <summary>
 /// Builds the command frames for the older serial protocol. Each frame is FF FF, the 0x37 start

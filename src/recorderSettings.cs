@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+namespace Talrafen;
 
 public class recorderSettings
 {

@@ -1,4 +1,5 @@
 using System;
+namespace Talrafen;
 
 /// <summary>
 /// MODULE: Handles communications protocol and function for boot loading the Mighty Recorder.  This handles the communication protocol between the software and the Raptor controller

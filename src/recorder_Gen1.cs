@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using System.Globalization;
 using System.Security;
 using Talrafen.Device_Classes;
+namespace Talrafen;
 
 /// <summary>
 /// Driver for the Gen1 recorder. Recording memory is a ring of blocks firstBlock..lastBlock

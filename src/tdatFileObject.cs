@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
+namespace Talrafen;
 using System.Drawing;  // for being able to declare variables as Color
 using System.Drawing.Imaging; // for the RotateFlip and Clone functions of bitmaps
 using System.Collections; // for using Arrays

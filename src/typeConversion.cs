@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+namespace Talrafen;
 
 /// <summary>
 /// This class houses all the Conversion type functions for the various tools

@@ -1,4 +1,5 @@
 using System;
+namespace Talrafen;
 
 /// <summary>
 /// Stateless set of unit conversions. Each method only scales or offsets its argument, with no

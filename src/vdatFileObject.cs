@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using System.Globalization;
+namespace Talrafen;
 
 /// <summary>
 /// The four lists are parallel: index j in each holds one reading. Every method that reorders or

@@ -8,9 +8,7 @@ using System.IO.Ports;
 using System.Timers;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using Talrafen.Functions;
 
-using Talrafen.DataHolders;
 using Talrafen.Device_Classes;
 
 namespace Talrafen

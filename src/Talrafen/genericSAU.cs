@@ -8,12 +8,10 @@ using System.Diagnostics;  //For Stopwatch
 using System.Management;
 using System.Security.Cryptography;
 
-using Talrafen.Communications;
+using Talrafen.Device_Classes;
 
 namespace Talrafen
 {
-    namespace Common
-    {
 
 
         public partial class genericSAU
@@ -478,7 +476,7 @@ namespace Talrafen
 
                              // The bootloader command builder sets packetLength as an out value,
                              // and the send below relies on it.
-                             byte[] messageBuffer = myModbusCommand.bootloader(this.modbusAddress, out this.packetLength); 
+                             byte[] messageBuffer = myModbusCommand.bootloader(this.modbusAddress, ref this.packetLength); 
 
                             // Only whether the send succeeded is reported. The reply content is
                             // not examined.
@@ -636,7 +634,7 @@ namespace Talrafen
 
                                     if (logSamplesToFile_SeparateFiles(rootLogDirectory, this.separatedRealRawFiles, this.myDataFileSettings) == false)
                                     {
-                                        if (x != null) { x(); }
+                                        if (EndDataLoggingCallBack != null) { EndDataLoggingCallBack(); }
 
                                         // Used here as cleanup: it stops the timer if one exists
                                         // and closes the port opened above.
@@ -727,7 +725,7 @@ namespace Talrafen
 
                                 if (logSamplesToFile_SingleFile(this.fileName_Real, this.fileName_Raw, this.myDataFileSettings) == false)
                                 {
-                                    if (x != null) { x(); }
+                                    if (EndDataLoggingCallBack != null) { EndDataLoggingCallBack(); }
 
                                     endDataLogging();
 
@@ -885,7 +883,7 @@ namespace Talrafen
                 readRegisterStartAddress = 4;
                 // Reads exactly one input register starting at address 4. Device ID and model are
                 // both packed into that single 16-bit register.
-                messageBuffer = myModbusCommand.readInputRegister(this.modbusAddress, readRegisterStartAddress, 1, out this.modbusCommandCode, out this.packetLength);
+                messageBuffer = myModbusCommand.readInputRegister(this.modbusAddress, readRegisterStartAddress, 1, ref this.modbusCommandCode, ref this.packetLength);
 
                 if (_sendData(comPortNumber, messageBuffer, "Read Device ID & Model - COMMAND: Read Input Register", this.responseWaitTime, 0, this.maxMessageRetries, channelOpen))
                 {
@@ -1261,5 +1259,4 @@ namespace Talrafen
 
 
 
-    }
 }

@@ -4,10 +4,7 @@ using System.IO;
 using System.Threading;
 using System.Xml;
 
-using Modbus.Device;
 using Talrafen.Device_Classes;
-using Talrafen.classes;
-using Talrafen.Sensor_Classes;
 
 namespace Talrafen
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using cms8SeriesLib;
 
 namespace Talrafen {
     public partial class genericSlaveImportForm : Form {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
 using System.Security.AccessControl;
-using cms8SeriesLib;
 
 namespace Talrafen {
     public partial class mainForm : Form {
@@ -15,7 +14,6 @@ namespace Talrafen {
         /// Delegate shapes for cross-thread calls: one returns a list of names, one returns
         /// nothing.
         /// </summary>
-        private delegate List<string> getFriendlyNameListDelegate();
         private delegate void setToolStripLabelColor();
         #endregion
     }

@@ -7,6 +7,7 @@ using System.Timers;
 using System.ComponentModel;
 using System.Runtime.Versioning;
 using System.Management;
+using Talrafen.Device_Classes;
 
 
 namespace Talrafen

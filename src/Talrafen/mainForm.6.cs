@@ -4,6 +4,7 @@ using System.Management;
 using System.Timers;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using Talrafen.Device_Classes;
 
 namespace Talrafen
 {

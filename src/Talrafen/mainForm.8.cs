@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Management;
 using System.Runtime.InteropServices;
+using Talrafen.Device_Classes;
 
 namespace Talrafen
 {

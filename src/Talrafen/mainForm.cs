@@ -13,7 +13,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
-using Talrafen.Language;
 
 #endregion
 

@@ -2252,7 +2252,7 @@ namespace Talrafen.Device_Classes
                 //
                 writer.WriteComment("File Version");
                 writer.WriteStartElement("FileVersion");
-                writer.WriteElementString(this.xml_version, "1");
+                writer.WriteElementString(xml_version, "1");
                 writer.WriteEndElement();
 
                 //
@@ -2263,13 +2263,13 @@ namespace Talrafen.Device_Classes
                 // The device block takes its values from this object's fields read from the unit,
                 // except the serial number and the Modbus address, which come from
                 // exportDeviceSettings. The address written is the pending new one.
-                writer.WriteElementString(this.xmlSettings_deviceName, this.deviceName);
-                writer.WriteElementString(this.xmlSettings_deviceID, Convert.ToString(this.deviceID));
-                writer.WriteElementString(this.xmlSettings_modelNumber, this.modelNumber_string);
-                writer.WriteElementString(this.xmlSettings_firmwareDate, this.firmwareDate.ToString(deviceResource.standardShortDateFormat));
-                writer.WriteElementString(this.xmlSettings_SerialNumber, Convert.ToString(exportDeviceSettings.deviceSerialNumber_int));
+                writer.WriteElementString(xmlSettings_deviceName, this.deviceName);
+                writer.WriteElementString(xmlSettings_deviceID, Convert.ToString(this.deviceID));
+                writer.WriteElementString(xmlSettings_modelNumber, this.modelNumber_string);
+                writer.WriteElementString(xmlSettings_firmwareDate, this.firmwareDate.ToString(deviceResource.standardShortDateFormat));
+                writer.WriteElementString(xmlSettings_SerialNumber, Convert.ToString(exportDeviceSettings.deviceSerialNumber_int));
                 
-                writer.WriteElementString(this.xmlSettings_modbusAddress, Convert.ToString(exportDeviceSettings.newModbusAddress));
+                writer.WriteElementString(xmlSettings_modbusAddress, Convert.ToString(exportDeviceSettings.newModbusAddress));
 
                 writer.WriteEndElement();
 
@@ -2306,8 +2306,8 @@ namespace Talrafen.Device_Classes
 
                 writer.WriteComment("Units Of Measure");
                 writer.WriteStartElement("UnitsOfMeasure");
-                writer.WriteElementString(this.xmlSettings_pressureUnits, pressureUnit);
-                writer.WriteElementString(this.xmlSettings_temperatureUnits, temperatureUnit);
+                writer.WriteElementString(xmlSettings_pressureUnits, pressureUnit);
+                writer.WriteElementString(xmlSettings_temperatureUnits, temperatureUnit);
                 writer.WriteEndElement();
 
                 //
@@ -2315,15 +2315,15 @@ namespace Talrafen.Device_Classes
                 //
                 writer.WriteComment("General Settings");
                 writer.WriteStartElement("GeneralSettings");
-                writer.WriteElementString(this.xmlSettings_displayToggle, Convert.ToString(exportDeviceSettings.displayToggle));
-                writer.WriteElementString(this.xmlSettings_logRawCounts, Convert.ToString(exportDeviceSettings.logRawCounts));
-                writer.WriteElementString(this.xmlSettings_displayRaw, Convert.ToString(exportDeviceSettings.displayRaw));
-                writer.WriteElementString(this.xmlSettings_fourToTwentyModule1, Convert.ToString(exportDeviceSettings.fourToTwentyModule1));
-                writer.WriteElementString(this.xmlSettings_fourToTwentyModule2, Convert.ToString(exportDeviceSettings.fourToTwentyModule2));
-                writer.WriteElementString(this.xmlSettings_impliedDecimal, Convert.ToString(exportDeviceSettings.impliedDecimal));
-                writer.WriteElementString(this.xmlSettings_logSystemVolts, Convert.ToString(exportDeviceSettings.logSystemVolts));
-                writer.WriteElementString(this.xmlSettings_scadaLock, Convert.ToString(exportDeviceSettings.enableScadaLock));
-                writer.WriteElementString(this.xmlSettings_SamplingRate, Convert.ToString(exportDeviceSettings.sampleRate));
+                writer.WriteElementString(xmlSettings_displayToggle, Convert.ToString(exportDeviceSettings.displayToggle));
+                writer.WriteElementString(xmlSettings_logRawCounts, Convert.ToString(exportDeviceSettings.logRawCounts));
+                writer.WriteElementString(xmlSettings_displayRaw, Convert.ToString(exportDeviceSettings.displayRaw));
+                writer.WriteElementString(xmlSettings_fourToTwentyModule1, Convert.ToString(exportDeviceSettings.fourToTwentyModule1));
+                writer.WriteElementString(xmlSettings_fourToTwentyModule2, Convert.ToString(exportDeviceSettings.fourToTwentyModule2));
+                writer.WriteElementString(xmlSettings_impliedDecimal, Convert.ToString(exportDeviceSettings.impliedDecimal));
+                writer.WriteElementString(xmlSettings_logSystemVolts, Convert.ToString(exportDeviceSettings.logSystemVolts));
+                writer.WriteElementString(xmlSettings_scadaLock, Convert.ToString(exportDeviceSettings.enableScadaLock));
+                writer.WriteElementString(xmlSettings_SamplingRate, Convert.ToString(exportDeviceSettings.sampleRate));
                 writer.WriteEndElement();
 
                 //
@@ -2331,9 +2331,9 @@ namespace Talrafen.Device_Classes
                 //
                 writer.WriteComment("Clock");
                 writer.WriteStartElement("Clock");
-                writer.WriteElementString(this.xmlSettings_syncClock, Convert.ToString(exportDeviceSettings.syncClockWithPC));
+                writer.WriteElementString(xmlSettings_syncClock, Convert.ToString(exportDeviceSettings.syncClockWithPC));
                 writer.WriteComment("Date Time Format: " + deviceResource.standardLongDateFormat);
-                writer.WriteElementString(this.xmlSettings_DateTime, exportDeviceSettings.internalClock.ToString(deviceResource.standardLongDateFormat));
+                writer.WriteElementString(xmlSettings_DateTime, exportDeviceSettings.internalClock.ToString(deviceResource.standardLongDateFormat));
                 writer.WriteEndElement();
 
                 //
@@ -2342,24 +2342,24 @@ namespace Talrafen.Device_Classes
                 writer.WriteComment("Sensors");
                 writer.WriteStartElement("Sensors");
 
-                writer.WriteElementString(this.xmlSettings_totalInternalGauges, Convert.ToString(exportDeviceSettings.totalNumberOfInternalGauges));
-                writer.WriteElementString(this.xmlSettings_enableExternalTelemetry1, Convert.ToString(exportDeviceSettings.externalTelemetry1));
-                writer.WriteElementString(this.xmlSettings_enableSprite1, Convert.ToString(exportDeviceSettings.slave1));
-                writer.WriteElementString(this.xmlSettings_enableSprite2, Convert.ToString(exportDeviceSettings.slave2));
+                writer.WriteElementString(xmlSettings_totalInternalGauges, Convert.ToString(exportDeviceSettings.totalNumberOfInternalGauges));
+                writer.WriteElementString(xmlSettings_enableExternalTelemetry1, Convert.ToString(exportDeviceSettings.externalTelemetry1));
+                writer.WriteElementString(xmlSettings_enableSprite1, Convert.ToString(exportDeviceSettings.slave1));
+                writer.WriteElementString(xmlSettings_enableSprite2, Convert.ToString(exportDeviceSettings.slave2));
 
                 // Gauge gain list
-                writer.WriteComment(this.xmlSettings_gain);
+                writer.WriteComment(xmlSettings_gain);
                 // Gain and Voltage are nested inside Sensors, which closes only after both.
                 // Element names get a 1-based suffix, so the first gain uses xmlSettings_gainGauge
                 // + "1".
-                writer.WriteStartElement(this.xmlSettings_gain);
+                writer.WriteStartElement(xmlSettings_gain);
                 try
                 {
                     if (exportDeviceSettings.gaugeGainList != null)
                     {
                         for (int i = 0; i < exportDeviceSettings.gaugeGainList.Count; i++)
                         {
-                            writer.WriteElementString(this.xmlSettings_gainGauge + Convert.ToString(i + 1), Convert.ToString(exportDeviceSettings.gaugeGainList[i]));
+                            writer.WriteElementString(xmlSettings_gainGauge + Convert.ToString(i + 1), Convert.ToString(exportDeviceSettings.gaugeGainList[i]));
                         }
                     }
                 }
@@ -2379,7 +2379,7 @@ namespace Talrafen.Device_Classes
                         {
                             // Numbers use a fixed culture so that the decimal separator in the
                             // file does not follow the PC's regional settings.
-                            writer.WriteElementString(this.xmlSettings_voltageGauge + Convert.ToString(i + 1), Convert.ToString(exportDeviceSettings.gaugeVoltageList[i], englishCanadaCultureInfo));
+                            writer.WriteElementString(xmlSettings_voltageGauge + Convert.ToString(i + 1), Convert.ToString(exportDeviceSettings.gaugeVoltageList[i], englishCanadaCultureInfo));
                         }
                     }
                 }
@@ -2399,28 +2399,28 @@ namespace Talrafen.Device_Classes
 
                 writer.WriteComment("Module 1");
                 writer.WriteStartElement("Module1");
-                writer.WriteElementString(this.xmlSettings_4to20DisaplayLabel_Module1Channel1, Convert.ToString(exportDeviceSettings.module1_Output1_DisplayLabel));
-                writer.WriteElementString(this.xmlSettings_4to20Toggle_Module1Channel1, Convert.ToString(exportDeviceSettings.module1Output1ToggleValue));
-                writer.WriteElementString(this.xmlSettings_4to20LowSpan_Module1Channel1, Convert.ToString(exportDeviceSettings.module1_Output1_LowSpan, englishCanadaCultureInfo));
-                writer.WriteElementString(this.xmlSettings_4to20HighSpan_Module1Channel1, Convert.ToString(exportDeviceSettings.module1_Output1_HighSpan, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_4to20DisaplayLabel_Module1Channel1, Convert.ToString(exportDeviceSettings.module1_Output1_DisplayLabel));
+                writer.WriteElementString(xmlSettings_4to20Toggle_Module1Channel1, Convert.ToString(exportDeviceSettings.module1Output1ToggleValue));
+                writer.WriteElementString(xmlSettings_4to20LowSpan_Module1Channel1, Convert.ToString(exportDeviceSettings.module1_Output1_LowSpan, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_4to20HighSpan_Module1Channel1, Convert.ToString(exportDeviceSettings.module1_Output1_HighSpan, englishCanadaCultureInfo));
 
-                writer.WriteElementString(this.xmlSettings_4to20DisaplayLabel_Module1Channel2, Convert.ToString(exportDeviceSettings.module1_Output2_DisplayLabel));
-                writer.WriteElementString(this.xmlSettings_4to20Toggle_Module1Channel2, Convert.ToString(exportDeviceSettings.module1Output2ToggleValue));
-                writer.WriteElementString(this.xmlSettings_4to20LowSpan_Module1Channel2, Convert.ToString(exportDeviceSettings.module1_Output2_LowSpan, englishCanadaCultureInfo));
-                writer.WriteElementString(this.xmlSettings_4to20HighSpan_Module1Channel2, Convert.ToString(exportDeviceSettings.module1_Output2_HighSpan, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_4to20DisaplayLabel_Module1Channel2, Convert.ToString(exportDeviceSettings.module1_Output2_DisplayLabel));
+                writer.WriteElementString(xmlSettings_4to20Toggle_Module1Channel2, Convert.ToString(exportDeviceSettings.module1Output2ToggleValue));
+                writer.WriteElementString(xmlSettings_4to20LowSpan_Module1Channel2, Convert.ToString(exportDeviceSettings.module1_Output2_LowSpan, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_4to20HighSpan_Module1Channel2, Convert.ToString(exportDeviceSettings.module1_Output2_HighSpan, englishCanadaCultureInfo));
                 writer.WriteEndElement();
 
                 writer.WriteComment("Module 2");
                 writer.WriteStartElement("Module2");
-                writer.WriteElementString(this.xmlSettings_4to20DisaplayLabel_Module2Channel1, Convert.ToString(exportDeviceSettings.module2_Output1_DisplayLabel));
-                writer.WriteElementString(this.xmlSettings_4to20Toggle_Module2Channel1, Convert.ToString(exportDeviceSettings.module2Output1ToggleValue));
-                writer.WriteElementString(this.xmlSettings_4to20LowSpan_Module2Channel1, Convert.ToString(exportDeviceSettings.module2_Output1_LowSpan, englishCanadaCultureInfo));
-                writer.WriteElementString(this.xmlSettings_4to20HighSpan_Module2Channel1, Convert.ToString(exportDeviceSettings.module2_Output1_HighSpan, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_4to20DisaplayLabel_Module2Channel1, Convert.ToString(exportDeviceSettings.module2_Output1_DisplayLabel));
+                writer.WriteElementString(xmlSettings_4to20Toggle_Module2Channel1, Convert.ToString(exportDeviceSettings.module2Output1ToggleValue));
+                writer.WriteElementString(xmlSettings_4to20LowSpan_Module2Channel1, Convert.ToString(exportDeviceSettings.module2_Output1_LowSpan, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_4to20HighSpan_Module2Channel1, Convert.ToString(exportDeviceSettings.module2_Output1_HighSpan, englishCanadaCultureInfo));
 
-                writer.WriteElementString(this.xmlSettings_4to20DisaplayLabel_Module2Channel2, Convert.ToString(exportDeviceSettings.module2_Output2_DisplayLabel));
-                writer.WriteElementString(this.xmlSettings_4to20Toggle_Module2Channel2, Convert.ToString(exportDeviceSettings.module2Output2ToggleValue));
-                writer.WriteElementString(this.xmlSettings_4to20LowSpan_Module2Channel2, Convert.ToString(exportDeviceSettings.module2_Output2_LowSpan, englishCanadaCultureInfo));
-                writer.WriteElementString(this.xmlSettings_4to20HighSpan_Module2Channel2, Convert.ToString(exportDeviceSettings.module2_Output2_HighSpan, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_4to20DisaplayLabel_Module2Channel2, Convert.ToString(exportDeviceSettings.module2_Output2_DisplayLabel));
+                writer.WriteElementString(xmlSettings_4to20Toggle_Module2Channel2, Convert.ToString(exportDeviceSettings.module2Output2ToggleValue));
+                writer.WriteElementString(xmlSettings_4to20LowSpan_Module2Channel2, Convert.ToString(exportDeviceSettings.module2_Output2_LowSpan, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_4to20HighSpan_Module2Channel2, Convert.ToString(exportDeviceSettings.module2_Output2_HighSpan, englishCanadaCultureInfo));
                 writer.WriteEndElement();
 
                 writer.WriteEndElement();
@@ -2430,8 +2430,8 @@ namespace Talrafen.Device_Classes
                 //
                 writer.WriteComment("SCADA Lock Password");
                 writer.WriteStartElement("scadaLockPassword");
-                writer.WriteElementString(this.xmlSettings_enablePassword, Convert.ToString(exportDeviceSettings.enablePassword));
-                writer.WriteElementString(this.xmlSettings_password, Convert.ToString(exportDeviceSettings.password));
+                writer.WriteElementString(xmlSettings_enablePassword, Convert.ToString(exportDeviceSettings.enablePassword));
+                writer.WriteElementString(xmlSettings_password, Convert.ToString(exportDeviceSettings.password));
                 writer.WriteEndElement();
 
                 //
@@ -2439,16 +2439,16 @@ namespace Talrafen.Device_Classes
                 //
                 writer.WriteComment("Data Filters");
                 writer.WriteStartElement("DataFilters");
-                writer.WriteElementString(this.xmlSettings_enableGaugeSerialNumberFilter, Convert.ToString(exportDeviceSettings.enableGaugeSerialNumberFilter));
-                writer.WriteElementString(this.xmlSettings_enableRawFilter, Convert.ToString(exportDeviceSettings.enableRawFilter));
-                writer.WriteElementString(this.xmlSettings_minimumPressureFilter, Convert.ToString(exportDeviceSettings.rawPressureFilterLow));
-                writer.WriteElementString(this.xmlSettings_maximumPressureFilter, Convert.ToString(exportDeviceSettings.rawPressureFilterHigh));
-                writer.WriteElementString(this.xmlSettings_minimumTemperatureFilter, Convert.ToString(exportDeviceSettings.rawTemperatureFilterLow));
-                writer.WriteElementString(this.xmlSettings_maximumTemperatureFilter, Convert.ToString(exportDeviceSettings.rawTemperatureFilterHigh));
-                writer.WriteElementString(this.xmlSettings_enableDataSubstitution, Convert.ToString(exportDeviceSettings.enableDataSubstitute));
-                writer.WriteElementString(this.xmlSettings_pressureSubstitute, Convert.ToString(exportDeviceSettings.pressureSubstitute, englishCanadaCultureInfo));
-                writer.WriteElementString(this.xmlSettings_temperatureSubstitute, Convert.ToString(exportDeviceSettings.temperatureSubstitute, englishCanadaCultureInfo));
-                writer.WriteElementString(this.xmlSettings_numberOfSubstitutionSamples, Convert.ToString(exportDeviceSettings.numberOfSubstituedSamples));
+                writer.WriteElementString(xmlSettings_enableGaugeSerialNumberFilter, Convert.ToString(exportDeviceSettings.enableGaugeSerialNumberFilter));
+                writer.WriteElementString(xmlSettings_enableRawFilter, Convert.ToString(exportDeviceSettings.enableRawFilter));
+                writer.WriteElementString(xmlSettings_minimumPressureFilter, Convert.ToString(exportDeviceSettings.rawPressureFilterLow));
+                writer.WriteElementString(xmlSettings_maximumPressureFilter, Convert.ToString(exportDeviceSettings.rawPressureFilterHigh));
+                writer.WriteElementString(xmlSettings_minimumTemperatureFilter, Convert.ToString(exportDeviceSettings.rawTemperatureFilterLow));
+                writer.WriteElementString(xmlSettings_maximumTemperatureFilter, Convert.ToString(exportDeviceSettings.rawTemperatureFilterHigh));
+                writer.WriteElementString(xmlSettings_enableDataSubstitution, Convert.ToString(exportDeviceSettings.enableDataSubstitute));
+                writer.WriteElementString(xmlSettings_pressureSubstitute, Convert.ToString(exportDeviceSettings.pressureSubstitute, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_temperatureSubstitute, Convert.ToString(exportDeviceSettings.temperatureSubstitute, englishCanadaCultureInfo));
+                writer.WriteElementString(xmlSettings_numberOfSubstitutionSamples, Convert.ToString(exportDeviceSettings.numberOfSubstituedSamples));
                 writer.WriteEndElement();
 
                 //
@@ -2456,10 +2456,10 @@ namespace Talrafen.Device_Classes
                 //
                 writer.WriteComment("Peripheral Device Communication Speed");
                 writer.WriteStartElement("PeripheralDeviceCommunicationSpeed");
-                writer.WriteElementString(this.xmlSettings_externalTelemetrySpeed, Convert.ToString(exportDeviceSettings.externalTelemetrySpeed_Int));
-                writer.WriteElementString(this.xmlSettings_spriteSpeed, Convert.ToString(exportDeviceSettings.spriteSpeed_Int));
-                writer.WriteElementString(this.xmlSettings_scadaSpeed, Convert.ToString(exportDeviceSettings.scadaSpeed_Int));
-                writer.WriteElementString(this.xmlSettings_USBSpeed, Convert.ToString(exportDeviceSettings.USBSpeed_Int));
+                writer.WriteElementString(xmlSettings_externalTelemetrySpeed, Convert.ToString(exportDeviceSettings.externalTelemetrySpeed_Int));
+                writer.WriteElementString(xmlSettings_spriteSpeed, Convert.ToString(exportDeviceSettings.spriteSpeed_Int));
+                writer.WriteElementString(xmlSettings_scadaSpeed, Convert.ToString(exportDeviceSettings.scadaSpeed_Int));
+                writer.WriteElementString(xmlSettings_USBSpeed, Convert.ToString(exportDeviceSettings.USBSpeed_Int));
                 writer.WriteEndElement();
 
                 writer.WriteEndElement(); // 'Main'
