@@ -120,17 +120,17 @@ public class genericBootloader
 		// _sendDataSerial writes at whatever rate is currently set.
 		mainSerialPort.BaudRate = 1;
 		mainSerialPort.DataBits = 8;
-		mainSerialPort.DiscardNull = false;
+		try { mainSerialPort.DiscardNull = false; } catch (NotImplementedException) { }
 		mainSerialPort.Handshake = System.IO.Ports.Handshake.None;
 		mainSerialPort.Parity = System.IO.Ports.Parity.None;
 		// 63 is the '?' character code, substituted for bytes with parity errors. With
 		// Parity.None, no such bytes occur.
-		mainSerialPort.ParityReplace = 63;
+		try { mainSerialPort.ParityReplace = 63; } catch (NotImplementedException) { }
 		mainSerialPort.ReadBufferSize = 4096;
 		// -1 is SerialPort.InfiniteTimeout. Reads are sized from BytesToRead, so they do not wait
 		// for data.
 		mainSerialPort.ReadTimeout = -1;
-		mainSerialPort.ReceivedBytesThreshold = 1;
+		try { mainSerialPort.ReceivedBytesThreshold = 1; } catch (NotImplementedException) { }
 		mainSerialPort.RtsEnable = false;
 		mainSerialPort.StopBits = System.IO.Ports.StopBits.One;
 		mainSerialPort.WriteBufferSize = 2048;
@@ -504,6 +504,7 @@ public class genericBootloader
 						do
 						{
 							System.Windows.Forms.Application.DoEvents();
+							if (mainSerialPort.BytesToRead > 0) { _mainSerialPort_DataReceived(mainSerialPort, null); }
 							// DateTime ticks are 100 ns each, so this counts whole seconds,
 							// truncated. The wait ends once that count exceeds waitTime. For
 							// example, waitTime 0.5 waits about 1 s, and waitTime 2 waits about 3
@@ -609,6 +610,7 @@ public class genericBootloader
 				do
 				{
 					System.Windows.Forms.Application.DoEvents();
+					if (mainSerialPort.BytesToRead > 0) { _mainSerialPort_DataReceived(mainSerialPort, null); }
 					ticks = (DateTime.Now.Ticks - ticks2) / 10000000;
 				}
 				while (!recState && !((double)ticks > waitTime));

@@ -410,4 +410,37 @@ public class commonUtils
 		else
 			return falseString;
 	}
+
+	/// <summary>
+	/// Message types of mainForm.showMessageBox.
+	/// </summary>
+	public static class messageBoxTypeEnum
+	{
+		public const int Error = 0;
+		public const int Information = 2;
+	}
+
+	/// <summary>
+	/// Device IDs an acquisition unit reports in its version information.
+	/// </summary>
+	public enum deviceIDEnum : uint
+	{
+		sau3B = 0xC0,
+		sau5 = 0xC5,
+		vib327 = 0xC6
+	}
+
+	/// <summary>
+	/// Measurement output and calibration types as deviceNode stores them.
+	/// </summary>
+	public enum measurementOutputEnum : uint
+	{
+		p27t = 3,
+		a3 = 4
+	}
+
+	public enum calibrationTypeEnum : uint
+	{
+		Polynomial = 2
+	}
 }

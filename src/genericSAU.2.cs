@@ -69,17 +69,17 @@ public partial class genericSAU
         // Placeholder only; _sendData sets the real rate before every write.
         mainSerialPort.BaudRate = 1;
         mainSerialPort.DataBits = 8;
-        mainSerialPort.DiscardNull = false;
+        try { mainSerialPort.DiscardNull = false; } catch (NotImplementedException) { }
         mainSerialPort.Handshake = Handshake.None;
         mainSerialPort.Parity = Parity.None;
-        mainSerialPort.ParityReplace = ((Byte)(63));
+        try { mainSerialPort.ParityReplace = ((Byte)(63)); } catch (NotImplementedException) { }
         mainSerialPort.ReadBufferSize = 4096;
         // -1 is SerialPort.InfiniteTimeout. The reads in _responseHandler take only BytesToRead,
         // so they do not wait on it.
         mainSerialPort.ReadTimeout = -1;
         // DataReceived may fire on as little as one byte, which is why _responseHandler
         // accumulates partial frames.
-        mainSerialPort.ReceivedBytesThreshold = 1;
+        try { mainSerialPort.ReceivedBytesThreshold = 1; } catch (NotImplementedException) { }
         mainSerialPort.RtsEnable = false;
         mainSerialPort.StopBits = StopBits.One;
         mainSerialPort.WriteBufferSize = 2048;
@@ -610,10 +610,13 @@ public partial class genericSAU
                         do
                         {
                             Application.DoEvents();
+                            if (mainSerialPort.BytesToRead > 0) { _mainSerialPort_DataReceived(mainSerialPort, null); }
                             // DateTime ticks are 100 ns, so this is whole elapsed seconds,
                             // truncated. With waitTime 1 the loop runs through ticks 0 and 1 and
                             // stops when ticks reaches 2, about two seconds in. DoEvents keeps the
-                            // UI responsive while recState is set from the DataReceived handler.
+                            // UI responsive while recState is set by the receive handler, which is
+                            // also called here when bytes are waiting, since not every platform
+                            // raises DataReceived.
                             ticks = (DateTime.Now.Ticks - tstart) / 10000000;
                         } while (((recState != true) && (ticks <= waitTime)));
 

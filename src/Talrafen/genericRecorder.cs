@@ -169,16 +169,16 @@ namespace Talrafen
             this.mainSerialPort = new SerialPort();
             this.mainSerialPort.BaudRate = this.communicationBaudRate;
             this.mainSerialPort.DataBits = 8;
-            this.mainSerialPort.DiscardNull = false;
+            try { this.mainSerialPort.DiscardNull = false; } catch (NotImplementedException) { }
             this.mainSerialPort.Handshake = Handshake.None;
             this.mainSerialPort.Parity = Parity.None;
-            this.mainSerialPort.ParityReplace = (Byte)63; //Question Mark.
+            try { this.mainSerialPort.ParityReplace = (Byte)63; } catch (NotImplementedException) { } //Question Mark.
             this.mainSerialPort.ReadBufferSize = 800000;
             // Reads never time out; the reply timeout is the polling loop in _sendData.
             this.mainSerialPort.ReadTimeout = -1;// no timeout, we'll use our own timeout
             // The handler fires as soon as one byte is buffered; framing is left to
             // processStandardResponse.
-            this.mainSerialPort.ReceivedBytesThreshold = 1;
+            try { this.mainSerialPort.ReceivedBytesThreshold = 1; } catch (NotImplementedException) { }
             this.mainSerialPort.RtsEnable = false;
             this.mainSerialPort.StopBits = StopBits.One;
             this.mainSerialPort.WriteBufferSize = 2048;
@@ -502,6 +502,7 @@ namespace Talrafen
                             do
                             {
                                 Application.DoEvents();
+                                if (mainSerialPort.BytesToRead > 0) { _mainSerialPort_DataReceived(mainSerialPort, null); }
                                 // Ticks are 100 ns, so dividing by 10,000,000 gives whole seconds,
                                 // truncated. The loop exits once that whole number exceeds
                                 // waitTime. A waitTime of 0 or 0.5 therefore waits about 1 s, and

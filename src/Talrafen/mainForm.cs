@@ -221,6 +221,10 @@ namespace Talrafen
         private SAUEmulatorForm mySAUEmulatorForm;
         private genericSlaveImportForm myGenericSlaveImportFrom;
 
+        // Message types of showMessageBox for the settings forms.
+        public readonly int str_message_error = commonUtils.messageBoxTypeEnum.Error;
+        public readonly int str_message_information = commonUtils.messageBoxTypeEnum.Information;
+
         // Data logging.
         private DateTime startTime;
         private string logDirectory;

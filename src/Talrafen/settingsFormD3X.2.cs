@@ -418,7 +418,7 @@ namespace Talrafen
             WindowState = FormWindowState.Normal;
 
             //Item 5 is only available to super users; others fall back to item 4
-            if (Properties.Settings.Default.settings_D3XSettingsSelectionIndex == 5)
+            if (Properties.Settings.Default.settings_D3XSettingsSelectionIndex == 8)
             {
                 if (mainFormInstance.SuperUser)
                 {

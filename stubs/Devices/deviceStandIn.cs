@@ -1,0 +1,92 @@
+// Stand-in for a device on the program's serial link: the base of every simulated unit. It collects
+// the bytes the program sends, cuts them into request frames as the unit's protocol defines them,
+// and writes back the reply each unit computes from its own state.
+using System;
+using System.Collections.Generic;
+
+namespace TalrafenDevices
+{
+    public abstract class deviceStandIn
+    {
+        /// <summary>
+        /// The name the unit declares for its port (the WMI stand-in reports it as "name (COMn)").
+        /// </summary>
+        public abstract string DeviceName { get; }
+
+        /// <summary>
+        /// Length of the frame at the start of pending: 0 while more bytes are needed, -1 when the
+        /// first byte cannot start a frame.
+        /// </summary>
+        protected abstract int frameLength(List<byte> pending);
+
+        /// <summary>
+        /// The reply to one complete frame, or null for no reply.
+        /// </summary>
+        protected abstract byte[] handle(byte[] frame);
+
+        private List<byte> pending = new List<byte>();
+
+        /// <summary>
+        /// Feeds received bytes; returns the replies of every frame they complete, in order.
+        /// </summary>
+        public List<byte[]> Receive(byte[] data)
+        {
+            List<byte[]> replies = new List<byte[]>();
+            pending.AddRange(data);
+            while (pending.Count > 0)
+            {
+                int length = frameLength(pending);
+                if (length < 0)
+                {
+                    pending.RemoveAt(0);
+                    continue;
+                }
+                if (length == 0 || pending.Count < length)
+                {
+                    break;
+                }
+                byte[] frame = pending.GetRange(0, length).ToArray();
+                pending.RemoveRange(0, length);
+                byte[] reply = handle(frame);
+                if (reply != null && reply.Length > 0)
+                {
+                    replies.Add(reply);
+                }
+            }
+            return replies;
+        }
+
+        /// <summary>
+        /// Drops a partial frame after a pause, as a unit does when a message is cut short.
+        /// </summary>
+        public void Idle()
+        {
+            pending.Clear();
+        }
+
+        /// <summary>
+        /// Serves the unit on a pseudo terminal until stopped.
+        /// </summary>
+        public void Serve(pseudoTerminal port, Func<bool> stopRequested)
+        {
+            DateTime lastByte = DateTime.Now;
+            while (!stopRequested())
+            {
+                byte[] data = port.Read(50);
+                if (data.Length == 0)
+                {
+                    if (pending.Count > 0 && (DateTime.Now - lastByte).TotalMilliseconds > 500)
+                    {
+                        Idle();
+                    }
+                    continue;
+                }
+                lastByte = DateTime.Now;
+                foreach (byte[] reply in Receive(data))
+                {
+                    port.Write(reply);
+                }
+            }
+        }
+    }
+}
