@@ -417,7 +417,7 @@ namespace Talrafen
             // the restored position to show.
             WindowState = FormWindowState.Normal;
 
-            //Item 5 is only available to super users; others fall back to item 4
+            //Item 8 (Device Setup) is only available to super users; others fall back to item 4
             if (Properties.Settings.Default.settings_D3XSettingsSelectionIndex == 8)
             {
                 if (mainFormInstance.SuperUser)
@@ -488,7 +488,7 @@ namespace Talrafen
 
                 Properties.Settings.Default.settings_clockSync = clockSyncRadioButton.Checked;
 
-                // Page 5 is stored for any user; getSettings decides on the next open whether it
+                // Page 8 is stored for any user; getSettings decides on the next open whether it
                 // may be restored.
                 Properties.Settings.Default.settings_D3XSettingsSelectionIndex = settingslistBox.SelectedIndex;
 
