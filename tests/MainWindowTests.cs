@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using TalrafenDevices;
+using Xunit;
+
+namespace Talrafen.Tests
+{
+    /// <summary>
+    /// The main window's own jobs, run on the window the program starts (under Xvfb).
+    /// </summary>
+    public class MainWindowTests
+    {
+        private static mainForm startMainWindow()
+        {
+            mainForm form = new mainForm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static string shellLog()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "talrafen-shell-" + Guid.NewGuid().ToString("N") + ".log");
+            Environment.SetEnvironmentVariable("TALRAFEN_SHELL_LOG", log);
+            return log;
+        }
+
+        [Fact]
+        public void WindowPositionPortAddressRateAndGraphSettingsLastToTheNextStart()
+        {
+            using (new dialogs())
+            {
+                mainForm form = startMainWindow();
+                // Auto port detection forces address 250, so the address is kept in manual mode.
+                dialogs.member<RadioButton>(form, "manualComPortRadioButton").Checked = true;
+                form.Left = 120;
+                form.Top = 40;
+                dialogs.member<NumericUpDown>(form, "comPortEdit").Value = 7;
+                dialogs.member<NumericUpDown>(form, "modbusAddressEdit").Value = 17;
+                dialogs.member<NumericUpDown>(form, "sampleRateEdit").Value = 5;
+                dialogs.member<NumericUpDown>(form, "graphHistoryEdit").Value = 3;
+                dialogs.member<RadioButton>(form, "pauseRadioButton").Checked = true;
+                form.Close();
+                Application.DoEvents();
+
+                Properties.Settings.Default.Reload();
+                mainForm again = startMainWindow();
+                Assert.Equal(120, again.Left);
+                Assert.Equal(40, again.Top);
+                Assert.Equal(7, dialogs.member<NumericUpDown>(again, "comPortEdit").Value);
+                Assert.Equal(17, dialogs.member<NumericUpDown>(again, "modbusAddressEdit").Value);
+                Assert.Equal(5, dialogs.member<NumericUpDown>(again, "sampleRateEdit").Value);
+                Assert.Equal(3, dialogs.member<NumericUpDown>(again, "graphHistoryEdit").Value);
+                Assert.False(dialogs.member<RadioButton>(again, "liveRadioButton").Checked);
+                again.Close();
+            }
+        }
+
+        [Fact]
+        public void PortListShowsTheStandInPortAndPickingItSetsThePortNumber()
+        {
+            using (new dialogs())
+            using (pseudoTerminal port = new pseudoTerminal(Directory.GetCurrentDirectory(), "COM44", "Talrafen USB Interface"))
+            {
+                mainForm form = startMainWindow();
+                form.myPortListForm.setFriendlyName();
+                ListBox list = form.myPortListForm.portListBox;
+                Assert.Contains("Talrafen USB Interface (COM44)", list.Items.Cast());
+
+                list.SelectedItem = "Talrafen USB Interface (COM44)";
+                dialogs.call(form.myPortListForm, "portListBoxClick");
+                Assert.Equal(44, dialogs.member<NumericUpDown>(form, "comPortEdit").Value);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ShellJobsReachTheirPrograms()
+        {
+            string log = shellLog();
+            // The program joins its folder and file names as the base directory's text plus the name.
+            string driverFolder = AppDomain.CurrentDomain.BaseDirectory + myResource.USB_Driver_Folder_Name;
+            Directory.CreateDirectory(driverFolder);
+            File.WriteAllText(Path.Combine(driverFolder, "dp-chooser.exe"), "");
+            using (dialogs shown = new dialogs())
+            {
+                mainForm form = startMainWindow();
+                Assert.True(form.executeDeviceDriverSetup(), string.Join("; ", shown.Texts));
+                dialogs.call(form, "openDeviceManager");
+                dialogs.call(form, "openExplorerBtn_Click", form, EventArgs.Empty);
+                System.Threading.Thread.Sleep(500);
+                string ran = File.ReadAllText(log);
+                Assert.Contains("dp-chooser.exe", ran);
+                Assert.Contains("devmgmt.msc", ran);
+                Assert.Contains("explorer.exe", ran);
+                Assert.Empty(shown.Texts);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void UserManualIsWrittenBesideTheProgram()
+        {
+            string manual = AppDomain.CurrentDomain.BaseDirectory + "Talrafen User Manual.pdf";
+            File.Delete(manual);
+            using (new dialogs())
+            {
+                mainForm form = startMainWindow();
+                form.openHelpFile();
+                Assert.Equal(myResource.Talrafen_User_Manual, File.ReadAllBytes(manual));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AboutBoxAndDebugWindowOpen()
+        {
+            using (new dialogs())
+            {
+                mainForm form = startMainWindow();
+                form.showAboutForm();
+                form.EnableDebugWindow = true;
+                form.showDebugWindow();
+                Application.DoEvents();
+                Assert.Contains(Application.OpenForms.Cast(), f => f is aboutForm && f.Visible);
+                Assert.True(form.myCommunicationForm.Visible);
+                form.setDebugText("hello debug");
+                Application.DoEvents();
+                Assert.Contains("hello debug", dialogs.member<RichTextBox>(form.myCommunicationForm, "logWin").Text);
+                form.Close();
+            }
+        }
+    }
+
+    internal static class collectionExtensions
+    {
+        public static System.Collections.Generic.List<string> Cast(this ListBox.ObjectCollection items)
+        {
+            System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+            foreach (object item in items) list.Add(item.ToString());
+            return list;
+        }
+
+        public static System.Collections.Generic.List<Form> Cast(this FormCollection forms)
+        {
+            System.Collections.Generic.List<Form> list = new System.Collections.Generic.List<Form>();
+            foreach (Form form in forms) list.Add(form);
+            return list;
+        }
+    }
+}
+
+namespace Talrafen.Tests
+{
+    public class GlobalSettingsTests
+    {
+        [Fact]
+        public void AppliedLogFormatLastsAndExportImportRoundTrips()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "talrafen-settings-" + System.Guid.NewGuid().ToString("N") + ".xml");
+            using (new dialogs())
+            {
+                mainForm form = new mainForm();
+                form.Show();
+                dialogs.call(form, "globalSettingsToolStripMenuItem_Click", form, System.EventArgs.Empty);
+                globalSettingsForm settings = dialogs.member<globalSettingsForm>(form, "myGlobalSettingsForm");
+                System.Windows.Forms.ComboBox format = dialogs.member<System.Windows.Forms.ComboBox>(settings, "fileFormatComboBox");
+
+                format.SelectedIndex = 2;
+                dialogs.call(settings, "applyBtn_Click", settings, System.EventArgs.Empty);
+                Assert.Equal(2, form.FileFormatSelectionIndex);
+                form.saveGlobalSettingsXML(file);
+
+                format.SelectedIndex = 0;
+                dialogs.call(settings, "applyBtn_Click", settings, System.EventArgs.Empty);
+                Assert.Equal(0, form.FileFormatSelectionIndex);
+                form.readGloablSettingsXML(file);
+                Assert.Equal(2, form.FileFormatSelectionIndex);
+                form.Close();
+
+                Properties.Settings.Default.Reload();
+                Assert.Equal(2, Properties.Settings.Default.settings_fileFormatIndex);
+            }
+            System.IO.File.Delete(file);
+        }
+    }
+}
