@@ -342,7 +342,7 @@ public class calibrationObject
         {
             tdatFile = new tdatFileObject(fileName, ref tdatFileReady);
 
-            toolTemperatureCal = new temperatureCal(tdatFile, ref tdatFileReady);
+            if (tdatFileReady) { toolTemperatureCal = new temperatureCal(tdatFile, ref tdatFileReady); }
 
             if (tdatFileReady)
             {

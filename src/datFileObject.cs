@@ -956,10 +956,10 @@ public class datFileObject
                             {
                                 try
                                 {
-                                    i = i + 1;
+                                    // The loop counted the line number as column 0, so i is already this value's case.
                                     if ((i >= 4))
                                     {
-                                        i = 0;
+                                        i = -1;
                                     }
                                     switch (i)
                                     {
