@@ -62,18 +62,18 @@ public class checksum
     }
 
     /// <summary>
-    /// Returns the frame with one byte appended: the XOR of every byte from startIndex on.
+    /// Returns the frame with its last byte, left free by the caller, set to the XOR of every byte from
+    /// startIndex before it.
     /// </summary>
     public byte[] appendXORchecksum(byte[] frame, int startIndex)
     {
         byte xor = 0;
-        for (int i = startIndex; i < frame.Length; i++)
+        for (int i = startIndex; i < frame.Length - 1; i++)
         {
             xor ^= frame[i];
         }
-        byte[] result = new byte[frame.Length + 1];
-        Array.Copy(frame, result, frame.Length);
-        result[frame.Length] = xor;
+        byte[] result = (byte[])frame.Clone();
+        result[frame.Length - 1] = xor;
         return result;
     }
 

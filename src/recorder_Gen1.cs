@@ -123,13 +123,13 @@ public class recorder_Gen1 : genericRecorder
                 try
                 {
                     this.setDebugText(DateTime.Now.ToString(deviceResource.standardLongDateFormat) + " Bytes Receieved: " + Convert.ToString(mainSerialPort.BytesToRead));
-                    // Nothing is read until packetLength + 7 bytes are buffered. A shorter buffer
-                    // is left in the driver for a later DataReceived event, unlike the standard
-                    // path, which reassembles across events.
-                    if (mainSerialPort.BytesToRead >= this.packetLength + 7)
+                    // The driver may hold less than the whole reply (a tty buffers 4095 bytes), so
+                    // whatever has arrived is read and processReadResponse reassembles across
+                    // events, as the standard path does.
+                    if (mainSerialPort.BytesToRead > 0)
                     {
-                        tempRecBuffer = new byte[this.packetLength + 7];
-                        mainSerialPort.Read(tempRecBuffer, 0, mainSerialPort.BytesToRead);
+                        tempRecBuffer = new byte[mainSerialPort.BytesToRead];
+                        mainSerialPort.Read(tempRecBuffer, 0, tempRecBuffer.Length);
                         processReadResponse(tempRecBuffer, this.packetLength);
                     }
                 }

@@ -991,7 +991,7 @@ namespace Talrafen
                         // numbers give (1 + 1 + 2) * 2 + 1 = 9. _validateWriteData uses this count
                         // on every chunk written.
                         fileHeaderNumOfLines = (fileHeaderNumOfLines * myJobTreeNode.serialNumbers.Length) + 1; //This speaks to the way the file headers are cleaned
-                        _writeFileHeader(fileName, myJobTreeNode, chamberTemp, chamberPressure, cleaningSample, printingSample, softwareVersion);
+                        _writeFileHeader(fileName, myJobTreeNode, chamberPressure, chamberTemp, cleaningSample, printingSample, softwareVersion);
 
                         updateToolStrip(deviceLanguageResource.str_DownloadingJob + ": " + Convert.ToString(myJobTreeNode.sequenceJobNumber), 0, 0);
 

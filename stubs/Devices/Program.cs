@@ -17,6 +17,9 @@ namespace TalrafenDevices
         {
             switch (unit.ToLowerInvariant())
             {
+                case "rec1": return new recorderUnit(1);
+                case "rec2": return new recorderUnit(2);
+                case "rec3": return new recorderUnit(3);
                 default:
                     throw new ArgumentException("Unknown unit: " + unit);
             }
