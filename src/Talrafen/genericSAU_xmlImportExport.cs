@@ -27,10 +27,12 @@ namespace Talrafen
 
             int version_number = 0;
 
-            // A fresh list is created on every call, so gains from an earlier import are
-            // discarded. Gain_Gauge elements then fill it from index 0 in file order. This happens
-            // even when the import later returns false.
+            // Fresh lists are created on every call, so gains and voltages from an earlier import
+            // or a new settings object are discarded. Gain_Gauge and Voltage_Gauge elements then
+            // fill them from index 0 in file order. This happens even when the import later
+            // returns false.
             deviceSettings.gaugeGainList = new List<int>();
+            deviceSettings.gaugeVoltageList = new List<double>();
 
             // Opening the file and the Read at the head of the loop sit outside every try block. A
             // missing file, or malformed XML found by that Read, raises an exception to the

@@ -20,6 +20,9 @@ namespace TalrafenDevices
                 case "rec1": return new recorderUnit(1);
                 case "rec2": return new recorderUnit(2);
                 case "rec3": return new recorderUnit(3);
+                case "d3x1": return new d3xUnit(d3xUnit.MODEL_GEN1);
+                case "d3x2": return new d3xUnit(d3xUnit.MODEL_D3X);
+                case "d3x2plus": return new d3xUnit(d3xUnit.MODEL_D3X_PLUS);
                 default:
                     throw new ArgumentException("Unknown unit: " + unit);
             }

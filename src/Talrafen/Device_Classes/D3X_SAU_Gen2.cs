@@ -2071,7 +2071,7 @@ namespace Talrafen.Device_Classes
                     case 0x5F:
                         deviceSettings.scadaSpeed_Int = 9600;
                         break;
-                    case 0x07:
+                    case 0x2F:
                         deviceSettings.scadaSpeed_Int = 19200;
                         break;
                     default:
