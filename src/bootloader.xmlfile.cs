@@ -949,6 +949,7 @@ public class genericBootloader
 						bootloadAttempts++;
 						updateToolStrip(deviceLanguageResource.str_BootloadRestart, 0, 0);
 						num2 = 0;
+						endOfFile = false;
 						restartBootload = false;
 						myCommonUtils.timeOutTicks(100);
 						continue;
