@@ -62,6 +62,7 @@ namespace TalrafenDevices
         public const int COIL_FAHRENHEIT = 2;
         public const int COIL_NOT_BAR = 3;
         public const int COIL_DETECT_MODULES = 8;
+        public const int COIL_PIEZO = 11;
         public const int COIL_DEFAULTS_ON_REBOOT = 15;
 
         public static readonly byte[] ModuleAddresses = { 0x02, 0x65 };
@@ -210,6 +211,8 @@ namespace TalrafenDevices
             }
 
             Coils[COIL_NOT_BAR] = true;
+            // With more than one permanent gauge the standard (piezo) gauge type is the only choice.
+            Coils[COIL_PIEZO] = true;
         }
 
         /// <summary>
