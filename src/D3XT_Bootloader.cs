@@ -366,7 +366,7 @@ public class D3XT_Bootloader : genericBootloader
         return _return;
     }
 
-    private Boolean _ghostImageLoaderSequence(int comPortNumber, string hexFileName)
+    public Boolean _ghostImageLoaderSequence(int comPortNumber, string hexFileName)
     {
         List<string> hexLinesAscii = new List<string>();
         Boolean _return = false;

@@ -232,7 +232,7 @@ public class typeConversion
     {
         byte[] Bytes;
         int i;
-        string lookup = "";
+        string lookup = "\u0000\u0001\u0002\u0003\u0004\u0005\u0006\u0007\u0008\u0009\u0000\u0000\u0000\u0000\u0000\u0000\u0000\u000A\u000B\u000C\u000D\u000E\u000F";
         if (Hex.Length % 2 == 1) //If this string is an odd length
             Hex = "0" + Hex; //Add an extra 0 to the beginning.
 

@@ -186,8 +186,9 @@ namespace Talrafen
 		}
 		
 		/// <summary>
-		/// Shows the same warning and file dialog as bootloadSequence but performs no update and
-		/// writes no log, and always returns false.
+		/// Shows the same warning and file dialog as bootloadSequence, then writes the chosen file
+		/// into the D3XT's ghost image through D3XT_Bootloader. Writes no log. Returns true only
+		/// when the image was written.
 		/// </summary>
 		public Boolean ghostImageLoaderSequence()
 		{
@@ -208,6 +209,7 @@ namespace Talrafen
 		            {
 		                if (openFileDialog.FileName != ""){
 		                	hexFile = openFileDialog.FileName;
+		                	abortFlag = new D3XT_Bootloader(new Action<String>(setTextCallBack), new Action<String, int>(messageBoxShowCallBack), new Func<String, int, bool>(messageBoxShow_PromptResponseCallBack), new Action<String, int, int>(updateToolStripCallBack), this.maxMessageRetries, this.responseWaitTime)._ghostImageLoaderSequence(globalComPortNumber, hexFile);
 		                }
 		            }      
 		        }

@@ -396,6 +396,8 @@ namespace Talrafen
 
             //Now retreive the modbus address
             deviceSettings.newModbusAddress = Convert.ToUInt16(newModbusAddressEdit.Value);
+            deviceSettings.silenceTimeout = Convert.ToUInt32(silenceTimeOutEdit.Value * 1000);
+            deviceSettings.deviceSerialNumber_int = Convert.ToUInt32(deviceSetupSerialNumberEdit.Value);
 
 
             // The numbering 0 none, 1 D2XT, 2 D3X, 3 calibration rack must match
@@ -952,6 +954,7 @@ namespace Talrafen
                 this.validateVoltageGainEntries();
                 this.updateVoltageGainTableColors();
                 this.updateAutomaticGainControlColumns();
+                voltageGainGrid.RefreshEdit();
             }
             catch (ArgumentOutOfRangeException)
             {

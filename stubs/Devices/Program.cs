@@ -23,6 +23,8 @@ namespace TalrafenDevices
                 case "d3x1": return new d3xUnit(d3xUnit.MODEL_GEN1);
                 case "d3x2": return new d3xUnit(d3xUnit.MODEL_D3X);
                 case "d3x2plus": return new d3xUnit(d3xUnit.MODEL_D3X_PLUS);
+                case "d3x3": return new d3x3Unit();
+                case "d3xt": return new d3xtUnit();
                 default:
                     throw new ArgumentException("Unknown unit: " + unit);
             }
