@@ -20,6 +20,7 @@ namespace Talrafen.Tests
                 form.Show();
                 dialogs.member<RadioButton>(form, "manualComPortRadioButton").Checked = true;
                 dialogs.member<NumericUpDown>(form, "comPortEdit").Value = 46;
+                dialogs.member<NumericUpDown>(form, "modbusAddressEdit").Value = 250;
                 dialogs.call(form, "connectBtn_Click", form, EventArgs.Empty);
                 Assert.Equal(0xC0u, form.connectedSAU.DeviceID);
 

@@ -135,6 +135,7 @@ namespace Talrafen.Tests
                 Assert.True(form.ghostImageLoaderSequence());
                 Assert.Equal(File.ReadAllLines(file), unit.GhostImage.ToArray());
                 form.Close();
+                dialogs.closeAllWindows();
             }
         }
 

@@ -55,6 +55,26 @@ namespace Talrafen.Tests
         {
             timer.Stop();
             timer.Dispose();
+            closeAllWindows();
+        }
+
+        /// <summary>
+        /// Disposes every window still open and finalizes what the test left, while the display is
+        /// still there: Mono's window finalizers fail once the X connection is gone.
+        /// </summary>
+        public static void closeAllWindows()
+        {
+            List<Form> open = new List<Form>();
+            foreach (Form form in Application.OpenForms)
+            {
+                open.Add(form);
+            }
+            foreach (Form form in open)
+            {
+                form.Dispose();
+            }
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         /// <summary>
