@@ -27,6 +27,48 @@ namespace TalrafenDevices
         private List<byte> pending = new List<byte>();
 
         /// <summary>
+        /// Length of the Intel-HEX line at the start of pending (a bootloader receives lines without
+        /// CR/LF): ':' then 2 count, 4 address, 2 type, 2*count data and 2 checksum characters.
+        /// </summary>
+        protected static int hexLineLength(List<byte> pending)
+        {
+            if (pending[0] != (byte)':')
+            {
+                return -1;
+            }
+            if (pending.Count < 3)
+            {
+                return 0;
+            }
+            int count;
+            if (!int.TryParse(((char)pending[1]).ToString() + (char)pending[2], System.Globalization.NumberStyles.HexNumber, null, out count))
+            {
+                return -1;
+            }
+            return 11 + 2 * count;
+        }
+
+        /// <summary>
+        /// True when the bytes of an Intel-HEX line, its checksum included, add up to 0.
+        /// </summary>
+        protected static bool hexLineValid(string line)
+        {
+            byte sum = 0;
+            try
+            {
+                for (int i = 1; i + 1 < line.Length; i += 2)
+                {
+                    sum += Convert.ToByte(line.Substring(i, 2), 16);
+                }
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+            return sum == 0;
+        }
+
+        /// <summary>
         /// Feeds received bytes; returns the replies of every frame they complete, in order.
         /// </summary>
         public List<byte[]> Receive(byte[] data)

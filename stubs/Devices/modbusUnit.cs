@@ -56,24 +56,6 @@ namespace TalrafenDevices
             }
         }
 
-        private static int hexLineLength(List<byte> pending)
-        {
-            if (pending[0] != (byte)':')
-            {
-                return -1;
-            }
-            if (pending.Count < 3)
-            {
-                return 0;
-            }
-            int count;
-            if (!int.TryParse(((char)pending[1]).ToString() + (char)pending[2], System.Globalization.NumberStyles.HexNumber, null, out count))
-            {
-                return -1;
-            }
-            return 11 + 2 * count;
-        }
-
         /// <summary>
         /// True when the unit answers requests sent to this address.
         /// </summary>
@@ -263,19 +245,7 @@ namespace TalrafenDevices
         private byte[] handleHexLine(byte[] frame)
         {
             string line = System.Text.Encoding.ASCII.GetString(frame);
-            byte sum = 0;
-            try
-            {
-                for (int i = 1; i + 1 < line.Length; i += 2)
-                {
-                    sum += Convert.ToByte(line.Substring(i, 2), 16);
-                }
-            }
-            catch (FormatException)
-            {
-                sum = 1;
-            }
-            if (sum != 0)
+            if (!hexLineValid(line))
             {
                 // A bad line restarts the transfer from the first line.
                 ReceivedHexLines.Clear();

@@ -493,24 +493,6 @@ namespace TalrafenDevices
             return pending.Count < 5 ? 0 : pending[4] + 6;
         }
 
-        private static int hexLineLength(List<byte> pending)
-        {
-            if (pending[0] != (byte)':')
-            {
-                return -1;
-            }
-            if (pending.Count < 3)
-            {
-                return 0;
-            }
-            int count;
-            if (!int.TryParse(((char)pending[1]).ToString() + (char)pending[2], NumberStyles.HexNumber, null, out count))
-            {
-                return -1;
-            }
-            return 11 + 2 * count;
-        }
-
         protected override byte[] handle(byte[] frame)
         {
             if (frame[0] == (byte)':')
@@ -780,19 +762,7 @@ namespace TalrafenDevices
         private byte[] handleHexLine(byte[] frame)
         {
             string line = Encoding.ASCII.GetString(frame);
-            byte sum = 0;
-            try
-            {
-                for (int i = 1; i + 1 < line.Length; i += 2)
-                {
-                    sum += Convert.ToByte(line.Substring(i, 2), 16);
-                }
-            }
-            catch (FormatException)
-            {
-                sum = 1;
-            }
-            if (sum != 0)
+            if (!hexLineValid(line))
             {
                 // A bad line restarts the transfer from the first line.
                 receivedHexLines.Clear();
