@@ -266,17 +266,17 @@ namespace TalrafenDevices
             block[17] = (byte)prefix[1];
             block[18] = (byte)(serial >> 8);
             block[19] = (byte)serial;
-            Array.Copy(microchip(MT), 0, block, 20, 4);
+            putMicrochipFloat(block, 20, MT);
             Array.Copy(bigEndian(FP0), 0, block, 24, 4);
             Array.Copy(bigEndian(FT0), 0, block, 28, 4);
             int j = 32;
             foreach (double coefficient in coefficients)
             {
-                Array.Copy(microchip(coefficient), 0, block, j, 4);
+                putMicrochipFloat(block, j, coefficient);
                 j += 4;
             }
-            Array.Copy(microchip(span), 0, block, j, 4);
-            Array.Copy(microchip(0.0), 0, block, j + 4, 4);
+            putMicrochipFloat(block, j, span);
+            putMicrochipFloat(block, j + 4, 0.0);
             return block;
         }
 
@@ -618,7 +618,7 @@ namespace TalrafenDevices
             {
                 return double.NaN;
             }
-            double multiplier = fromMicrochip(pressureBlock, 20);
+            double multiplier = microchipFloat(pressureBlock, 20);
             double xP = multiplier * (rawPressure - readUInt(pressureBlock, 24));
             double xT = multiplier * (rawTemperature - readUInt(pressureBlock, 28));
             double x = 0;
@@ -627,12 +627,12 @@ namespace TalrafenDevices
                 double p = 0;
                 for (int j = nt; j >= 0; j--)
                 {
-                    p = p * xT + fromMicrochip(block, 32 + 4 * (i * (nt + 1) + j));
+                    p = p * xT + microchipFloat(block, 32 + 4 * (i * (nt + 1) + j));
                 }
                 x = x * xP + p;
             }
             int k = 32 + 4 * (np + 1) * (nt + 1);
-            return x * fromMicrochip(block, k) + fromMicrochip(block, k + 4);
+            return x * microchipFloat(block, k) + microchipFloat(block, k + 4);
         }
 
         private void setClockRegisters()
@@ -651,7 +651,7 @@ namespace TalrafenDevices
             byte[] clock = getBytes(register, 6);
             try
             {
-                DateTime time = new DateTime(2000 + unbcd(clock[0]), unbcd(clock[1]), unbcd(clock[2]), unbcd(clock[3]), unbcd(clock[4]), unbcd(clock[5]));
+                DateTime time = new DateTime(2000 + fromBcd(clock[0]), fromBcd(clock[1]), fromBcd(clock[2]), fromBcd(clock[3]), fromBcd(clock[4]), fromBcd(clock[5]));
                 clockOffset = time - DateTime.Now;
             }
             catch (ArgumentOutOfRangeException)
@@ -694,21 +694,6 @@ namespace TalrafenDevices
             setBytes(register, data);
         }
 
-        private static ushort days(DateTime date)
-        {
-            return (ushort)(date - new DateTime(1899, 12, 30)).TotalDays;
-        }
-
-        private static byte bcd(int value)
-        {
-            return (byte)(((value / 10) << 4) | (value % 10));
-        }
-
-        private static int unbcd(byte value)
-        {
-            return (value >> 4) * 10 + (value & 0x0F);
-        }
-
         private static byte[] bigEndian(params uint[] values)
         {
             byte[] data = new byte[4 * values.Length];
@@ -735,27 +720,6 @@ namespace TalrafenDevices
             byte[] data = BitConverter.GetBytes((float)value);
             Array.Reverse(data);
             return data;
-        }
-
-        /// <summary>
-        /// The Microchip 32-bit float: the exponent in the first byte, the sign in the top bit of the
-        /// second, then the mantissa.
-        /// </summary>
-        private static byte[] microchip(double value)
-        {
-            byte[] data = ieee(value);
-            byte sign = (byte)(data[0] & 0x80);
-            byte exponent = (byte)((data[0] << 1) | (data[1] >> 7));
-            return new byte[] { exponent, (byte)((data[1] & 0x7F) | sign), data[2], data[3] };
-        }
-
-        private static double fromMicrochip(byte[] data, int index)
-        {
-            byte exponent = data[index];
-            byte second = data[index + 1];
-            byte[] single = { (byte)((second & 0x80) | (exponent >> 1)), (byte)((second & 0x7F) | ((exponent & 1) << 7)), data[index + 2], data[index + 3] };
-            Array.Reverse(single);
-            return BitConverter.ToSingle(single, 0);
         }
     }
 }

@@ -53,10 +53,14 @@ namespace TalrafenDevices
         /// </summary>
         protected static bool hexLineValid(string line)
         {
+            if (line.Length < 11 || line[0] != ':' || line.Length % 2 == 0)
+            {
+                return false;
+            }
             byte sum = 0;
             try
             {
-                for (int i = 1; i + 1 < line.Length; i += 2)
+                for (int i = 1; i < line.Length; i += 2)
                 {
                     sum += Convert.ToByte(line.Substring(i, 2), 16);
                 }
@@ -65,7 +69,45 @@ namespace TalrafenDevices
             {
                 return false;
             }
-            return sum == 0;
+            return sum == 0 && line.Length == 11 + 2 * Convert.ToByte(line.Substring(1, 2), 16);
+        }
+
+        /// <summary>
+        /// A date as the units keep it: days since 1899-12-30.
+        /// </summary>
+        public static ushort days(DateTime date)
+        {
+            return (ushort)(date.Date - new DateTime(1899, 12, 30)).TotalDays;
+        }
+
+        protected static byte bcd(int value)
+        {
+            return (byte)(((value / 10) << 4) | (value % 10));
+        }
+
+        protected static int fromBcd(int value)
+        {
+            return (value >> 4) * 10 + (value & 0x0F);
+        }
+
+        /// <summary>
+        /// Stores a Microchip 32-bit float: the exponent in the first byte, the sign in the top bit of
+        /// the second, then the mantissa.
+        /// </summary>
+        protected static void putMicrochipFloat(byte[] bytes, int index, double value)
+        {
+            uint ieee = BitConverter.ToUInt32(BitConverter.GetBytes((float)value), 0);
+            bytes[index] = (byte)(ieee >> 23);
+            bytes[index + 1] = (byte)(((ieee >> 24) & 0x80) | ((ieee >> 16) & 0x7F));
+            bytes[index + 2] = (byte)(ieee >> 8);
+            bytes[index + 3] = (byte)ieee;
+        }
+
+        protected static double microchipFloat(byte[] bytes, int index)
+        {
+            uint ieee = ((uint)(bytes[index + 1] & 0x80) << 24) | ((uint)bytes[index] << 23) | ((uint)(bytes[index + 1] & 0x7F) << 16)
+                        | ((uint)bytes[index + 2] << 8) | bytes[index + 3];
+            return BitConverter.ToSingle(BitConverter.GetBytes(ieee), 0);
         }
 
         /// <summary>

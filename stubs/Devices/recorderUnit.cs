@@ -237,11 +237,6 @@ namespace TalrafenDevices
             }
         }
 
-        private static byte bcd(int value)
-        {
-            return (byte)(((value / 10) << 4) | (value % 10));
-        }
-
         /// <summary>
         /// Records a job as the unit does: it starts on the next good block after the last job, flags that
         /// block in the lookup bitmap, writes a header into each block it uses (status 0xFF on the first,
