@@ -101,46 +101,10 @@ namespace Talrafen
 
             // Spans are taken as shown, in the units selected above. A cell that does not convert
             // stores 0.
-            try
-            {
-                deviceSettings.module1_Output1_LowSpan = Convert.ToDouble(selectedChannelsGrid1.Rows[0].Cells[2].Value);
-                deviceSettings.module1_Output1_HighSpan = Convert.ToDouble(selectedChannelsGrid1.Rows[0].Cells[3].Value);
-            }
-            catch
-            {
-                deviceSettings.module1_Output1_LowSpan = 0;
-                deviceSettings.module1_Output1_HighSpan = 0;
-            }
-            try
-            {
-                deviceSettings.module1_Output2_LowSpan = Convert.ToDouble(selectedChannelsGrid1.Rows[1].Cells[2].Value);
-                deviceSettings.module1_Output2_HighSpan = Convert.ToDouble(selectedChannelsGrid1.Rows[1].Cells[3].Value);
-            }
-            catch
-            {
-                deviceSettings.module1_Output2_LowSpan = 0;
-                deviceSettings.module1_Output2_HighSpan = 0;
-            }
-            try
-            {
-                deviceSettings.module2_Output1_LowSpan = Convert.ToDouble(selectedChannelsGrid2.Rows[0].Cells[2].Value);
-                deviceSettings.module2_Output1_HighSpan = Convert.ToDouble(selectedChannelsGrid2.Rows[0].Cells[3].Value);
-            }
-            catch
-            {
-                deviceSettings.module2_Output1_LowSpan = 0;
-                deviceSettings.module2_Output1_HighSpan = 0;
-            }
-            try
-            {
-                deviceSettings.module2_Output2_LowSpan = Convert.ToDouble(selectedChannelsGrid2.Rows[1].Cells[2].Value);
-                deviceSettings.module2_Output2_HighSpan = Convert.ToDouble(selectedChannelsGrid2.Rows[1].Cells[3].Value);
-            }
-            catch
-            {
-                deviceSettings.module2_Output2_LowSpan = 0;
-                deviceSettings.module2_Output2_HighSpan = 0;
-            }
+            getSelectedChannelSpans(selectedChannelsGrid1, 0, out deviceSettings.module1_Output1_LowSpan, out deviceSettings.module1_Output1_HighSpan);
+            getSelectedChannelSpans(selectedChannelsGrid1, 1, out deviceSettings.module1_Output2_LowSpan, out deviceSettings.module1_Output2_HighSpan);
+            getSelectedChannelSpans(selectedChannelsGrid2, 0, out deviceSettings.module2_Output1_LowSpan, out deviceSettings.module2_Output1_HighSpan);
+            getSelectedChannelSpans(selectedChannelsGrid2, 1, out deviceSettings.module2_Output2_LowSpan, out deviceSettings.module2_Output2_HighSpan);
 
             //Retreive password, raw count filter and data substitute
             deviceSettings.enablePassword = passwordCheckBox.Checked;
@@ -230,6 +194,24 @@ namespace Talrafen
             }
 
             return deviceSettings;
+        }
+
+        /// <summary>
+        /// The low and high span of one selected 4-20 mA channel row, as shown; both are 0 when either
+        /// cell does not convert.
+        /// </summary>
+        private void getSelectedChannelSpans(DataGridView grid, int row, out double lowSpan, out double highSpan)
+        {
+            try
+            {
+                lowSpan = Convert.ToDouble(grid.Rows[row].Cells[2].Value);
+                highSpan = Convert.ToDouble(grid.Rows[row].Cells[3].Value);
+            }
+            catch
+            {
+                lowSpan = 0;
+                highSpan = 0;
+            }
         }
 
         /// <summary>
@@ -336,107 +318,15 @@ namespace Talrafen
         /// </summary>
         private void displaySettings()
         {
-            switch (settingslistBox.SelectedIndex)
+            Panel[] pages = { systemSetupPanel, masterSettingsPanel, slaveSettingsPanel, displaySettingsPanel, filterSettingsPanel,
+                              toolsSetupPanel, fourToTwentyOutputPanel, genericSlavePanel, deviceSetupPanel };
+            int selected = settingslistBox.SelectedIndex;
+            if ((selected >= 0) && (selected < pages.Length))
             {
-                case 0://System Settings
-                    systemSetupPanel.Visible = true;
-                    masterSettingsPanel.Visible = false;
-                    slaveSettingsPanel.Visible = false;
-                    displaySettingsPanel.Visible = false;
-                    filterSettingsPanel.Visible = false;
-                    toolsSetupPanel.Visible = false;
-                    fourToTwentyOutputPanel.Visible = false;
-                    genericSlavePanel.Visible = false;
-                    deviceSetupPanel.Visible = false;
-                    break;
-                case 1://Master Settings
-                    systemSetupPanel.Visible = false;
-                    masterSettingsPanel.Visible = true;
-                    slaveSettingsPanel.Visible = false;
-                    displaySettingsPanel.Visible = false;
-                    filterSettingsPanel.Visible = false;
-                    toolsSetupPanel.Visible = false;
-                    fourToTwentyOutputPanel.Visible = false;
-                    genericSlavePanel.Visible = false;
-                    deviceSetupPanel.Visible = false;
-                    break;
-                case 2://Slave Settings
-                    systemSetupPanel.Visible = false;
-                    masterSettingsPanel.Visible = false;
-                    slaveSettingsPanel.Visible = true;
-                    displaySettingsPanel.Visible = false;
-                    filterSettingsPanel.Visible = false;
-                    toolsSetupPanel.Visible = false;
-                    fourToTwentyOutputPanel.Visible = false;
-                    genericSlavePanel.Visible = false;
-                    deviceSetupPanel.Visible = false;
-                    break;
-                case 3://Display Settings
-                    systemSetupPanel.Visible = false;
-                    masterSettingsPanel.Visible = false;
-                    slaveSettingsPanel.Visible = false;
-                    displaySettingsPanel.Visible = true;
-                    filterSettingsPanel.Visible = false;
-                    toolsSetupPanel.Visible = false;
-                    fourToTwentyOutputPanel.Visible = false;
-                    genericSlavePanel.Visible = false;
-                    deviceSetupPanel.Visible = false;
-                    break;
-                case 4://Filter Settings
-                    systemSetupPanel.Visible = false;
-                    masterSettingsPanel.Visible = false;
-                    slaveSettingsPanel.Visible = false;
-                    displaySettingsPanel.Visible = false;
-                    filterSettingsPanel.Visible = true;
-                    toolsSetupPanel.Visible = false;
-                    fourToTwentyOutputPanel.Visible = false;
-                    genericSlavePanel.Visible = false;
-                    deviceSetupPanel.Visible = false;
-                    break;
-                case 5://Tools Settings
-                    systemSetupPanel.Visible = false;
-                    masterSettingsPanel.Visible = false;
-                    slaveSettingsPanel.Visible = false;
-                    displaySettingsPanel.Visible = false;
-                    filterSettingsPanel.Visible = false;
-                    toolsSetupPanel.Visible = true;
-                    fourToTwentyOutputPanel.Visible = false;
-                    genericSlavePanel.Visible = false;
-                    deviceSetupPanel.Visible = false;
-                    break;
-                case 6://4 to 20 Output
-                    systemSetupPanel.Visible = false;
-                    masterSettingsPanel.Visible = false;
-                    slaveSettingsPanel.Visible = false;
-                    displaySettingsPanel.Visible = false;
-                    filterSettingsPanel.Visible = false;
-                    toolsSetupPanel.Visible = false;
-                    fourToTwentyOutputPanel.Visible = true;
-                    genericSlavePanel.Visible = false;
-                    deviceSetupPanel.Visible = false;
-                    break;
-                case 7://Generic Slave
-                    systemSetupPanel.Visible = false;
-                    masterSettingsPanel.Visible = false;
-                    slaveSettingsPanel.Visible = false;
-                    displaySettingsPanel.Visible = false;
-                    filterSettingsPanel.Visible = false;
-                    toolsSetupPanel.Visible = false;
-                    fourToTwentyOutputPanel.Visible = false;
-                    genericSlavePanel.Visible = true;
-                    deviceSetupPanel.Visible = false;
-                    break;
-                case 8://Device Setup
-                    systemSetupPanel.Visible = false;
-                    masterSettingsPanel.Visible = false;
-                    slaveSettingsPanel.Visible = false;
-                    displaySettingsPanel.Visible = false;
-                    filterSettingsPanel.Visible = false;
-                    toolsSetupPanel.Visible = false;
-                    fourToTwentyOutputPanel.Visible = false;
-                    genericSlavePanel.Visible = false;
-                    deviceSetupPanel.Visible = true;
-                    break;
+                for (int i = 0; i < pages.Length; i++)
+                {
+                    pages[i].Visible = (i == selected);
+                }
             }
         }
 
