@@ -1061,15 +1061,14 @@ public class D3XT_SAU_Gen1 : genericSAU
                 // The name sits at registers 12-15 of the gauge's tool setup block, so gauge 2
                 // uses 0x010A + 0x10 + 0x0C = 0x0126.
                 startAddress = Convert.ToUInt16(toolSetupStartAddress + ((node.GaugeIndex - 1) * 16) + 12);
-                // The name must be at most 8 characters. A longer name indexes past charArray and
-                // throws IndexOutOfRangeException.
-                for (int charIndex = 0; charIndex < name.Length; charIndex++) 
+                // A name longer than 8 characters is cut to its first 8.
+                for (int charIndex = 0; charIndex < name.Length && charIndex < charArray.Length; charIndex++) 
                 {
                     charArray[charIndex] = name[charIndex];
                 }
                 // Shorter names are padded with spaces (0x20) to 8 characters. _detectGauges trims
                 // these spaces when reading the name back.
-                for (int charIndex = name.Length; charIndex < charArray.Length; charIndex++)
+                for (int charIndex = Math.Min(name.Length, charArray.Length); charIndex < charArray.Length; charIndex++)
                 {
                     charArray[charIndex] = Convert.ToChar(0x20);
                 }
@@ -1084,7 +1083,7 @@ public class D3XT_SAU_Gen1 : genericSAU
                     // node.symbolicName changes only after that cycle reports 0x0400.
                     if(_commitChangesToolManager(comPortNumber, channelOpen))                
                     {
-                        node.symbolicName = name;
+                        node.symbolicName = new string(charArray).Trim();
                         operationOK = true;
                     }
 

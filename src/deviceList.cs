@@ -558,13 +558,15 @@ public class deviceList
     /* This function will clean up all data properties in the device nodes */
     public void cleanUp()
     {
-        // Empties the raw sample collections and the real acceleration collections of every node;
-        // the nodes themselves stay in the list.
+        // Empties the raw and real sample collections of every node; the nodes themselves stay in
+        // the list.
         for (int i = 0; i < DeviceList.Count; i++)
         {
             /* Rawdata(Transducer Individual) points */
             DeviceList.ElementAt(i).pointsCollectionPressureRaw.Clear();
             DeviceList.ElementAt(i).pointsCollectionTemperatureRaw.Clear();
+            DeviceList.ElementAt(i).pointsCollectionPressureReal.Clear();
+            DeviceList.ElementAt(i).pointsCollectionTemperatureReal.Clear();
             DeviceList.ElementAt(i).pointsCollectionAccelerationXRaw.Clear();
             DeviceList.ElementAt(i).pointsCollectionAccelerationXReal.Clear();
             DeviceList.ElementAt(i).pointsCollectionAccelerationYRaw.Clear();

@@ -136,168 +136,168 @@ namespace Talrafen
                                 if(File.Exists(selectedSkinsDirectory + "\\sideBarLeft.png")){
                                     // This is loaded twice, so the panel and leftPanelImage hold
                                     // two separate Image objects, not one shared instance.
-                                    leftContainerPanel.BackgroundImage = Image.FromFile(selectedSkinsDirectory + "\\sideBarLeft.png");
-                                    leftPanelImage = Image.FromFile(selectedSkinsDirectory + "\\sideBarLeft.png");
+                                    leftContainerPanel.BackgroundImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\sideBarLeft.png"));
+                                    leftPanelImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\sideBarLeft.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\sideBarRight.png")){
-                                    rightContainerPanel.BackgroundImage = Image.FromFile(selectedSkinsDirectory + "\\sideBarRight.png");
+                                    rightContainerPanel.BackgroundImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\sideBarRight.png"));
                                     }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\menuBarTop.png")){
-                                    mainToolStrip.BackgroundImage = Image.FromFile(selectedSkinsDirectory + "\\menuBarTop.png");
-                                    menuBarTopImage = Image.FromFile(selectedSkinsDirectory + "\\menuBarTop.png");
+                                    mainToolStrip.BackgroundImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\menuBarTop.png"));
+                                    menuBarTopImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\menuBarTop.png"));
                                     }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\menuBarBottom.png"))
                                 {
-                                    bottomPanel.BackgroundImage = Image.FromFile(selectedSkinsDirectory + "\\menuBarBottom.png");
+                                    bottomPanel.BackgroundImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\menuBarBottom.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\button.png"))
                                 {
-                                    buttonImage = Image.FromFile(selectedSkinsDirectory + "\\button.png");
+                                    buttonImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\button.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\button_Glow.png"))
                                 {
-                                    buttonImageMouseOver = Image.FromFile(selectedSkinsDirectory + "\\button_Glow.png");
+                                    buttonImageMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\button_Glow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\recorderSideBarLeft.png"))
                                 {
-                                    recorderLeftPanelImage = Image.FromFile(selectedSkinsDirectory + "\\recorderSideBarLeft.png");
+                                    recorderLeftPanelImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\recorderSideBarLeft.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\recorderSideBarRight.png"))
                                 {
-                                    recorderRightPanelImage = Image.FromFile(selectedSkinsDirectory + "\\recorderSideBarRight.png");
+                                    recorderRightPanelImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\recorderSideBarRight.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\recorderMenuBarTop.png"))
                                 {
-                                    recorderMenuBarTop = Image.FromFile(selectedSkinsDirectory + "\\recorderMenuBarTop.png");
+                                    recorderMenuBarTop = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\recorderMenuBarTop.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\recorderMenuBarBottom.png"))
                                 {
-                                    recorderMenuBarBottom = Image.FromFile(selectedSkinsDirectory + "\\recorderMenuBarBottom.png");
+                                    recorderMenuBarBottom = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\recorderMenuBarBottom.png"));
                                     }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\recorderButton.png"))
                                 {
-                                    recorderButtonImage = Image.FromFile(selectedSkinsDirectory + "\\recorderButton.png");
+                                    recorderButtonImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\recorderButton.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\recorderButton_Glow.png"))
                                 {
-                                    recorderButtonImageMouseOver = Image.FromFile(selectedSkinsDirectory + "\\recorderButton_Glow.png");
+                                    recorderButtonImageMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\recorderButton_Glow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\settingsBackground.png"))
                                 {
-                                    debugFormBackground = Image.FromFile(selectedSkinsDirectory + "\\settingsBackground.png");
+                                    debugFormBackground = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\settingsBackground.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\settingsButton.png"))
                                 {
-                                    debugButtonImage = Image.FromFile(selectedSkinsDirectory + "\\settingsButton.png");
+                                    debugButtonImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\settingsButton.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\settingsButton_Glow.png"))
                                 {
-                                    debugButtonImageMouseOver = Image.FromFile(selectedSkinsDirectory + "\\settingsButton_Glow.png");
+                                    debugButtonImageMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\settingsButton_Glow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\folderButton.png"))
                                 {
-                                    openFolderButtonImage = Image.FromFile(selectedSkinsDirectory + "\\folderButton.png");
+                                    openFolderButtonImage = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\folderButton.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\folderButtonGlow.png"))
                                 {
-                                    openFolderButtonImageMouseOver = Image.FromFile(selectedSkinsDirectory + "\\folderButtonGlow.png");
+                                    openFolderButtonImageMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\folderButtonGlow.png"));
                                 }
 
                                 if(File.Exists(selectedSkinsDirectory + "\\bootloaderIcon.png"))
                                 {
-                                    bootloaderIcon = Image.FromFile(selectedSkinsDirectory + "\\bootloaderIcon.png");
+                                    bootloaderIcon = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\bootloaderIcon.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\bootloaderIconGlow.png"))
                                 {
-                                    bootloaderIconMouseOver = Image.FromFile(selectedSkinsDirectory + "\\bootloaderIconGlow.png");
+                                    bootloaderIconMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\bootloaderIconGlow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\deviceDriversIcon.png"))
                                 {
-                                    deviceDriversIcon = Image.FromFile(selectedSkinsDirectory + "\\deviceDriversIcon.png");
+                                    deviceDriversIcon = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\deviceDriversIcon.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\deviceDriversIconGlow.png"))
                                 {
-                                    deviceDriversIconMouseOver = Image.FromFile(selectedSkinsDirectory + "\\deviceDriversIconGlow.png");
+                                    deviceDriversIconMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\deviceDriversIconGlow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\deviceSettingsIcon.png"))
                                 {
-                                    deviceSettingsIcon = Image.FromFile(selectedSkinsDirectory + "\\deviceSettingsIcon.png");
+                                    deviceSettingsIcon = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\deviceSettingsIcon.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\deviceSettingsIconGlow.png"))
                                 {
-                                    deviceSettingsIconMouseOver = Image.FromFile(selectedSkinsDirectory + "\\deviceSettingsIconGlow.png");
+                                    deviceSettingsIconMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\deviceSettingsIconGlow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\globeSettingsIcon.png"))
                                 {
-                                    globalSettingsIcon = Image.FromFile(selectedSkinsDirectory + "\\globeSettingsIcon.png");
+                                    globalSettingsIcon = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\globeSettingsIcon.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\globeSettingsIconGlow.png"))
                                 {
-                                    globalSettingsIconMouseOver = Image.FromFile(selectedSkinsDirectory + "\\globeSettingsIconGlow.png");
+                                    globalSettingsIconMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\globeSettingsIconGlow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\helpIcon.png"))
                                 {
-                                    helpIcon = Image.FromFile(selectedSkinsDirectory + "\\helpIcon.png");
+                                    helpIcon = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\helpIcon.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\helpIconGlow.png"))
                                 {
-                                    helpIconMouseOver = Image.FromFile(selectedSkinsDirectory + "\\helpIconGlow.png");
+                                    helpIconMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\helpIconGlow.png"));
                                 }
 
 
                                 if (File.Exists(selectedSkinsDirectory + "\\recorderIcon.png"))
                                 {
-                                    recorderIcon = Image.FromFile(selectedSkinsDirectory + "\\recorderIcon.png");
+                                    recorderIcon = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\recorderIcon.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\recorderIconGlow.png"))
                                 {
-                                    recorderIconMouseOver = Image.FromFile(selectedSkinsDirectory + "\\recorderIconGlow.png");
+                                    recorderIconMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\recorderIconGlow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\startIcon.png"))
                                 {
-                                    startIcon = Image.FromFile(selectedSkinsDirectory + "\\startIcon.png");
+                                    startIcon = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\startIcon.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\startIconGlow.png"))
                                 {
-                                    startIconMouseOver = Image.FromFile(selectedSkinsDirectory + "\\startIconGlow.png");
+                                    startIconMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\startIconGlow.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\utilitiesIcon.png"))
                                 {
-                                    utilitiesIcon = Image.FromFile(selectedSkinsDirectory + "\\utilitiesIcon.png");
+                                    utilitiesIcon = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\utilitiesIcon.png"));
                                 }
 
                                 if (File.Exists(selectedSkinsDirectory + "\\utilitiesIconGlow.png"))
                                 {
-                                    utilitiesIconMouseOver = Image.FromFile(selectedSkinsDirectory + "\\utilitiesIconGlow.png");
+                                    utilitiesIconMouseOver = Image.FromStream(File.OpenRead(selectedSkinsDirectory + "\\utilitiesIconGlow.png"));
                                 }
 
                                 // colors.txt is read after all images. It holds one "key = value"

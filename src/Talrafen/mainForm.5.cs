@@ -556,8 +556,10 @@ namespace Talrafen
             }
 
             Cursor = Cursors.Default;
-            // Runs on every outcome, so the connect controls come back after success or failure.
+            // Runs on every outcome, so the connect controls and the bootloader window's Bootload
+            // button come back after success or failure.
             enableCommunicationControls();
+            if (myBootloaderForm != null) myBootloaderForm.enableControls();
             return returnValue;
         }
         //*******************************************************************************************************************************

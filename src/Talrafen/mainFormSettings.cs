@@ -409,6 +409,9 @@ namespace Talrafen
                             break;
 
                         case XmlNodeType.Element:
+                            // An empty element leaves the stored setting as it was; the next
+                            // Read() of the loop goes on with the element after it.
+                            if (reader.IsEmptyElement) break;
                             // A value that fails to convert throws, for example "yes" for a bool
                             // or 40000 for an Int16. The empty catch drops only that one element,
                             // and reading carries on with the next node. That element's Save() is
@@ -420,9 +423,8 @@ namespace Talrafen
                                     //Main Form
                                     case xml_advancedCommunications:
                                         // Read() moves to the element's content, and only a text
-                                        // node is accepted. An empty element leaves the stored
-                                        // setting as it was instead of clearing it. Every case
-                                        // below follows this same pattern.
+                                        // node is accepted. Every case below follows this same
+                                        // pattern.
                                         reader.Read();
                                         if (reader.NodeType == XmlNodeType.Text)
                                         {

@@ -1062,11 +1062,6 @@ namespace Talrafen
         /// <param name="e">the arguments being sent from the event</param>
         private void factoryDefaultsBtn_Click(object sender, EventArgs e)
         {
-            // The main window's controls are disabled before the prompt, so they stay disabled
-            // while it is shown.
-            mainFormInstance.disableCommunicationControls();
-            mainFormInstance.disableControls();
-
             // prompt user to make sure that they are aware that factory defaults will wipe out settings
             // and cause the device to reconnect
             if (mainFormInstance.showMessageBox_PromptResponse(languageResource.str_FactoryDefaultsWarning1 + Convert.ToChar(13) +
@@ -1075,6 +1070,10 @@ namespace Talrafen
                                                        Convert.ToChar(13) +
                                                        languageResource.str_DoYouWishToProceed, 1))
             {     // seek confirmation to proceed with factory reset
+                // The main window's controls are disabled only after Yes, for the reset, and come
+                // back if it fails.
+                mainFormInstance.disableCommunicationControls();
+                mainFormInstance.disableControls();
                 // The prompt warns that the reset wipes the settings and that the device
                 // reconnects. On success the connection is dropped before the form closes.
                 if (!mainFormInstance.connectedSAU.factoryReset(mainFormInstance.GlobalComPortNumber))       // attempt to reset
@@ -1082,6 +1081,8 @@ namespace Talrafen
                     mainFormInstance.setToolStripColor(1);
                     mainFormInstance.setToolStripStatusLabel(languageResource.str_FactoryDefaultsError);
                     mainFormInstance.setProgressBarValue(mainFormInstance.getProgressBarMinimum());
+                    mainFormInstance.enableCommunicationControls();
+                    mainFormInstance.enableControls();
                 }
                 else
                 {
