@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Globalization;
@@ -18,11 +17,10 @@ public class coefficientObject_PT {
     private CultureInfo englishCanadaCultureInfo;
 
     /// <summary>
-    /// Dates are tried in this order. The first one is the layout of standardShortDateFormat.
+    /// The fallback date line is tried in these layouts, in this order, then with a free parse.
+    /// Day-first layouts come before year-first ones, so "03/04/2020" reads as 3 April.
     /// </summary>
-    private static readonly string[] dateFormats = { "yyyy/M/d", "yyyy-M-d", "d MMM yyyy", "d/M/yyyy", "d-M-yyyy", "yy/M/d" };
-
-    private const string calibrationsUpdatedLabel = "Calibrations Updated:";
+    private static readonly string[] dateFormats = { "d MMM yyyy", "d/M/yyyy", "d-M-yyyy", "yyyy-M-d", "yyyy/M/d", "yy/M/d" };
 
     //Object properties
 
@@ -106,6 +104,7 @@ public class coefficientObject_PT {
     public void parseCoefficientFile(string fileName, ref bool ok)
     {
         ok = false;
+        // The using statement also closes the StreamReader.
         using (StreamReader sr = File.OpenText(fileName))
         {
             parseCoefficientFile(sr, ref ok);
@@ -113,23 +112,18 @@ public class coefficientObject_PT {
     }
 
     /// <summary>
-    /// Reads the record written by genericSAU.saveCoefficientsToFile_PT or writeCoefficientFile:
-    /// prefix and serial with the calibration date, CT, CU, NT, PT, MT, FT0, NP, PP, MP, FP0,
-    /// (NP+1)*(NT+1) coefficients, span, zero, then the optional TMIN/TMAX/PMIN/PMAX lines, the
-    /// calibration date, prefix and serial, and the optional "Calibrations Updated:" line.
-    /// ok is true only when every line up to zero was read and converted. A failed parse keeps
-    /// the old calibration date.
+    /// Reads the record written by genericSAU.saveCoefficientsToFile_PT or writeCoefficientFile,
+    /// line by line as coefficientObject_V does: prefix and serial with the calibration date, CT,
+    /// CU, NT, PT, MT, FT0, NP, PP, MP, FP0, (NP+1)*(NT+1) coefficients, span, zero, then the
+    /// TMIN/TMAX/PMIN/PMAX lines and the calibration date again. ok is false when a line does
+    /// not convert; a failed parse keeps the old calibration date.
     /// </summary>
     public void parseCoefficientFile(StreamReader sr, ref bool ok)
     {
-        DateTime date = new DateTime(1899, 12, 30);
-        DateTime updated = new DateTime(1899, 12, 30);
+        DateTime date;
         string temp_str, serial_number;
         Boolean updateDate = false;
         double[] coefficients;
-        List<string> remainingLines = new List<string>();
-        double[] limits = new double[4];
-        int firstTrailingLine = 0;
         int i;
 
         ok = false;
@@ -137,93 +131,78 @@ public class coefficientObject_PT {
         // This using disposes the caller's reader, as coefficientObject_V does.
         using (StreamReader streamreader = sr)
         {
+            //The first line has the prefix and serial number followed by a space and the date in the format yyyy/mm/dd.
+            temp_str = sr.ReadLine();
             try
             {
-                //The first line has the prefix and serial number followed by a space and the date.
-                temp_str = readRequiredLine(sr);
-                if (temp_str.IndexOf(' ') > 0)
+                serial_number = temp_str.Substring(0, temp_str.IndexOf(' '));
+                temp_str = temp_str.Substring(temp_str.IndexOf(' ') + 1);
+                try
                 {
-                    serial_number = temp_str.Substring(0, temp_str.IndexOf(' '));
-                    if (!parseDate(temp_str.Substring(temp_str.IndexOf(' ') + 1).Trim(), ref date))
-                    {
-                        updateDate = true;
-                    }
+                    date = DateTime.ParseExact(temp_str, "yyyy/M/d", CultureInfo.InvariantCulture);
                 }
-                else
+                catch
                 {
-                    // No date on the first line: the whole line is the serial number.
-                    serial_number = temp_str.Trim();
+                    //If the date was not properly formatted, the date line after the limits is used.
+                    date = new DateTime(1899, 12, 30);
                     updateDate = true;
                 }
+            }
+            catch
+            {
+                //No date on the first line: the whole line is the serial number.
+                serial_number = temp_str;
+                date = new DateTime(1899, 12, 30);
+                updateDate = true;
+            }
 
+            try
+            {
                 // The writer puts the prefix letters in front of the serial number, so they are
                 // split off again here.
                 this.prefix = new string(serial_number.TakeWhile(char.IsLetter).ToArray());
                 this.serialNumber = serial_number.Substring(this.prefix.Length);
-
-                this.CT = readRequiredLine(sr);
-                this.CU = readRequiredLine(sr);
-                this.NT = Convert.ToInt32(readRequiredLine(sr), englishCanadaCultureInfo);
-                this.PT = Convert.ToInt32(readRequiredLine(sr), englishCanadaCultureInfo);
-                this.MT = Convert.ToDouble(readRequiredLine(sr), englishCanadaCultureInfo);
-                this.FT0 = Convert.ToUInt32(readRequiredLine(sr), englishCanadaCultureInfo);
-                this.NP = Convert.ToInt32(readRequiredLine(sr), englishCanadaCultureInfo);
-                this.PP = Convert.ToInt32(readRequiredLine(sr), englishCanadaCultureInfo);
-                this.MP = Convert.ToDouble(readRequiredLine(sr), englishCanadaCultureInfo);
-                this.FP0 = Convert.ToUInt32(readRequiredLine(sr), englishCanadaCultureInfo);
+                this.CT = sr.ReadLine();
+                this.CU = sr.ReadLine();
+                this.NT = Convert.ToInt32(sr.ReadLine(), englishCanadaCultureInfo);
+                this.PT = Convert.ToInt32(sr.ReadLine(), englishCanadaCultureInfo);
+                this.MT = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
+                this.FT0 = Convert.ToUInt32(sr.ReadLine(), englishCanadaCultureInfo);
+                this.NP = Convert.ToInt32(sr.ReadLine(), englishCanadaCultureInfo);
+                this.PP = Convert.ToInt32(sr.ReadLine(), englishCanadaCultureInfo);
+                this.MP = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
+                this.FP0 = Convert.ToUInt32(sr.ReadLine(), englishCanadaCultureInfo);
 
                 coefficients = new double[(this.NP + 1) * (this.NT + 1)];
                 for (i = 0; i < coefficients.Length; i++)
                 {
-                    coefficients[i] = Convert.ToDouble(readRequiredLine(sr), englishCanadaCultureInfo);
+                    coefficients[i] = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
                 }
                 this.coefficients = coefficients;
 
-                this.span = Convert.ToDouble(readRequiredLine(sr), englishCanadaCultureInfo);
-                this.zero = Convert.ToDouble(readRequiredLine(sr), englishCanadaCultureInfo);
+                this.span = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
+                this.zero = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
 
-                // The rest is optional. The four limit lines are taken only when all four are
-                // numbers; otherwise the writer left them out and the date line comes next.
-                temp_str = sr.ReadLine();
-                while (temp_str != null)
+                // The limit lines may be absent or malformed. A failure here is ignored and leaves
+                // the earlier limit values unchanged.
+                try
                 {
-                    remainingLines.Add(temp_str);
+                    this.TMIN = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
+                    this.TMAX = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
+                    this.PMIN = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
+                    this.PMAX = Convert.ToDouble(sr.ReadLine(), englishCanadaCultureInfo);
+                }
+                catch
+                {
+                }
+
+                if (updateDate == true)
+                {
                     temp_str = sr.ReadLine();
-                }
-                if (remainingLines.Count >= 4)
-                {
-                    try
+                    if (!DateTime.TryParseExact(temp_str, dateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out date) &&
+                        !DateTime.TryParse(temp_str, englishCanadaCultureInfo, DateTimeStyles.None, out date))
                     {
-                        for (i = 0; i < 4; i++)
-                        {
-                            limits[i] = Convert.ToDouble(remainingLines[i], englishCanadaCultureInfo);
-                        }
-                        this.TMIN = limits[0];
-                        this.TMAX = limits[1];
-                        this.PMIN = limits[2];
-                        this.PMAX = limits[3];
-                        firstTrailingLine = 4;
-                    }
-                    catch
-                    {
-                        firstTrailingLine = 0;
-                    }
-                }
-
-                // If the first line had no readable date, the repeated date line is used.
-                if (updateDate && (remainingLines.Count > firstTrailingLine))
-                {
-                    parseDate(remainingLines[firstTrailingLine].Trim(), ref date);
-                }
-
-                for (i = firstTrailingLine; i < remainingLines.Count; i++)
-                {
-                    if (remainingLines[i].StartsWith(calibrationsUpdatedLabel))
-                    {
-                        if (parseDate(remainingLines[i].Substring(calibrationsUpdatedLabel.Length).Trim(), ref updated))
-                        {
-                            this.dateUpdated = updated;
-                        }
+                        date = new DateTime(1899, 12, 30);
                     }
                 }
 
@@ -285,44 +264,6 @@ public class coefficientObject_PT {
             writer.WriteLine(this.calibrationDate.ToString(dateFormat, englishCanadaCultureInfo));
             writer.WriteLine(this.prefix + this.serialNumber);
         }
-    }
-
-    /// <summary>
-    /// A missing mandatory line fails the parse instead of reading as zero.
-    /// </summary>
-    private string readRequiredLine(StreamReader sr)
-    {
-        string line = sr.ReadLine();
-        if (line == null)
-        {
-            throw new EndOfStreamException();
-        }
-        return line;
-    }
-
-    /// <summary>
-    /// The writers format dates with a culture ('/' becomes that culture's date separator), so
-    /// the formats are tried with the invariant, en-CA and current cultures, then a free parse.
-    /// date is left unchanged when nothing fits.
-    /// </summary>
-    private bool parseDate(string text, ref DateTime date)
-    {
-        DateTime parsed;
-        CultureInfo[] cultures = { CultureInfo.InvariantCulture, englishCanadaCultureInfo, CultureInfo.CurrentCulture };
-        foreach (CultureInfo culture in cultures)
-        {
-            if (DateTime.TryParseExact(text, dateFormats, culture, DateTimeStyles.None, out parsed))
-            {
-                date = parsed;
-                return true;
-            }
-        }
-        if (DateTime.TryParse(text, englishCanadaCultureInfo, DateTimeStyles.None, out parsed))
-        {
-            date = parsed;
-            return true;
-        }
-        return false;
     }
 
 }

@@ -98,7 +98,7 @@ namespace Talrafen.Tests
                 Assert.Equal(expectedPressure, realPressure, 9);
                 Assert.Equal(expectedTemperature, realTemperature, 9);
 
-                File.WriteAllLines(cft, new[] { "00000 2012/01/01", "Temperature" });
+                File.WriteAllLines(cft, new[] { "00000 2012/01/01", "Temperature", "C", "two" });
                 reread = new polyCal(cff, cft, ref cffOk, ref cftOk);
                 Assert.False(cftOk);
             }

@@ -435,7 +435,7 @@ namespace Talrafen
                 {
                     try
                     {
-                        // A user who is not a super user gets page 4 in place of page 5. If the
+                        // A user who is not a super user gets page 4 in place of page 8. If the
                         // list has fewer items than that, the first page is shown.
                         settingslistBox.SelectedIndex = 4;
                     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace Talrafen
@@ -8,25 +7,30 @@ namespace Talrafen
     public partial class settingsFormD3X : Form
     {
         /// <summary>
-        /// Builds a settings object from the controls without talking to the device. It starts as a
-        /// copy of the connected unit's settings (the object initialize is given), so fields that
-        /// no control shows, such as the write locks, keep their values. Used for change
-        /// detection, writing and export.
+        /// Builds a settings object from the controls without talking to the device. Used for
+        /// change detection, writing, backup and export.
         /// </summary>
         private SAUSettings prepareDeviceSettings()
         {
             SAUSettings deviceSettings = new SAUSettings(mainFormInstance.connectedSAU.MaximumInternalGauges);
+            SAUSettings connectedSettings = mainFormInstance.connectedSAU.DeviceSettings;
 
-            // Copy every public field, then give the copy its own gain and voltage lists: the
-            // device classes change the gain list they are handed and keep the object they write.
-            foreach (FieldInfo settingsField in typeof(SAUSettings).GetFields())
-            {
-                settingsField.SetValue(deviceSettings, settingsField.GetValue(mainFormInstance.connectedSAU.DeviceSettings));
-            }
-            deviceSettings.gaugeGainList = new List<int>(mainFormInstance.connectedSAU.DeviceSettings.gaugeGainList);
-            deviceSettings.gaugeVoltageList = new List<double>(mainFormInstance.connectedSAU.DeviceSettings.gaugeVoltageList);
+            // No control of this window shows these, but the write or the backup needs them: the
+            // write lock, the serial number, the USB and telemetry speeds, the raw display, the
+            // RS485 mode and the flow and tension units keep the unit's values. The gain and
+            // voltage lists are copies, since the device classes change the lists they are handed.
+            deviceSettings.USBWriteLock = connectedSettings.USBWriteLock;
+            deviceSettings.deviceSerialNumber_int = connectedSettings.deviceSerialNumber_int;
+            deviceSettings.USBSpeed_Int = connectedSettings.USBSpeed_Int;
+            deviceSettings.externalTelemetrySpeed_Int = connectedSettings.externalTelemetrySpeed_Int;
+            deviceSettings.displayRaw = connectedSettings.displayRaw;
+            deviceSettings.RS485CommunicationMode = connectedSettings.RS485CommunicationMode;
+            deviceSettings.unitsFlow_galonsPerMinute = connectedSettings.unitsFlow_galonsPerMinute;
+            deviceSettings.unitsTension_Pounds = connectedSettings.unitsTension_Pounds;
+            deviceSettings.gaugeGainList = new List<int>(connectedSettings.gaugeGainList);
+            deviceSettings.gaugeVoltageList = new List<double>(connectedSettings.gaugeVoltageList);
 
-            //Retreive Units; an empty list (measurement not offered) leaves the flags as copied
+            //Retreive Units; an empty list (measurement not offered) leaves the flags false
             if (pressureUnitsComboBox.SelectedIndex != -1)
             {
                 deviceSettings.unitsPressure_PSI = (pressureUnitsComboBox.SelectedIndex == 0);
@@ -155,7 +159,7 @@ namespace Talrafen
             //Now retreive the gauge voltages and gains from the table
             for (int i = 0; (i < voltageGainGrid.RowCount) && (i < deviceSettings.gaugeVoltageList.Count); i++)
             {
-                // An empty cell or one that does not convert keeps the copied value.
+                // An empty cell or one that does not convert keeps the unit's value.
                 try
                 {
                     if (Convert.ToString(voltageGainGrid[1, i].Value) != "")
@@ -312,9 +316,9 @@ namespace Talrafen
         }
 
         /// <summary>
-        /// Each case number is a position in the list built by applyLanguageText. Device Setup (8)
-        /// is listed only for a super user. Any other index, such as -1, leaves the panels as they
-        /// are.
+        /// Each panel's place in pages is its position in the list built by applyLanguageText.
+        /// Device Setup (8) is listed only for a super user. Any other index, such as -1, leaves the
+        /// panels as they are.
         /// </summary>
         private void displaySettings()
         {
