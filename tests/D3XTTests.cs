@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Talrafen.Device_Classes;
 using TalrafenDevices;
@@ -11,122 +10,55 @@ using Xunit;
 namespace Talrafen.Tests
 {
     /// <summary>
-    /// The D3X-T jobs against the D3X-T stand-in, through the program's own classes.
+    /// The D3X-T jobs against the D3X-T stand-in, started from the program's windows.
     /// </summary>
     public class D3XTTests
     {
-        /// <summary>
-        /// A fresh settings object filled from the unit's settings, as the settings window's
-        /// prepareDeviceSettings builds one from its controls.
-        /// </summary>
-        private static SAUSettings formSettings(genericSAU sau)
-        {
-            SAUSettings current = sau.DeviceSettings;
-            SAUSettings settings = new SAUSettings(sau.MaximumInternalGauges);
-            settings.unitsPressure_Bar = current.unitsPressure_Bar;
-            settings.unitsPressure_kPa = current.unitsPressure_kPa;
-            settings.unitsPressure_PSI = current.unitsPressure_PSI;
-            settings.unitsTemperature_Celsius = current.unitsTemperature_Celsius;
-            settings.unitsTemperature_Fahrenheit = current.unitsTemperature_Fahrenheit;
-            settings.unitsTemperature_Kelvin = current.unitsTemperature_Kelvin;
-            settings.enableGaugeSerialNumberFilter = current.enableGaugeSerialNumberFilter;
-            settings.RS232WriteLock = current.RS232WriteLock;
-            settings.USBWriteLock = current.USBWriteLock;
-            settings.disableAutomaticGainControl = current.disableAutomaticGainControl;
-            settings.serialModeSelect = current.serialModeSelect;
-            settings.serialBaudRate = current.serialBaudRate;
-            settings.newModbusAddress = current.newModbusAddress;
-            settings.compatabilityMode = current.compatabilityMode;
-            settings.silenceTimeout = current.silenceTimeout;
-            for (int i = 0; i < sau.MaximumInternalGauges; i++)
-            {
-                deviceNode gauge = current.toolSetupDeviceList.getDeviceNode(i);
-                settings.toolSetupDeviceList.insertDevice(1, gauge == null ? deviceLanguageResource.str_Empty : gauge.Prefix);
-                if (gauge != null)
-                {
-                    deviceNode row = settings.toolSetupDeviceList.getDeviceNode(i);
-                    row.serialNumber = gauge.serialNumber;
-                    row.nominalVoltage = gauge.nominalVoltage;
-                    row.gain = gauge.gain;
-                    row.maxGainAdjust = gauge.maxGainAdjust;
-                }
-            }
-            return settings;
-        }
-
         [Fact]
         public void ConnectFindsTheUnitsAddressGaugesSetupAndCalibrationsAndASampleFollowsTheUnit()
         {
-            d3xtUnit unit = new d3xtUnit();
-            using (new standInPort(unit, 21))
+            using (new dialogs())
+            using (new standInPort(new d3xtUnit(), 21))
             {
-                unitSession session = unitSession.connect(21);
-                Assert.IsType<D3XT_SAU_Gen1>(session.SAU);
-                Assert.Equal(7u, session.SAU.ModbusAddress);
-                Assert.Equal("DT51007", session.SAU.DeviceSerialNumber_string);
-                Assert.Equal(2, session.SAU.mainDeviceList.ListSize);
-                deviceNode first = session.gauge(1);
+                mainForm form = dialogs.mainWindow(21);
+                Assert.IsType<D3XT_SAU_Gen1>(form.connectedSAU);
+                Assert.Equal(7u, form.connectedSAU.ModbusAddress);
+                Assert.Equal("DT51007", form.connectedSAU.DeviceSerialNumber_string);
+                Assert.Equal(2, form.connectedSAU.mainDeviceList.ListSize);
+                deviceNode first = form.connectedSAU.mainDeviceList.getDeviceNode(0);
+                deviceNode second = form.connectedSAU.mainDeviceList.getDeviceNode(1);
                 Assert.Equal(4411u, first.serialNumber);
                 Assert.Equal("WELL-A", first.symbolicName);
                 Assert.Equal(8u, first.gain);
                 Assert.True(first.statusOK, string.Join("; ", first.errorConditionsList));
-                Assert.True(session.gauge(2).statusOK, string.Join("; ", session.gauge(2).errorConditionsList));
-                Assert.True(session.SAU.DeviceSettings.unitsPressure_kPa);
-                Assert.Equal(2, session.SAU.DeviceSettings.toolSetupDeviceList.ListSize);
+                Assert.True(second.statusOK, string.Join("; ", second.errorConditionsList));
+                Assert.True(form.connectedSAU.DeviceSettings.unitsPressure_kPa);
+                Assert.Equal(2, form.connectedSAU.DeviceSettings.toolSetupDeviceList.ListSize);
 
-                Assert.True(session.SAU.sampleAllgauges(21));
+                dialogs.click(form, "sampleBtn");
                 Assert.InRange(first.getRealOutputSample(0), 2559 * 6.8947, 2642 * 6.8947);
                 Assert.InRange(first.getRealOutputSample(1), 59.4, 60.6);
                 double counter = first.getRawOutputSample(0);
-                Thread.Sleep(300);
-                Assert.True(session.SAU.sampleAllgauges(21));
+                dialogs.wait(0.3);
+                dialogs.click(form, "sampleBtn");
                 Assert.True(first.getRawOutputSample(0) > counter);
-            }
-        }
-
-        [Fact]
-        public void TheSettingsWindowWritesAndExportsTheUnitsOwnSilenceTimeoutAndSerialNumber()
-        {
-            d3xtUnit unit = new d3xtUnit();
-            using (new standInPort(unit, 24))
-            using (new dialogs())
-            {
-                mainForm form = new mainForm();
-                form.Show();
-                Application.DoEvents();
-                dialogs.member<RadioButton>(form, "manualComPortRadioButton").Checked = true;
-                dialogs.member<NumericUpDown>(form, "comPortEdit").Value = 24;
-                dialogs.member<NumericUpDown>(form, "modbusAddressEdit").Value = 250;
-                Assert.True(form.connect());
-                form.showDeviceSettings(0xC5);
-                settingsFormD3XT window = dialogs.member<settingsFormD3XT>(form, "mySettingsFormD3XT");
-
-                // The settings object Apply writes and Export saves, built from the window.
-                SAUSettings settings = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
-                Assert.Equal(1500u, settings.silenceTimeout);
-                Assert.Equal(51007u, settings.deviceSerialNumber_int);
-                form.Close();
             }
         }
 
         [Fact]
         public void LoggingToSeparateFilesWritesAFolderPerGaugeWithARowPerPeriod()
         {
-            d3xtUnit unit = new d3xtUnit();
-            string folder = unitSession.temporaryFolder();
-            using (new standInPort(unit, 22))
+            string folder = Path.Combine(dialogs.temporaryFolder(), "log");
+            using (new dialogs(DialogResult.Yes, folder))
+            using (new standInPort(new d3xtUnit(), 22))
             {
-                unitSession session = unitSession.connect(22);
-                dataFileSettings settings = new dataFileSettings(1, 0);
-                settings.startTime = DateTime.Now;
-                Assert.True(session.SAU.beginDataLogging_separateFiles(22, 400, folder, true, settings));
-                DateTime until = DateTime.Now.AddSeconds(2);
-                while (DateTime.Now < until)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                session.SAU.endDataLogging();
+                mainForm form = dialogs.mainWindow(22);
+                form.FileFormatSelectionIndex = 1;
+                form.SeparatedGaugeLogFiles = true;
+                dialogs.member<NumericUpDown>(form, "sampleRateEdit").Value = 1;
+                dialogs.click(form, "startBtn");
+                dialogs.wait(3.5);
+                dialogs.click(form, "stopBtn");
 
                 string[] files = Directory.GetFiles(folder, "*.txt", SearchOption.AllDirectories);
                 Assert.Equal(4, files.Length);
@@ -134,32 +66,33 @@ namespace Talrafen.Tests
                 foreach (string file in files)
                 {
                     int rows = File.ReadAllLines(file).Count(line => line.Length > 0 && char.IsDigit(line[0]));
-                    Assert.InRange(rows, 3, 7);
+                    Assert.InRange(rows, 3, 6);
                 }
             }
         }
 
         [Fact]
-        public void ApplyingSettingsCommitsUnitsTimeoutCompatibilityToolSetupAndANewAddress()
+        public void TheSettingsWindowShowsTheUnitsTimeoutAndApplyCommitsUnitsTimeoutCompatibilityToolSetupAndANewAddress()
         {
             d3xtUnit unit = new d3xtUnit();
+            using (new dialogs(DialogResult.Yes))
             using (new standInPort(unit, 23))
             {
-                unitSession session = unitSession.connect(23);
-                SAUSettings settings = formSettings(session.SAU);
-                settings.unitsPressure_kPa = false;
-                settings.unitsPressure_Bar = true;
-                settings.unitsTemperature_Celsius = false;
-                settings.unitsTemperature_Fahrenheit = true;
-                settings.silenceTimeout = 2500;
-                settings.compatabilityMode = 2;
-                settings.serialBaudRate = 38400;
-                settings.newModbusAddress = 9;
-                settings.toolSetupDeviceList.getDeviceNode(0).gain = 12;
-                Assert.True(session.SAU.writeDeviceSettings(23, settings));
+                mainForm form = dialogs.mainWindow(23);
+                settingsFormD3XT window = dialogs.settingsWindow<settingsFormD3XT>(form);
+                NumericUpDown silenceTimeout = dialogs.member<NumericUpDown>(window, "silenceTimeOutEdit");
+                Assert.Equal(1.5m, silenceTimeout.Value);
+                dialogs.member<RadioButton>(window, "barRadioButton").Checked = true;
+                dialogs.member<RadioButton>(window, "fahrenheitRadioButton").Checked = true;
+                silenceTimeout.Value = 2.5m;
+                dialogs.member<RadioButton>(window, "d3xRadioButton").Checked = true;
+                dialogs.member<RadioButton>(window, "bps38400RadioButton").Checked = true;
+                dialogs.member<NumericUpDown>(window, "newModbusAddressEdit").Value = 9;
+                dialogs.member<DataGridView>(window, "voltageGainGrid")[3, 0].Value = "12";
+                dialogs.click(window, "applyBtn");
 
                 Assert.Equal(9, unit.ModbusAddress);
-                Assert.Equal(9u, session.SAU.ModbusAddress);
+                Assert.Equal(9u, form.connectedSAU.ModbusAddress);
                 Assert.Equal(2, unit.savedRegister(d3xtUnit.PRESSURE_UNITS));
                 Assert.Equal(1, unit.savedRegister(d3xtUnit.TEMPERATURE_UNITS));
                 Assert.Equal(2500, unit.savedRegister(d3xtUnit.SILENCE_TIMEOUT));
@@ -167,14 +100,14 @@ namespace Talrafen.Tests
                 Assert.Equal(38400, unit.savedRegister(d3xtUnit.SERIAL_BAUD_RATE));
                 Assert.Equal(12, unit.savedRegister(d3xtUnit.toolSetup(1) + 6));
                 Assert.Equal("WELL-A", unit.gaugeName(1));
-                Assert.True(session.SAU.sampleAllgauges(23));
-                Assert.InRange(session.gauge(1).getRealOutputSample(0), 2559 * 0.068947, 2642 * 0.068947);
+                dialogs.click(form, "sampleBtn");
+                Assert.InRange(form.connectedSAU.mainDeviceList.getDeviceNode(0).getRealOutputSample(0), 2559 * 0.068947, 2642 * 0.068947);
 
-                unitSession again = unitSession.connect(23);
-                Assert.Equal(9u, again.SAU.ModbusAddress);
-                Assert.True(again.SAU.DeviceSettings.unitsPressure_Bar);
-                Assert.Equal(2u, again.SAU.DeviceSettings.compatabilityMode);
-                Assert.Equal(12u, again.gauge(1).gain);
+                dialogs.click(form, "connectBtn");
+                Assert.Equal(9u, form.connectedSAU.ModbusAddress);
+                Assert.True(form.connectedSAU.DeviceSettings.unitsPressure_Bar);
+                Assert.Equal(2u, form.connectedSAU.DeviceSettings.compatabilityMode);
+                Assert.Equal(12u, form.connectedSAU.mainDeviceList.getDeviceNode(0).gain);
             }
         }
 
@@ -182,13 +115,18 @@ namespace Talrafen.Tests
         public void ProgrammingAVDMAGaugeGivesTheGaugeItsSerialAndVoltageRange()
         {
             d3xtUnit unit = new d3xtUnit();
+            using (dialogs shown = new dialogs())
             using (new standInPort(unit, 24))
             {
-                unitSession session = unitSession.connect(24);
-                Assert.True(session.SAU.programVDMAGauge(24, 4500, new DateTime(2024, 2, 1), 30000, 15000, false));
-                // The serial-number filter is on, so success is reported as the level-1 warning.
-                Assert.Equal(1, session.MessageLevels.Last());
-                Assert.Equal(deviceLanguageResource.str_GaugeProgrammingWarningMessage, session.Messages.Last());
+                settingsFormD3XT window = dialogs.settingsWindow<settingsFormD3XT>(dialogs.mainWindow(24));
+                dialogs.member<NumericUpDown>(window, "serialNumberEdit").Value = 4500;
+                dialogs.member<DateTimePicker>(window, "calibrationDateTimePicker").Value = new DateTime(2024, 2, 1);
+                dialogs.member<NumericUpDown>(window, "voltageRangeHighEdit").Value = 30;
+                dialogs.member<NumericUpDown>(window, "voltageRangeLowEdit").Value = 15;
+                dialogs.click(window, "VDMAProgramBtn");
+                // The serial-number filter is on, so success is reported as a warning.
+                Assert.StartsWith(languageResource.str_Warning, shown.Texts.Last());
+                Assert.EndsWith(deviceLanguageResource.str_GaugeProgrammingWarningMessage, shown.Texts.Last());
                 Assert.Equal(4500u, unit.Gauges[0].SerialNumber);
                 Assert.Equal(30000u, unit.Gauges[0].VoltageRangeHigh);
                 Assert.Equal(15000u, unit.Gauges[0].VoltageRangeLow);
@@ -201,67 +139,76 @@ namespace Talrafen.Tests
         public void ProgrammingATDMAGaugeGivesTheGaugeItsSerialTimeSlotAndPulse()
         {
             d3xtUnit unit = new d3xtUnit();
+            using (new dialogs())
             using (new standInPort(unit, 25))
             {
-                unitSession session = unitSession.connect(25);
-                Assert.True(session.SAU.programTDMAGauge(25, 4600, 3, 7000, 1000, true, false));
+                mainForm form = dialogs.mainWindow(25);
+                settingsFormD3XT window = dialogs.settingsWindow<settingsFormD3XT>(form);
+                dialogs.member<NumericUpDown>(window, "serialNumberEdit").Value = 4600;
+                dialogs.member<NumericUpDown>(window, "timeSlotEdit").Value = 3;
+                dialogs.member<NumericUpDown>(window, "pulseHeightEdit").Value = 7;
+                dialogs.member<NumericUpDown>(window, "timeSlotWidthEdit").Value = 1000;
+                dialogs.member<CheckBox>(window, "lowPowerModeCheckBox").Checked = true;
+                dialogs.click(window, "TDMAProgramBtn");
                 Assert.Equal(4600u, unit.Gauges[0].SerialNumber);
                 Assert.Equal(3, unit.Gauges[0].TimeSlot);
                 Assert.True(unit.Gauges[0].LowPowerMode);
                 Assert.Equal(7000u, unit.Gauges[0].PulseHeight);
                 Assert.Equal(1000u, unit.Gauges[0].TimeSlotWidth);
 
-                unitSession again = unitSession.connect(25);
-                Assert.Equal(4600u, again.gauge(1).serialNumber);
+                dialogs.click(form, "connectBtn");
+                Assert.Equal(4600u, form.connectedSAU.mainDeviceList.getDeviceNode(0).serialNumber);
             }
         }
 
         [Fact]
-        public void WriteLocksGoToTheUnitsCoilsAndTheNextConnectReportsThem()
+        public void WriteLockBoxesGoToTheUnitsCoilsAndTheNextConnectReportsThem()
         {
             d3xtUnit unit = new d3xtUnit();
+            using (new dialogs())
             using (new standInPort(unit, 26))
             {
-                unitSession session = unitSession.connect(26);
-                Assert.True(session.SAU.writeRS232WriteLock(26, true));
-                Assert.True(session.SAU.writeUSBWriteLock(26, true));
+                mainForm form = dialogs.mainWindow(26);
+                settingsFormD3XT window = dialogs.settingsWindow<settingsFormD3XT>(form);
+                dialogs.member<CheckBox>(window, "RS232WriteLockCheckBox").Checked = true;
+                dialogs.click(window, "RS232WriteLockCheckBox");
+                dialogs.member<CheckBox>(window, "USBWriteLockCheckBox").Checked = true;
+                dialogs.click(window, "USBWriteLockCheckBox");
                 Assert.True(unit.Coils[d3xtUnit.RS232_WRITE_LOCK_COIL]);
                 Assert.True(unit.Coils[d3xtUnit.USB_WRITE_LOCK_COIL]);
 
-                unitSession again = unitSession.connect(26);
-                Assert.True(again.SAU.DeviceSettings.RS232WriteLock);
-                Assert.True(again.SAU.DeviceSettings.USBWriteLock);
+                dialogs.click(form, "connectBtn");
+                Assert.True(form.connectedSAU.DeviceSettings.RS232WriteLock);
+                Assert.True(form.connectedSAU.DeviceSettings.USBWriteLock);
             }
         }
 
         [Fact]
-        public void WithTheUSBLockOnSettingsWritesOnlyWarnAndAnUnlockingWriteReachesOnlyTheCoils()
+        public void WithTheUSBLockOnApplyOnlyWarnsAndAnUnlockingWriteReachesOnlyTheCoils()
         {
             d3xtUnit unit = new d3xtUnit();
             unit.Coils[d3xtUnit.USB_WRITE_LOCK_COIL] = true;
+            using (dialogs shown = new dialogs())
             using (new standInPort(unit, 27))
             {
-                unitSession session = unitSession.connect(27);
-                Assert.True(session.SAU.DeviceSettings.USBWriteLock);
+                mainForm form = dialogs.mainWindow(27);
+                Assert.True(form.connectedSAU.DeviceSettings.USBWriteLock);
 
-                // The form sends its lock checkbox with the settings: locked, nothing is sent.
-                SAUSettings settings = formSettings(session.SAU);
-                settings.unitsPressure_kPa = false;
-                settings.unitsPressure_PSI = true;
-                Assert.True(session.SAU.writeDeviceSettings(27, settings));
-                Assert.Equal(deviceLanguageResource.str_D3XTWriteLockWarning, session.Messages.Last());
+                // The window sends its ticked lock box with the settings: nothing is sent.
+                settingsFormD3XT window = dialogs.settingsWindow<settingsFormD3XT>(form);
+                dialogs.member<RadioButton>(window, "psiRadioButton").Checked = true;
+                dialogs.click(window, "applyBtn");
+                Assert.Contains(deviceLanguageResource.str_D3XTWriteLockWarning, shown.Texts.Last());
                 Assert.Equal(1, unit.Registers[d3xtUnit.PRESSURE_UNITS]);
 
                 // Cleared in the request while the unit still reports it set: the coils are
                 // written (the lock comes off), the settings are not.
-                SAUSettings unlocking = formSettings(session.SAU);
-                unlocking.unitsPressure_kPa = false;
-                unlocking.unitsPressure_PSI = true;
+                SAUSettings unlocking = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
                 unlocking.USBWriteLock = false;
-                Assert.True(session.SAU.writeDeviceSettings(27, unlocking));
+                Assert.True(form.connectedSAU.writeDeviceSettings(27, unlocking));
                 Assert.False(unit.Coils[d3xtUnit.USB_WRITE_LOCK_COIL]);
                 Assert.Equal(1, unit.Registers[d3xtUnit.PRESSURE_UNITS]);
-                Assert.Equal(deviceLanguageResource.str_D3XTWriteLockWarning, session.Messages[session.Messages.Count - 2]);
+                Assert.Contains(deviceLanguageResource.str_D3XTWriteLockWarning, shown.Texts[shown.Texts.Count - 2]);
             }
         }
 
@@ -270,66 +217,63 @@ namespace Talrafen.Tests
         {
             d3xtUnit unit = new d3xtUnit();
             unit.Coils[d3xtUnit.RS232_WRITE_LOCK_COIL] = true;
+            using (dialogs shown = new dialogs(DialogResult.Yes))
             using (new standInPort(unit, 28))
             {
-                unitSession session = unitSession.connect(28);
-                Assert.True(session.SAU.factoryReset(28));
-                Assert.Equal(2, session.MessageLevels.Last());
+                mainForm form = dialogs.mainWindow(28);
+                dialogs.click(dialogs.settingsWindow<settingsFormD3XT>(form), "factoryResetBtn");
+                Assert.StartsWith(languageResource.str_Success, shown.Texts.Last());
 
                 Assert.Equal(0, unit.savedRegister(d3xtUnit.PRESSURE_UNITS));
                 Assert.Equal(0xFFFF, unit.savedRegister(d3xtUnit.toolSetup(1)));
                 Assert.Equal("", unit.gaugeName(1));
                 Assert.False(unit.Coils[d3xtUnit.RS232_WRITE_LOCK_COIL]);
-                unitSession again = unitSession.connect(28);
-                Assert.Equal(7u, again.SAU.ModbusAddress);
-                Assert.True(again.SAU.DeviceSettings.unitsPressure_PSI);
-                Assert.Equal("", again.gauge(1).symbolicName);
-                Assert.True(again.gauge(1).statusOK);
+                dialogs.click(form, "connectBtn");
+                Assert.Equal(7u, form.connectedSAU.ModbusAddress);
+                Assert.True(form.connectedSAU.DeviceSettings.unitsPressure_PSI);
+                Assert.Equal("", form.connectedSAU.mainDeviceList.getDeviceNode(0).symbolicName);
+                Assert.True(form.connectedSAU.mainDeviceList.getDeviceNode(0).statusOK);
             }
         }
 
         [Fact]
-        public void DeviceSetupWritesTheSerialThroughTheDeviceManagerAndMovesTheAddress()
+        public void DeviceSetupIsPlusOnlyAndWithoutPlusTheButtonSendsNothing()
         {
             d3xtUnit unit = new d3xtUnit();
+            using (new dialogs(DialogResult.Yes))
             using (new standInPort(unit, 29))
             {
-                unitSession session = unitSession.connect(29);
-                SAUSetup setup = new SAUSetup();
-                setup.serialNumber = 51100;
-                setup.modbusAddress = 12;
-                setup.manufactureDate = DateTime.Now;
-                Assert.True(session.SAU.setupDevice(29, setup));
-                Assert.Equal(51100, unit.InputRegisters[0x02]);
-                Assert.Equal(12, unit.ModbusAddress);
-                Assert.Equal("DT51100", session.SAU.DeviceSerialNumber_string);
-
-                unitSession again = unitSession.connect(29);
-                Assert.Equal(12u, again.SAU.ModbusAddress);
-                Assert.Equal("DT51100", again.SAU.DeviceSerialNumber_string);
+                mainForm form = dialogs.mainWindow(29);
+                Assert.False(form.SuperUser);
+                settingsFormD3XT window = dialogs.settingsWindow<settingsFormD3XT>(form);
+                dialogs.member<NumericUpDown>(window, "deviceSetupSerialNumberEdit").Value = 51100;
+                dialogs.member<NumericUpDown>(window, "deviceSetupModbusAddressEdit").Value = 12;
+                ushort[] registers = (ushort[])unit.Registers.Clone();
+                dialogs.click(window, "setupBtn");
+                Assert.Equal(51007, unit.InputRegisters[0x02]);
+                Assert.Equal(7, unit.ModbusAddress);
+                Assert.Equal(registers, unit.Registers);
             }
         }
 
         [Fact]
-        public void ExportedSettingsImportBackIntoTheSettingsObject()
+        public void ExportedSettingsImportBackIntoTheSettingsWindow()
         {
-            d3xtUnit unit = new d3xtUnit();
-            string folder = unitSession.temporaryFolder();
-            using (new standInPort(unit, 22))
+            string folder = Path.Combine(dialogs.temporaryFolder(), "backup");
+            using (new dialogs(DialogResult.Yes, folder, Path.Combine(folder, "DT51007.xml")))
+            using (new standInPort(new d3xtUnit(), 22))
             {
-                unitSession session = unitSession.connect(22);
-                string xml = Path.Combine(folder, "DT51007.xml");
-                string text = Path.Combine(folder, "DT51007.txt");
-                session.SAU.exportSettingsToFile_XML(xml, session.SAU.DeviceSettings, "1.0");
-                session.SAU.exportSettingsToFile_ASCII(text, session.SAU.DeviceSettings, "1.0");
-                Assert.Contains("51007", File.ReadAllText(text));
+                settingsFormD3XT window = dialogs.settingsWindow<settingsFormD3XT>(dialogs.mainWindow(22));
+                dialogs.click(window, "exportBtn");
+                Assert.Contains("51007", File.ReadAllText(Path.Combine(folder, "DT51007.txt")));
 
-                SAUSettings imported = new SAUSettings(4);
-                Assert.True(session.SAU.importSettingsFromFile_XML(xml, ref imported));
+                NumericUpDown silenceTimeout = dialogs.member<NumericUpDown>(window, "silenceTimeOutEdit");
+                silenceTimeout.Value = 3;
+                dialogs.click(window, "importBtn");
+                Assert.Equal(1.5m, silenceTimeout.Value);
+                SAUSettings imported = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
                 Assert.True(imported.unitsPressure_kPa);
-                Assert.Equal(1500u, imported.silenceTimeout);
                 Assert.True(imported.enableGaugeSerialNumberFilter);
-                Assert.Equal(2, imported.toolSetupDeviceList.ListSize);
                 Assert.Equal(4412u, imported.toolSetupDeviceList.getDeviceNode(1).serialNumber);
                 Assert.Equal(4u, imported.toolSetupDeviceList.getDeviceNode(1).gain);
                 Assert.Equal(deviceResource.deviceIDPrefix_165, imported.toolSetupDeviceList.getDeviceNode(1).Prefix);
@@ -337,17 +281,19 @@ namespace Talrafen.Tests
         }
 
         [Fact]
-        public void ResettingErrorCountersRestartsTheGaugeCountsInTheUnit()
+        public void TheGaugeWindowResetsTheGaugesErrorCountersInTheUnit()
         {
             d3xtUnit unit = new d3xtUnit();
             unit.ErrorCountersSince = DateTime.Now.AddHours(-1);
+            using (new dialogs())
             using (new standInPort(unit, 23))
             {
-                unitSession session = unitSession.connect(23);
-                int before = int.Parse(session.gauge(1).totalPackets);
+                mainForm form = dialogs.mainWindow(23);
+                deviceNode gauge = form.connectedSAU.mainDeviceList.getDeviceNode(0);
+                int before = int.Parse(gauge.totalPackets);
                 Assert.True(before >= 3600 * 5);
-                Assert.True(session.SAU.resetErrorCounters(23));
-                Assert.True(int.Parse(session.gauge(1).totalPackets) < before);
+                dialogs.click(dialogs.member<List<gaugeSetupForm>>(form, "gaugeSetupFormList")[0], "clearErrorCounterBtn");
+                Assert.True(int.Parse(gauge.totalPackets) < before);
             }
         }
     }

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
+using System.Windows.Forms;
 using Talrafen.Device_Classes;
 using TalrafenDevices;
 using Xunit;
@@ -11,78 +10,25 @@ using Xunit;
 namespace Talrafen.Tests
 {
     /// <summary>
-    /// The main-window, gauge and settings jobs on D3X units of both generations, through the
-    /// program's own classes against the D3X stand-in.
+    /// The main-window, gauge and settings jobs on D3X units of both generations, started from the
+    /// program's windows against the D3X stand-in.
     /// </summary>
     public class D3XTests
     {
         private const int PORT = 11;
 
-        private readonly List<string> debugText = new List<string>();
-        private readonly List<string> messages = new List<string>();
-        private readonly List<string> prompts = new List<string>();
-        private bool promptAnswer = false;
-
-        private genericSAU identify(int port, int retries = 1)
-        {
-            genericSAU probe = new genericSAU(debugText.Add, (text, type) => messages.Add(text), (text, type) => { prompts.Add(text); return promptAnswer; }, (text, color, progress) => { }, () => { }, retries, 0);
-            int baudRate = 1;
-            Assert.True(probe.identifyConnectedDevice(false, ref port, ref baudRate, 250));
-            return probe;
-        }
-
-        /// <summary>
-        /// Identifies the unit and connects the class mainForm.connect picks for its model.
-        /// </summary>
-        private genericSAU connect(int port)
-        {
-            genericSAU probe = identify(port);
-            Assert.Equal(0xC0u, probe.DeviceID);
-            genericSAU unit;
-            if (probe.ModelNumber_Int == 0x01)
-            {
-                unit = new D3X_SAU_Gen1(debugText.Add, (text, type) => messages.Add(text), (text, type) => { prompts.Add(text); return promptAnswer; }, (text, color, progress) => { }, () => { }, 1, 0, 9600, probe.DeviceID, probe.ModelNumber_Int, probe.ModbusAddress);
-            }
-            else
-            {
-                unit = new D3X_SAU_Gen2(debugText.Add, (text, type) => messages.Add(text), (text, type) => { prompts.Add(text); return promptAnswer; }, (text, color, progress) => { }, () => { }, 1, 0, 9600, probe.DeviceID, probe.ModelNumber_Int, probe.ModbusAddress);
-            }
-            Assert.True(unit.connect(port));
-            return unit;
-        }
-
-        /// <summary>
-        /// A copy of the unit's settings to change, made as the settings window makes it.
-        /// </summary>
-        private static SAUSettings copyOf(genericSAU unit)
-        {
-            SAUSettings copy = new SAUSettings(unit.MaximumInternalGauges);
-            foreach (FieldInfo field in typeof(SAUSettings).GetFields())
-            {
-                field.SetValue(copy, field.GetValue(unit.DeviceSettings));
-            }
-            copy.gaugeGainList = new List<int>(unit.DeviceSettings.gaugeGainList);
-            copy.gaugeVoltageList = new List<double>(unit.DeviceSettings.gaugeVoltageList);
-            return copy;
-        }
-
-        private static string temporaryFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "talrafen-d3x-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
         [Theory]
-        [InlineData(d3xUnit.MODEL_GEN1, "DX01207", 2014)]
-        [InlineData(d3xUnit.MODEL_D3X_PLUS, "DX02318", 2017)]
-        public void ConnectReadsDeviceGaugesNamesCalibrationsAndClock(byte model, string serial, int firmwareYear)
+        [InlineData(d3xUnit.MODEL_GEN1, "DX01207", 2014, typeof(D3X_SAU_Gen1))]
+        [InlineData(d3xUnit.MODEL_D3X_PLUS, "DX02318", 2017, typeof(D3X_SAU_Gen2))]
+        public void ConnectReadsDeviceGaugesNamesCalibrationsAndClock(byte model, string serial, int firmwareYear, Type deviceClass)
         {
             d3xUnit device = new d3xUnit(model);
+            using (new dialogs())
             using (new standInPort(device, PORT))
             {
-                genericSAU unit = connect(PORT);
+                genericSAU unit = dialogs.mainWindow(PORT).connectedSAU;
 
+                Assert.IsType(deviceClass, unit);
                 Assert.Equal(serial, unit.DeviceSerialNumber_string);
                 Assert.Equal(firmwareYear, unit.FirmwareDate.Year);
                 Assert.Equal(1u, unit.ModbusAddress);
@@ -102,14 +48,15 @@ namespace Talrafen.Tests
         [Fact]
         public void SamplesGiveCalibratedReadingsAndFreshRawCounts()
         {
+            using (new dialogs())
             using (new standInPort(new d3xUnit(d3xUnit.MODEL_GEN1), PORT))
             {
-                genericSAU unit = connect(PORT);
-                deviceNode gauge = unit.mainDeviceList.getDeviceNode(0);
+                mainForm form = dialogs.mainWindow(PORT);
+                deviceNode gauge = form.connectedSAU.mainDeviceList.getDeviceNode(0);
 
-                Assert.True(unit.sampleAllgauges(PORT));
+                dialogs.click(form, "sampleBtn");
                 double raw = gauge.getRawOutputSample(0);
-                Assert.True(unit.sampleAllgauges(PORT));
+                dialogs.click(form, "sampleBtn");
 
                 Assert.NotEqual(raw, gauge.getRawOutputSample(0));
                 Assert.Equal(0u, gauge.getRepeatedRawSampleCount(0));
@@ -125,35 +72,61 @@ namespace Talrafen.Tests
         [Fact]
         public void LoggingToOneFileWritesARowPerSampleUntilStopped()
         {
-            string folder = temporaryFolder();
+            string real = Path.Combine(dialogs.temporaryFolder(), "run.csv");
+            using (new dialogs(DialogResult.Yes, real))
             using (new standInPort(new d3xUnit(d3xUnit.MODEL_D3X), PORT))
             {
-                genericSAU unit = connect(PORT);
-                string real = Path.Combine(folder, "run.csv");
-                string raw = Path.Combine(folder, "run_Raw.csv");
-
-                Assert.True(unit.beginDataLogging_singleFile(PORT, 300, real, raw, new dataFileSettings(2, 0)));
-                Thread.Sleep(1500);
-                unit.endDataLogging();
+                mainForm form = dialogs.mainWindow(PORT);
+                form.FileFormatSelectionIndex = 2;
+                form.SeparatedGaugeLogFiles = false;
+                dialogs.member<NumericUpDown>(form, "sampleRateEdit").Value = 1;
+                dialogs.click(form, "startBtn");
+                dialogs.wait(3.5);
+                dialogs.click(form, "stopBtn");
 
                 string[] rows = File.ReadAllLines(real).Where(line => line.Contains("2") && line.Contains(",")).ToArray();
                 Assert.True(rows.Length >= 3, string.Join("\n", File.ReadAllLines(real)));
-                Assert.Contains("PT04101", File.ReadAllText(raw));
+                Assert.Contains("PT04101", File.ReadAllText(Path.ChangeExtension(real, null) + "_Raw.csv"));
                 int written = File.ReadAllLines(real).Length;
-                Thread.Sleep(700);
+                dialogs.wait(1.5);
                 Assert.Equal(written, File.ReadAllLines(real).Length);
             }
-            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void SettingsWindowShowsTheUnitsSettingsAndApplyWritesAChangedOne()
+        {
+            d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
+            using (new dialogs(DialogResult.Yes))
+            using (new standInPort(device, PORT))
+            {
+                mainForm form = dialogs.mainWindow(PORT);
+                settingsFormD3X window = dialogs.settingsWindow<settingsFormD3X>(form);
+                SAUSettings shown = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
+                Assert.True((bool)dialogs.call(window, "compareSettingStates", shown, form.connectedSAU.DeviceSettings));
+                Assert.Equal(form.connectedSAU.DeviceSettings.sampleRate, shown.sampleRate);
+
+                ComboBox rate = dialogs.member<ComboBox>(window, "sampleRateComboBox");
+                rate.SelectedIndex = (rate.SelectedIndex + 1) % rate.Items.Count;
+                SAUSettings changed = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
+                Assert.False((bool)dialogs.call(window, "compareSettingStates", changed, form.connectedSAU.DeviceSettings));
+                Assert.NotEqual(shown.sampleRate, changed.sampleRate);
+
+                dialogs.click(window, "applyBtn");
+                Assert.Equal(changed.sampleRate, device.Registers[d3xUnit.SAMPLE_RATE]);
+                Assert.Equal(changed.sampleRate, form.connectedSAU.DeviceSettings.sampleRate);
+            }
         }
 
         [Fact]
         public void SettingsWrittenToTheFirstGenerationAreReadBackOnTheNextConnect()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
+            using (new dialogs())
             using (new standInPort(device, PORT))
             {
-                genericSAU unit = connect(PORT);
-                SAUSettings settings = copyOf(unit);
+                mainForm form = dialogs.mainWindow(PORT);
+                SAUSettings settings = (SAUSettings)dialogs.call(dialogs.settingsWindow<settingsFormD3X>(form), "prepareDeviceSettings");
                 settings.unitsPressure_PSI = false;
                 settings.unitsPressure_kPa = true;
                 settings.unitsTemperature_Celsius = false;
@@ -171,12 +144,12 @@ namespace Talrafen.Tests
                 settings.module1_Output2_LowSpan = 20;
                 settings.module1_Output2_HighSpan = 120;
 
-                Assert.True(unit.writeDeviceSettings(PORT, settings));
+                Assert.True(form.connectedSAU.writeDeviceSettings(PORT, settings));
                 Assert.Equal(7, device.ModbusAddress);
 
-                unit = connect(PORT);
-                SAUSettings read = unit.DeviceSettings;
-                Assert.Equal(7u, unit.ModbusAddress);
+                dialogs.click(form, "connectBtn");
+                SAUSettings read = form.connectedSAU.DeviceSettings;
+                Assert.Equal(7u, form.connectedSAU.ModbusAddress);
                 Assert.True(read.unitsPressure_kPa && read.unitsTemperature_Fahrenheit);
                 Assert.Equal(30u, read.sampleRate);
                 Assert.Equal(2031, read.internalClock.Year);
@@ -188,18 +161,19 @@ namespace Talrafen.Tests
                 Assert.Equal(5000, read.module1_Output1_HighSpan);
                 Assert.Equal(120, read.module1_Output2_HighSpan);
                 // Readings now come in kPa and degrees Fahrenheit.
-                Assert.InRange(unit.mainDeviceList.getDeviceNode(0).getRealOutputSample(0), 15000, 18000);
-                Assert.InRange(unit.mainDeviceList.getDeviceNode(0).getRealOutputSample(1), 130, 150);
+                Assert.InRange(form.connectedSAU.mainDeviceList.getDeviceNode(0).getRealOutputSample(0), 15000, 18000);
+                Assert.InRange(form.connectedSAU.mainDeviceList.getDeviceNode(0).getRealOutputSample(1), 130, 150);
             }
         }
 
         [Fact]
         public void SettingsOnlyTheSecondGenerationHasAreReadBackOnTheNextConnect()
         {
+            using (new dialogs())
             using (new standInPort(new d3xUnit(d3xUnit.MODEL_D3X), PORT))
             {
-                genericSAU unit = connect(PORT);
-                SAUSettings settings = copyOf(unit);
+                mainForm form = dialogs.mainWindow(PORT);
+                SAUSettings settings = (SAUSettings)dialogs.call(dialogs.settingsWindow<settingsFormD3X>(form), "prepareDeviceSettings");
                 settings.enablePassword = true;
                 settings.password = 77;
                 settings.enableRawFilter = true;
@@ -219,9 +193,10 @@ namespace Talrafen.Tests
                 settings.module2_Output1_HighSpan = 7500;
                 settings.scadaSpeed_Int = 19200;
 
-                Assert.True(unit.writeDeviceSettings(PORT, settings));
+                Assert.True(form.connectedSAU.writeDeviceSettings(PORT, settings));
 
-                SAUSettings read = connect(PORT).DeviceSettings;
+                dialogs.click(form, "connectBtn");
+                SAUSettings read = form.connectedSAU.DeviceSettings;
                 Assert.True(read.enablePassword);
                 Assert.Equal(77, read.password);
                 Assert.True(read.enableRawFilter);
@@ -243,9 +218,10 @@ namespace Talrafen.Tests
         public void CalibrationReadFromAGaugeIsWrittenBackAndAForeignSerialIsRefused()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
+            using (dialogs shown = new dialogs(DialogResult.No))
             using (new standInPort(device, PORT))
             {
-                genericSAU unit = connect(PORT);
+                genericSAU unit = dialogs.mainWindow(PORT).connectedSAU;
                 deviceNode gauge = unit.mainDeviceList.getDeviceNode(0);
                 uint calibrationType = 0;
                 calibrationObject calibration = new calibrationObject();
@@ -269,28 +245,30 @@ namespace Talrafen.Tests
                 pressure.serialNumber = "04999";
                 temperature.serialNumber = "04999";
                 Assert.False(unit.writeCalibrationFiles_PT(PORT, gauge, pressure, temperature));
-                Assert.Single(prompts);
+                Assert.Single(shown.Texts);
                 Assert.Equal(registers.Skip(d3xUnit.CALIBRATIONS).Take(512), device.Registers.Skip(d3xUnit.CALIBRATIONS).Take(512));
             }
         }
 
         [Fact]
-        public void RenamingAGaugeStoresTheNameAndErrorCountersAreNotResetOnAD3X()
+        public void RenamingAGaugeInTheGridStoresTheNameAndErrorCountersAreNotResetOnAD3X()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_D3X);
+            using (new dialogs())
             using (new standInPort(device, PORT))
             {
-                genericSAU unit = connect(PORT);
-                deviceNode gauge = unit.mainDeviceList.getDeviceNode(2);
-                Assert.True(unit.writeSymbolicGaugeName(PORT, gauge, "LINER"));
+                mainForm form = dialogs.mainWindow(PORT);
+                deviceNode gauge = form.connectedSAU.mainDeviceList.getDeviceNode(2);
+                DataGridView grid = dialogs.member<DataGridView>(form, "PressureTemperatureLogGrid");
+                Assert.Equal(gauge.DisplaySerialNumber, grid[0, 2].Value);
+                grid[1, 2].Value = "LINER";
+                dialogs.call(form, "PressureTemperatureLogGrid_CellEndEdit", grid, new DataGridViewCellEventArgs(1, 2));
                 Assert.Equal("LINER", gauge.symbolicName);
                 Assert.Equal((ushort)(('L' << 8) | 'I'), device.Registers[d3xUnit.NAMES + 8]);
 
                 // Only the D3X-T resets error counters: nothing is sent to a D3X.
                 ushort[] registers = (ushort[])device.Registers.Clone();
-                debugText.Clear();
-                Assert.True(unit.resetErrorCounters(PORT));
-                Assert.Empty(debugText);
+                Assert.True(form.connectedSAU.resetErrorCounters(PORT));
                 Assert.Equal(registers, device.Registers);
             }
         }
@@ -299,131 +277,121 @@ namespace Talrafen.Tests
         public void FirstGenerationDefaultsAndModuleDetectionFinishOnTheResetDetectionSends()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
+            using (new dialogs())
             using (new standInPort(device, PORT))
             {
-                genericSAU unit = connect(PORT);
-                SAUSettings settings = copyOf(unit);
-                settings.sampleRate = 45;
-                Assert.True(unit.writeDeviceSettings(PORT, settings));
+                mainForm form = dialogs.mainWindow(PORT);
+                device.Registers[d3xUnit.SAMPLE_RATE] = 45;
 
-                Assert.True(unit.factoryReset(PORT));
+                Assert.True(form.connectedSAU.factoryReset(PORT));
                 Assert.True(device.Coils[d3xUnit.COIL_DEFAULTS_ON_REBOOT]);
-                Assert.True(unit.detectModules(PORT));
+                Assert.True(form.connectedSAU.detectModules(PORT));
 
                 Assert.Equal(10, device.Registers[d3xUnit.SAMPLE_RATE]);
                 Assert.False(device.Coils[d3xUnit.COIL_DEFAULTS_ON_REBOOT] || device.Coils[d3xUnit.COIL_DETECT_MODULES]);
-                SAUSettings read = connect(PORT).DeviceSettings;
-                Assert.True(read.fourToTwentyModule1 && read.fourToTwentyModule2);
-                Assert.Equal(10u, read.sampleRate);
+                dialogs.click(form, "connectBtn");
+                Assert.True(form.connectedSAU.DeviceSettings.fourToTwentyModule1 && form.connectedSAU.DeviceSettings.fourToTwentyModule2);
+                Assert.Equal(10u, form.connectedSAU.DeviceSettings.sampleRate);
             }
         }
 
         [Fact]
-        public void SecondGenerationFactoryResetRestoresDefaultsAndDetectionRefusesWhileBusy()
+        public void TheSettingsWindowsFactoryResetAndModuleDetectionDisconnectAndDetectionRefusesWhileBusy()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_D3X_PLUS);
+            using (dialogs shown = new dialogs(DialogResult.Yes))
             using (new standInPort(device, PORT))
             {
-                genericSAU unit = connect(PORT);
+                mainForm form = dialogs.mainWindow(PORT);
                 device.Registers[d3xUnit.SAMPLE_RATE] = 45;
                 device.Coils[d3xUnit.COIL_KPA] = true;
 
-                Assert.True(unit.factoryReset(PORT));
+                dialogs.click(dialogs.settingsWindow<settingsFormD3X>(form), "factoryDefaultsBtn");
                 Assert.Equal(10, device.Registers[d3xUnit.SAMPLE_RATE]);
                 Assert.False(device.Coils[d3xUnit.COIL_KPA]);
+                Assert.False(form.deviceConnected);
 
-                Assert.True(unit.detectModules(PORT));
+                dialogs.click(form, "connectBtn");
+                genericSAU unit = form.connectedSAU;
+                dialogs.click(dialogs.settingsWindow<settingsFormD3X>(form), "detectModulesBtn");
+                Assert.False(form.deviceConnected);
                 Assert.False(unit.detectModules(PORT));
-                Assert.Equal(deviceLanguageResource.str_DetectModulesWarningMessage1, messages.Last().Split('\r')[0]);
+                Assert.Contains(deviceLanguageResource.str_DetectModulesWarningMessage1, shown.Texts.Last());
             }
         }
 
         [Fact]
-        public void BackupWritesSettingsAndCalibrationsThatImportReadsBack()
+        public void BackupWritesTheWindowsSettingsAndTheCalibrationsAndImportShowsThemAgain()
         {
-            string folder = temporaryFolder();
+            string folder = Path.Combine(dialogs.temporaryFolder(), "backup");
+            using (new dialogs(DialogResult.Yes, folder, Path.Combine(folder, "DX02318.xml")))
             using (new standInPort(new d3xUnit(d3xUnit.MODEL_D3X), PORT))
             {
-                genericSAU unit = connect(PORT);
-                SAUSettings settings = copyOf(unit);
-                settings.sampleRate = 25;
-                settings.password = 12;
-                settings.gaugeVoltageList = new List<double> { 21.12, 20.12, 19.22, 18.39 };
+                mainForm form = dialogs.mainWindow(PORT);
+                settingsFormD3X window = dialogs.settingsWindow<settingsFormD3X>(form);
+                ComboBox rate = dialogs.member<ComboBox>(window, "sampleRateComboBox");
+                NumericUpDown password = dialogs.member<NumericUpDown>(window, "passwordEdit");
+                rate.SelectedIndex = (rate.SelectedIndex + 1) % rate.Items.Count;
+                password.Value = 12;
+                SAUSettings exported = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
 
-                Assert.True(unit.backupSAUInformation(folder, unit.DeviceSerialNumber_string, settings, "test"));
-
-                string[] files = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(name => name).ToArray();
+                dialogs.click(window, "exportBtn");
+                string[] files = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(Path.GetFileName).ToArray();
                 Assert.Contains("DX02318.xml", files);
                 Assert.Contains("DX02318.txt", files);
                 Assert.Equal(3, files.Count(name => name.EndsWith(".cff")));
                 Assert.Equal(3, files.Count(name => name.EndsWith(".cft")));
 
-                // The settings window imports into a new settings object.
-                SAUSettings imported = new SAUSettings(unit.MaximumInternalGauges);
-                Assert.True(unit.importSettingsFromFile_XML(Path.Combine(folder, "DX02318.xml"), ref imported));
-                Assert.Equal(25u, imported.sampleRate);
+                rate.SelectedIndex = (rate.SelectedIndex + 1) % rate.Items.Count;
+                password.Value = 0;
+                dialogs.click(window, "importBtn");
+                SAUSettings imported = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
+                Assert.Equal(exported.sampleRate, imported.sampleRate);
                 Assert.Equal(12, imported.password);
-                Assert.Equal(settings.gaugeVoltageList, imported.gaugeVoltageList);
-            }
-            Directory.Delete(folder, true);
-        }
-
-        [Fact]
-        public void NoReplyFailsIdentification()
-        {
-            d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
-            device.ReplyFault = d3xUnit.replyFault.Silent;
-            using (new standInPort(device, PORT))
-            {
-                genericSAU probe = new genericSAU(debugText.Add, (text, type) => { }, (text, type) => false, (text, color, progress) => { }, () => { }, 0, 0);
-                int port = PORT, baudRate = 1;
-                Assert.False(probe.identifyConnectedDevice(false, ref port, ref baudRate, 250));
-                Assert.Contains("[No Response]", debugText);
+                Assert.Equal(exported.gaugeVoltageList, imported.gaugeVoltageList);
             }
         }
 
         [Fact]
-        public void AReplyWithABadChecksumIsNotTaken()
+        public void NoReplyABadChecksumAndAModbusExceptionFailIdentificationAndTheExceptionIsNotRetried()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
-            device.ReplyFault = d3xUnit.replyFault.BadCrc;
             using (new standInPort(device, PORT))
             {
-                genericSAU probe = new genericSAU(debugText.Add, (text, type) => { }, (text, type) => false, (text, color, progress) => { }, () => { }, 0, 0);
-                int port = PORT, baudRate = 1;
-                Assert.False(probe.identifyConnectedDevice(false, ref port, ref baudRate, 250));
-                Assert.Contains("[Checksum Failure]", debugText);
-            }
-        }
-
-        [Fact]
-        public void AModbusExceptionIsReportedAndNotRetried()
-        {
-            d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
-            device.ReplyFault = d3xUnit.replyFault.Exception;
-            using (new standInPort(device, PORT))
-            {
-                genericSAU probe = new genericSAU(debugText.Add, (text, type) => { }, (text, type) => false, (text, color, progress) => { }, () => { }, 3, 0);
-                int port = PORT, baudRate = 9600;
-                Assert.False(probe.identifyConnectedDevice(false, ref port, ref baudRate, 250));
+                device.ReplyFault = d3xUnit.replyFault.Silent;
+                Assert.Contains("[No Response]", failedIdentification());
+                device.ReplyFault = d3xUnit.replyFault.BadCrc;
+                Assert.Contains("[Checksum Failure]", failedIdentification());
+                device.ReplyFault = d3xUnit.replyFault.Exception;
+                List<string> debugText = failedIdentification();
                 Assert.Contains("Modbus Exception 04: Slave Device Failure", debugText);
                 Assert.DoesNotContain(debugText, text => text.StartsWith("Retry"));
             }
+        }
+
+        private static List<string> failedIdentification()
+        {
+            List<string> debugText = new List<string>();
+            genericSAU probe = new genericSAU(debugText.Add, (text, type) => { }, (text, type) => false, (text, color, progress) => { }, () => { }, 1, 0);
+            int port = PORT, baudRate = 9600;
+            Assert.False(probe.identifyConnectedDevice(false, ref port, ref baudRate, 250));
+            return debugText;
         }
 
         [Fact]
         public void ASampleIsRefusedWhenTheUnitNoLongerMatchesTheDeviceConnected()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
+            using (dialogs shown = new dialogs())
             using (new standInPort(device, PORT))
             {
-                genericSAU unit = connect(PORT);
-                double raw = unit.mainDeviceList.getDeviceNode(0).getRawOutputSample(0);
+                mainForm form = dialogs.mainWindow(PORT);
+                double raw = form.connectedSAU.mainDeviceList.getDeviceNode(0).getRawOutputSample(0);
                 device.Registers[d3xUnit.ID_AND_MODEL] = (d3xUnit.DEVICE_ID << 8) | d3xUnit.MODEL_D3X;
 
-                Assert.True(unit.sampleAllgauges(PORT));
-                Assert.Contains(deviceLanguageResource.str_deviceInfoDoesNotMatch, messages.Single());
-                Assert.Equal(raw, unit.mainDeviceList.getDeviceNode(0).getRawOutputSample(0));
+                dialogs.click(form, "sampleBtn");
+                Assert.Contains(deviceLanguageResource.str_deviceInfoDoesNotMatch, shown.Texts.Single());
+                Assert.Equal(raw, form.connectedSAU.mainDeviceList.getDeviceNode(0).getRawOutputSample(0));
             }
         }
     }

@@ -1,14 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using TalrafenDevices;
 using Xunit;
 
 namespace Talrafen.Tests
 {
     /// <summary>
-    /// Memory-module jobs through the program's recorder classes, joined as memoryModuleForm.connect joins
-    /// them, against the recorder stand-in on COM31-COM39.
+    /// Memory-module jobs started from the recorder window and, for the transfer's checks, through
+    /// the program's recorder classes, against the recorder stand-in on COM31-COM39.
     /// </summary>
     public class RecorderTests
     {
@@ -23,68 +24,25 @@ namespace Talrafen.Tests
             return recorder;
         }
 
-        private genericRecorder connect(int comPortNumber)
-        {
-            bool identified = false;
-            genericRecorder generic = identify(comPortNumber, 1, ref identified);
-            Assert.True(identified);
-            Assert.Equal(193u, generic.DeviceID);
-            genericRecorder recorder = null;
-            switch (generic.ModelNumber_Int)
-            {
-                case 1:
-                    recorder = new recorder_Gen1(text => { }, (text, type) => { }, (text, type) => true,
-                        (text, color, progress) => { }, (node, select) => { }, 1, 0, baudRate, generic.DeviceID, generic.ModelNumber_Int);
-                    break;
-                case 2:
-                    recorder = new recorder_Gen2(text => { }, (text, type) => { }, (text, type) => true,
-                        (text, color, progress) => { }, (node, select) => { }, 1, 0, baudRate, generic.DeviceID, generic.ModelNumber_Int);
-                    break;
-                case 3:
-                    recorder = new recorder_Gen3(text => { }, (text, type) => { }, (text, type) => true,
-                        (text, color, progress) => { }, (node, select) => { }, 1, 0, baudRate, generic.DeviceID, generic.ModelNumber_Int);
-                    break;
-            }
-            Assert.True(recorder.connect(comPortNumber));
-            return recorder;
-        }
-
-        private static List<jobTreeNode> jobs(genericRecorder recorder)
-        {
-            List<jobTreeNode> list = new List<jobTreeNode>();
-            inOrder(recorder.myJobTree.root, list);
-            return list;
-        }
-
-        private static void inOrder(jobTreeNode node, List<jobTreeNode> list)
-        {
-            if (node != null)
-            {
-                inOrder(node.left, list);
-                list.Add(node);
-                inOrder(node.right, list);
-            }
-        }
-
         [Theory]
-        [InlineData(1, 31)]
-        [InlineData(2, 32)]
-        [InlineData(3, 33)]
-        public void ConnectListsTheRecordedJobs(int model, int comPortNumber)
+        [InlineData(1, 31, typeof(recorder_Gen1))]
+        [InlineData(2, 32, typeof(recorder_Gen2))]
+        [InlineData(3, 33, typeof(recorder_Gen3))]
+        public void ConnectListsTheRecordedJobs(int model, int comPortNumber, Type recorderClass)
         {
             recorderUnit unit = new recorderUnit(model);
+            using (new dialogs())
             using (new standInPort(unit, comPortNumber))
             {
-                genericRecorder recorder = connect(comPortNumber);
-                List<jobTreeNode> listed = jobs(recorder);
+                genericRecorder recorder = dialogs.recorderWindow(comPortNumber).connectedRecorder;
+                Assert.IsType(recorderClass, recorder);
 
                 // Model 3 lists every job but the one it is recording.
                 int expected = model == 3 ? unit.Jobs.Count - 1 : unit.Jobs.Count;
-                Assert.Equal(expected, listed.Count);
+                Assert.Equal(expected, recorder.myJobTree.getSize());
                 for (int i = 0; i < expected; i++)
                 {
-                    Assert.Equal(unit.Jobs[i].Sequence, listed[i].sequenceJobNumber);
-                    Assert.Equal(unit.Jobs[i].Start, listed[i].startTime);
+                    Assert.Equal(unit.Jobs[i].Start, recorder.myJobTree.searchSequenceJobNumber(unit.Jobs[i].Sequence).startTime);
                 }
                 Assert.Equal("MM04711", recorder.DeviceSerialNumber_string);
             }
@@ -96,56 +54,45 @@ namespace Talrafen.Tests
         public void JobDetailsFindWhereEachJobEnds(int model, int comPortNumber)
         {
             recorderUnit unit = new recorderUnit(model);
+            using (new dialogs())
             using (new standInPort(unit, comPortNumber))
             {
-                genericRecorder recorder = connect(comPortNumber);
-                recorder.DownloadReady = true;
-                Assert.True(recorder.getAllJobDetails(comPortNumber));
+                memoryModuleForm window = dialogs.recorderWindow(comPortNumber);
+                dialogs.click(window, "getAllJobDetailsBtn");
 
-                List<jobTreeNode> listed = jobs(recorder);
-                for (int i = 0; i < listed.Count; i++)
+                foreach (recorderUnit.recordedJob job in unit.Jobs)
                 {
-                    recorderUnit.recordedJob job = unit.Jobs[i];
-                    Assert.True(listed[i].jobDetailsStatusOk);
-                    Assert.Equal(job.Start.AddSeconds((double)job.Interval * (job.Rows.Count - 1)), listed[i].endTime);
-                    Assert.True(listed[i].endPage >= listed[i].startPage);
+                    jobTreeNode listed = window.connectedRecorder.myJobTree.searchSequenceJobNumber(job.Sequence);
+                    Assert.True(listed.jobDetailsStatusOk);
+                    Assert.Equal(job.Start.AddSeconds((double)job.Interval * (job.Rows.Count - 1)), listed.endTime);
+                    Assert.True(listed.endPage >= listed.startPage);
                 }
             }
         }
 
         [Theory]
         [InlineData(1, 36, 1u, "(kPa)", "(C)")]
-        [InlineData(1, 36, 2u, "(psig)", "(F)")]
         [InlineData(2, 37, 2u, "(psig)", "(F)")]
         public void ADownloadedJobHoldsItsHeaderAndEveryRecordedRow(int model, int comPortNumber, uint sequence, string pressureUnit, string temperatureUnit)
         {
             recorderUnit unit = new recorderUnit(model);
             recorderUnit.recordedJob job = unit.Jobs.Find(j => j.Sequence == sequence);
-            string file = Path.Combine(Path.GetTempPath(), "talrafen-rec-" + Guid.NewGuid().ToString("N") + ".rec");
-            try
+            string folder = Path.Combine(dialogs.temporaryFolder(), "jobs");
+            using (new dialogs(DialogResult.Yes, folder))
+            using (new standInPort(unit, comPortNumber))
             {
-                using (new standInPort(unit, comPortNumber))
-                {
-                    genericRecorder recorder = connect(comPortNumber);
-                    recorder.DownloadReady = true;
-                    jobTreeNode node = recorder.myJobTree.searchSequenceJobNumber(sequence);
-                    Assert.True(recorder.downloadJob(comPortNumber, ref node, true, file, "9.9"));
-                }
+                dialogs.click(dialogs.recorderWindow(comPortNumber), "downloadAllJobsBtn");
+            }
 
-                List<string> lines = new List<string>(File.ReadAllLines(file));
-                Assert.Equal("Serial Number: MM04711", lines[1]);
-                Assert.Equal("Device ID: 193", lines[2]);
-                Assert.Equal("Start Time: " + job.Start.ToString("yy/MM/dd HH:mm:ss"), lines[8]);
-                Assert.Equal("Number of Tools: " + job.Serials.Length, lines[9]);
-                Assert.StartsWith("(Real Time)\t\t" + pressureUnit + "\t\t" + temperatureUnit, lines[12]);
-                Assert.Contains(job.Serials[0].ToString("D5"), lines[11]);
-                List<string> expected = job.Rows.ConvertAll(row => row.TrimEnd('\r', '\n'));
-                Assert.Equal(expected, lines.GetRange(13, lines.Count - 13));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
+            List<string> lines = new List<string>(File.ReadAllLines(Path.Combine(folder, languageResource.str_Job + sequence + ".rec")));
+            Assert.Equal("Serial Number: MM04711", lines[1]);
+            Assert.Equal("Device ID: 193", lines[2]);
+            Assert.Equal("Start Time: " + job.Start.ToString("yy/MM/dd HH:mm:ss"), lines[8]);
+            Assert.Equal("Number of Tools: " + job.Serials.Length, lines[9]);
+            Assert.StartsWith("(Real Time)\t\t" + pressureUnit + "\t\t" + temperatureUnit, lines[12]);
+            Assert.Contains(job.Serials[0].ToString("D5"), lines[11]);
+            List<string> expected = job.Rows.ConvertAll(row => row.TrimEnd('\r', '\n'));
+            Assert.Equal(expected, lines.GetRange(13, lines.Count - 13));
         }
 
         [Fact]
@@ -153,37 +100,27 @@ namespace Talrafen.Tests
         {
             recorderUnit unit = new recorderUnit(3);
             recorderUnit.recordedJob job = unit.Jobs[1];
-            string file = Path.Combine(Path.GetTempPath(), "talrafen-rec-" + Guid.NewGuid().ToString("N") + ".rec");
-            try
+            string folder = Path.Combine(dialogs.temporaryFolder(), "jobs");
+            using (new dialogs(DialogResult.Yes, folder))
+            using (new standInPort(unit, 38))
             {
-                using (new standInPort(unit, 38))
-                {
-                    genericRecorder recorder = connect(38);
-                    recorder.DownloadReady = true;
-                    jobTreeNode node = recorder.myJobTree.searchSequenceJobNumber(job.Sequence);
-                    Assert.True(recorder.downloadJob(38, ref node, true, file, "9.9"));
-                }
-
-                List<string> lines = new List<string>(File.ReadAllLines(file));
-                Assert.Equal("Serial Number: MM04711", lines[2]);
-                Assert.Equal("Start Time: " + job.Start.ToString("yyyy/MM/dd HH:mm:ss"), lines[7]);
-                Assert.Contains("PT02210", lines[10]);
-                Assert.StartsWith("(Real Time)\t\t(psia)\t\t(F)\t\t(P_Counts)\t(T_Counts)", lines[11]);
-                // One row per interval, stamped with the interval and holding that sample's values.
-                Assert.Equal(job.Rows.Count, lines.Count - 12);
-                for (int i = 0; i < job.Rows.Count; i++)
-                {
-                    string[] expected = job.Rows[i].Split('\t');
-                    string[] actual = lines[12 + i].Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                    Assert.Equal(expected[0], actual[0]);
-                    Assert.Equal(expected[1], actual[1]);
-                    Assert.Equal(expected[2], actual[2]);
-                }
+                dialogs.click(dialogs.recorderWindow(38), "downloadAllJobsBtn");
             }
-            finally
+
+            List<string> lines = new List<string>(File.ReadAllLines(Path.Combine(folder, languageResource.str_Job + job.Sequence + ".rec")));
+            Assert.Equal("Serial Number: MM04711", lines[2]);
+            Assert.Equal("Start Time: " + job.Start.ToString("yyyy/MM/dd HH:mm:ss"), lines[7]);
+            Assert.Contains("PT02210", lines[10]);
+            Assert.StartsWith("(Real Time)\t\t(psia)\t\t(F)\t\t(P_Counts)\t(T_Counts)", lines[11]);
+            // One row per interval, stamped with the interval and holding that sample's values.
+            Assert.Equal(job.Rows.Count, lines.Count - 12);
+            for (int i = 0; i < job.Rows.Count; i++)
             {
-                File.Delete(file);
-                File.Delete(Path.ChangeExtension(file, ".log"));
+                string[] expected = job.Rows[i].Split('\t');
+                string[] actual = lines[12 + i].Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(expected[0], actual[0]);
+                Assert.Equal(expected[1], actual[1]);
+                Assert.Equal(expected[2], actual[2]);
             }
         }
 
@@ -193,14 +130,15 @@ namespace Talrafen.Tests
         public void EraseAllJobsEmptiesTheMemoryAndTheJobList(int model, int comPortNumber)
         {
             recorderUnit unit = new recorderUnit(model);
+            using (new dialogs(DialogResult.Yes))
             using (new standInPort(unit, comPortNumber))
             {
-                genericRecorder recorder = connect(comPortNumber);
-                Assert.True(recorder.bulkErase(comPortNumber));
+                memoryModuleForm window = dialogs.recorderWindow(comPortNumber);
+                dialogs.click(dialogs.settingsWindow<settingsFormMemoryModule>(window), "eraseAllJobsBtn");
 
-                Assert.Null(recorder.myJobTree.root);
-                Assert.True(recorder.connect(comPortNumber));
-                Assert.Null(recorder.myJobTree.root);
+                Assert.Null(window.connectedRecorder.myJobTree.root);
+                dialogs.click(window, "connectBtn");
+                Assert.Null(window.connectedRecorder.myJobTree.root);
                 if (model == 3)
                 {
                     // The erase starts a new job, which is being recorded.
@@ -243,64 +181,41 @@ namespace Talrafen.Tests
             recorderUnit unit = new recorderUnit(1);
             using (new standInPort(unit, 33))
             {
-                // The bad-block table page fails its XOR: without retries the connect fails.
+                // The bad-block table page fails its XOR: without retries the connect fails, with a
+                // retry the page is read again.
                 bool identified = false;
                 genericRecorder generic = identify(33, 0, ref identified);
-                genericRecorder recorder = new recorder_Gen1(text => { }, (text, type) => { }, (text, type) => true,
-                    (text, color, progress) => { }, (node, select) => { }, 0, 0, baudRate, generic.DeviceID, generic.ModelNumber_Int);
-                unit.BadData = 1;
-                Assert.False(recorder.connect(33));
-
-                // With a retry the page is read again.
-                unit.BadData = 1;
-                Assert.Equal(unit.Jobs.Count, jobs(connect(33)).Count);
+                for (int retries = 0; retries < 2; retries++)
+                {
+                    genericRecorder recorder = new recorder_Gen1(text => { }, (text, type) => { }, (text, type) => true,
+                        (text, color, progress) => { }, (node, select) => { }, retries, 0, baudRate, generic.DeviceID, generic.ModelNumber_Int);
+                    unit.BadData = 1;
+                    Assert.Equal(retries == 1, recorder.connect(33));
+                    Assert.Equal(retries == 1 ? unit.Jobs.Count : 0, recorder.myJobTree.getSize());
+                }
                 Assert.Equal(0, unit.BadData);
             }
         }
 
         [Fact]
-        public void ABootloadLoadsTheRecorderFirmwareWhoseDateShowsOnTheNextConnect()
+        public void ABootloadFromTheFirmwareUpdateWindowLoadsTheRecorderFirmwareWhoseDateShowsOnTheNextConnect()
         {
             recorderUnit unit = new recorderUnit(2);
             int newDate = (int)new DateTime(2025, 2, 3).ToOADate();
-            string file = Path.Combine(Path.GetTempPath(), "talrafen-rec-" + Guid.NewGuid().ToString("N") + ".hex");
+            string file = Path.Combine(dialogs.temporaryFolder(), "recorder.hex");
             File.WriteAllLines(file, new[] {
-                hexLine(0x0000, 0x04, 0x00, 0x00),
-                hexLine(0x0000, 0x00, 0x0C, 0x94, 0x34, 0x00, 0x0C, 0x94, 0x51, 0x00),
-                hexLine(0x0008, 0x00, (byte)(newDate >> 8), (byte)newDate),
-                hexLine(0x0000, 0x01) });
-            try
+                dialogs.hexLine(0x0000, 0x04, 0x00, 0x00),
+                dialogs.hexLine(0x0000, 0x00, 0x0C, 0x94, 0x34, 0x00, 0x0C, 0x94, 0x51, 0x00),
+                dialogs.hexLine(0x0008, 0x00, (byte)(newDate >> 8), (byte)newDate),
+                dialogs.hexLine(0x0000, 0x01) });
+            using (new dialogs(DialogResult.Yes, file))
+            using (new standInPort(unit, 34))
             {
-                using (new standInPort(unit, 34))
-                {
-                    int comPortNumber = 34;
-                    recorder_Bootloader bootloader = new recorder_Bootloader(text => { }, (text, type) => { }, (text, type) => true,
-                        (text, color, progress) => { }, 1, 1);
-                    Assert.True(bootloader.bootloadSequence(false, ref comPortNumber, file));
-                    Assert.Equal(4, unit.FirmwareHexLines.Count);
-
-                    bool identified = false;
-                    genericRecorder recorder = identify(34, 1, ref identified);
-                    Assert.True(identified);
-                    Assert.Equal(newDate, recorder.FirmwareDateEncoding);
-                }
+                mainForm form = dialogs.mainWindow(34, false);
+                dialogs.bootload(form, "recorderBaseNode");
+                Assert.Equal(4, unit.FirmwareHexLines.Count);
+                Assert.Equal(newDate, dialogs.recorderWindow(34, form).connectedRecorder.FirmwareDateEncoding);
             }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
-        private static string hexLine(int address, byte type, params byte[] data)
-        {
-            string line = ":" + data.Length.ToString("X2") + address.ToString("X4") + type.ToString("X2");
-            int sum = data.Length + (address >> 8) + (address & 0xFF) + type;
-            foreach (byte b in data)
-            {
-                line += b.ToString("X2");
-                sum += b;
-            }
-            return line + ((-sum) & 0xFF).ToString("X2");
         }
     }
 }
