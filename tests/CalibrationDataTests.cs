@@ -10,20 +10,10 @@ namespace Talrafen.Tests
     /// Calibration from test data (.dat, .tdat, .vdat) through calibrationObject, polyCal, waveCal,
     /// temperatureCal and polyCal_Vibration, on small files each test writes to a folder of its own.
     /// </summary>
-    public class CalibrationDataTests : IDisposable
+    public class CalibrationDataTests
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "talrafen-caldata-" + Guid.NewGuid().ToString("N"));
+        private readonly string folder = dialogs.temporaryFolder();
         private static readonly CultureInfo invariant = CultureInfo.InvariantCulture;
-
-        public CalibrationDataTests()
-        {
-            Directory.CreateDirectory(folder);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(folder, true);
-        }
 
         private string file(string name, IEnumerable<string> lines)
         {

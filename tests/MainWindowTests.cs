@@ -21,7 +21,7 @@ namespace Talrafen.Tests
 
         private static string shellLog()
         {
-            string log = Path.Combine(Path.GetTempPath(), "talrafen-shell-" + Guid.NewGuid().ToString("N") + ".log");
+            string log = Path.Combine(dialogs.temporaryFolder(), "shell.log");
             Environment.SetEnvironmentVariable("TALRAFEN_SHELL_LOG", log);
             return log;
         }
@@ -86,9 +86,9 @@ namespace Talrafen.Tests
             using (dialogs shown = new dialogs())
             {
                 mainForm form = startMainWindow();
-                Assert.True(form.executeDeviceDriverSetup(), string.Join("; ", shown.Texts));
-                dialogs.call(form, "openDeviceManager");
-                dialogs.call(form, "openExplorerBtn_Click", form, EventArgs.Empty);
+                dialogs.click(form, "deviceDriverInstallationToolStripMenuItem");
+                dialogs.click(form, "deviceManagerToolStripMenuItem");
+                dialogs.click(form, "openExplorerBtn");
                 System.Threading.Thread.Sleep(500);
                 string ran = File.ReadAllText(log);
                 Assert.Contains("dp-chooser.exe", ran);
@@ -107,7 +107,7 @@ namespace Talrafen.Tests
             using (new dialogs())
             {
                 mainForm form = startMainWindow();
-                form.openHelpFile();
+                dialogs.click(form, "softwareHelpToolStripMenuItem");
                 Assert.Equal(myResource.Talrafen_User_Manual, File.ReadAllBytes(manual));
                 form.Close();
             }
@@ -119,16 +119,45 @@ namespace Talrafen.Tests
             using (new dialogs())
             {
                 mainForm form = startMainWindow();
-                form.showAboutForm();
+                dialogs.click(form, "aboutToolStripMenuItem");
                 form.EnableDebugWindow = true;
                 form.showDebugWindow();
                 Application.DoEvents();
-                Assert.Contains(Application.OpenForms.Cast(), f => f is aboutForm && f.Visible);
+                Assert.Contains(dialogs.openForms(), f => f is aboutForm && f.Visible);
                 Assert.True(form.myCommunicationForm.Visible);
                 form.setDebugText("hello debug");
                 Application.DoEvents();
                 Assert.Contains("hello debug", dialogs.member<RichTextBox>(form.myCommunicationForm, "logWin").Text);
                 form.Close();
+            }
+        }
+
+        [Fact]
+        public void AppliedLogFormatLastsAndTheGlobalSettingsWindowsExportImportRoundTrips()
+        {
+            string file = Path.Combine(dialogs.temporaryFolder(), "settings.xml");
+            using (new dialogs(DialogResult.OK, file, file))
+            {
+                mainForm form = startMainWindow();
+                dialogs.click(form, "globalSettingsToolStripMenuItem");
+                globalSettingsForm settings = dialogs.member<globalSettingsForm>(form, "myGlobalSettingsForm");
+                ComboBox format = dialogs.member<ComboBox>(settings, "fileFormatComboBox");
+
+                format.SelectedIndex = 2;
+                dialogs.click(settings, "applyBtn");
+                Assert.Equal(2, form.FileFormatSelectionIndex);
+                dialogs.click(settings, "exportBtn");
+
+                format.SelectedIndex = 0;
+                dialogs.click(settings, "applyBtn");
+                Assert.Equal(0, form.FileFormatSelectionIndex);
+                dialogs.click(settings, "importBtn");
+                Assert.Equal(2, form.FileFormatSelectionIndex);
+                Assert.Equal(2, format.SelectedIndex);
+                form.Close();
+
+                Properties.Settings.Default.Reload();
+                Assert.Equal(2, Properties.Settings.Default.settings_fileFormatIndex);
             }
         }
     }
@@ -140,49 +169,6 @@ namespace Talrafen.Tests
             System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
             foreach (object item in items) list.Add(item.ToString());
             return list;
-        }
-
-        public static System.Collections.Generic.List<Form> Cast(this FormCollection forms)
-        {
-            System.Collections.Generic.List<Form> list = new System.Collections.Generic.List<Form>();
-            foreach (Form form in forms) list.Add(form);
-            return list;
-        }
-    }
-}
-
-namespace Talrafen.Tests
-{
-    public class GlobalSettingsTests
-    {
-        [Fact]
-        public void AppliedLogFormatLastsAndExportImportRoundTrips()
-        {
-            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "talrafen-settings-" + System.Guid.NewGuid().ToString("N") + ".xml");
-            using (new dialogs())
-            {
-                mainForm form = new mainForm();
-                form.Show();
-                dialogs.call(form, "globalSettingsToolStripMenuItem_Click", form, System.EventArgs.Empty);
-                globalSettingsForm settings = dialogs.member<globalSettingsForm>(form, "myGlobalSettingsForm");
-                System.Windows.Forms.ComboBox format = dialogs.member<System.Windows.Forms.ComboBox>(settings, "fileFormatComboBox");
-
-                format.SelectedIndex = 2;
-                dialogs.call(settings, "applyBtn_Click", settings, System.EventArgs.Empty);
-                Assert.Equal(2, form.FileFormatSelectionIndex);
-                form.saveGlobalSettingsXML(file);
-
-                format.SelectedIndex = 0;
-                dialogs.call(settings, "applyBtn_Click", settings, System.EventArgs.Empty);
-                Assert.Equal(0, form.FileFormatSelectionIndex);
-                form.readGloablSettingsXML(file);
-                Assert.Equal(2, form.FileFormatSelectionIndex);
-                form.Close();
-
-                Properties.Settings.Default.Reload();
-                Assert.Equal(2, Properties.Settings.Default.settings_fileFormatIndex);
-            }
-            System.IO.File.Delete(file);
         }
     }
 }

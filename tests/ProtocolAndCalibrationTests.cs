@@ -68,44 +68,36 @@ namespace Talrafen.Tests
         [Fact]
         public void CoefficientFilesWrittenByPolyCalParseBackTheSameCalibration()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "talrafen-cal-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            try
-            {
-                bool cffOk = false, cftOk = false;
-                polyCal embedded = new polyCal(new MemoryStream(Talrafen.Device_Classes.deviceResource.SROEMU_CFF),
-                    new MemoryStream(Talrafen.Device_Classes.deviceResource.SROEMU_CFT), ref cffOk, ref cftOk);
-                Assert.True(cffOk && cftOk);
+            string folder = dialogs.temporaryFolder();
+            bool cffOk = false, cftOk = false;
+            polyCal embedded = new polyCal(new MemoryStream(Talrafen.Device_Classes.deviceResource.SROEMU_CFF),
+                new MemoryStream(Talrafen.Device_Classes.deviceResource.SROEMU_CFT), ref cffOk, ref cftOk);
+            Assert.True(cffOk && cftOk);
 
-                coefficientObject_PT pressure = embedded.PressureCoefficients.deepCopy();
-                pressure.coefficients[1] = 0.125;
-                pressure.span = 2.5;
-                polyCal changed = new polyCal(pressure, embedded.TemperatureCoefficients.deepCopy());
-                string cff = Path.Combine(folder, "gauge.cff");
-                string cft = Path.Combine(folder, "gauge.cft");
-                changed.saveCoefficientFile(cff, cft);
+            coefficientObject_PT pressure = embedded.PressureCoefficients.deepCopy();
+            pressure.coefficients[1] = 0.125;
+            pressure.span = 2.5;
+            polyCal changed = new polyCal(pressure, embedded.TemperatureCoefficients.deepCopy());
+            string cff = Path.Combine(folder, "gauge.cff");
+            string cft = Path.Combine(folder, "gauge.cft");
+            changed.saveCoefficientFile(cff, cft);
 
-                polyCal reread = new polyCal(cff, cft, ref cffOk, ref cftOk);
-                Assert.True(cffOk && cftOk);
-                Assert.Equal(pressure.coefficients, reread.PressureCoefficients.coefficients);
-                Assert.Equal(2.5, reread.PressureCoefficients.span);
-                Assert.Equal(pressure.serialNumber, reread.PressureCoefficients.serialNumber);
-                Assert.Equal(pressure.NP, reread.PressureCoefficients.NP);
+            polyCal reread = new polyCal(cff, cft, ref cffOk, ref cftOk);
+            Assert.True(cffOk && cftOk);
+            Assert.Equal(pressure.coefficients, reread.PressureCoefficients.coefficients);
+            Assert.Equal(2.5, reread.PressureCoefficients.span);
+            Assert.Equal(pressure.serialNumber, reread.PressureCoefficients.serialNumber);
+            Assert.Equal(pressure.NP, reread.PressureCoefficients.NP);
 
-                double realPressure = 0, realTemperature = 0, expectedPressure = 0, expectedTemperature = 0;
-                changed.calculate(1000, 2000, ref expectedPressure, ref expectedTemperature);
-                reread.calculate(1000, 2000, ref realPressure, ref realTemperature);
-                Assert.Equal(expectedPressure, realPressure, 9);
-                Assert.Equal(expectedTemperature, realTemperature, 9);
+            double realPressure = 0, realTemperature = 0, expectedPressure = 0, expectedTemperature = 0;
+            changed.calculate(1000, 2000, ref expectedPressure, ref expectedTemperature);
+            reread.calculate(1000, 2000, ref realPressure, ref realTemperature);
+            Assert.Equal(expectedPressure, realPressure, 9);
+            Assert.Equal(expectedTemperature, realTemperature, 9);
 
-                File.WriteAllLines(cft, new[] { "00000 2012/01/01", "Temperature" });
-                reread = new polyCal(cff, cft, ref cffOk, ref cftOk);
-                Assert.False(cftOk);
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
+            File.WriteAllLines(cft, new[] { "00000 2012/01/01", "Temperature" });
+            reread = new polyCal(cff, cft, ref cffOk, ref cftOk);
+            Assert.False(cftOk);
         }
 
         [Fact]

@@ -15,20 +15,13 @@ namespace Talrafen.Tests
         [Fact]
         public void EncryptedFileDecryptsToTheOriginalText()
         {
-            string path = Path.Combine(Path.GetTempPath(), "talrafen-crypt-" + Guid.NewGuid().ToString("N") + ".txt");
-            string text = "Licence 0042|SN1234|2030/01/01 ~ {key} \u00e9\u00ff";
-            try
-            {
-                new encryption().encryptFile(path, text);
-                string stored = File.ReadAllText(path);
-                Assert.Equal(2 * text.Length, stored.Length);
-                Assert.DoesNotContain("SN1234", stored);
-                Assert.Equal(text, new encryption().decryptFile(path));
-            }
-            finally
-            {
-                File.Delete(path);
-            }
+            string path = Path.Combine(dialogs.temporaryFolder(), "text.txt");
+            string text = "The quick brown fox jumps over the lazy dog, 12 times. \u00e9\u00ff";
+            new encryption().encryptFile(path, text);
+            string stored = File.ReadAllText(path);
+            Assert.Equal(2 * text.Length, stored.Length);
+            Assert.DoesNotContain("brown fox", stored);
+            Assert.Equal(text, new encryption().decryptFile(path));
         }
 
         [Fact]
