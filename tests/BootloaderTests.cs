@@ -50,15 +50,22 @@ namespace Talrafen.Tests
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
             string file = firmwareFile();
             using (dialogs shown = new dialogs(DialogResult.Yes, file))
-            using (new standInPort(device, PORT))
             {
+                // A Connect that finds no unit leaves the open window's Bootload button usable.
                 mainForm form = dialogs.mainWindow(PORT, false);
-                dialogs.bootload(form, "d3xBaseNode");
-                Assert.Contains(deviceLanguageResource.str_BootloadComplete, shown.Texts.Last());
-                Assert.Equal(File.ReadAllLines(file).Where(line => line != ""), device.Firmware);
-
+                dialogs.click(form, "bootloaderToolStripMenuItem");
                 dialogs.click(form, "connectBtn");
-                Assert.Equal(new DateTime(2024, 5, 6), form.connectedSAU.FirmwareDate);
+                Assert.True(dialogs.member<Control>(dialogs.member<bootloaderForm>(form, "myBootloaderForm"), "bootloadBtn").Enabled);
+
+                using (new standInPort(device, PORT))
+                {
+                    dialogs.bootload(form, "d3xBaseNode");
+                    Assert.Contains(deviceLanguageResource.str_BootloadComplete, shown.Texts.Last());
+                    Assert.Equal(File.ReadAllLines(file).Where(line => line != ""), device.Firmware);
+
+                    dialogs.click(form, "connectBtn");
+                    Assert.Equal(new DateTime(2024, 5, 6), form.connectedSAU.FirmwareDate);
+                }
             }
         }
 

@@ -17,8 +17,9 @@ namespace Talrafen.Tests
         [Fact]
         public void ConnectFindsTheUnitsAddressGaugesSetupAndCalibrationsAndASampleFollowsTheUnit()
         {
+            d3xtUnit unit = new d3xtUnit();
             using (new dialogs())
-            using (new standInPort(new d3xtUnit(), 21))
+            using (new standInPort(unit, 21))
             {
                 mainForm form = dialogs.mainWindow(21);
                 Assert.IsType<D3XT_SAU_Gen1>(form.connectedSAU);
@@ -42,6 +43,14 @@ namespace Talrafen.Tests
                 dialogs.wait(0.3);
                 dialogs.click(form, "sampleBtn");
                 Assert.True(first.getRawOutputSample(0) > counter);
+
+                // A name typed longer than the unit's 8 characters is cut to 8, as on the D3X.
+                DataGridView grid = dialogs.member<DataGridView>(form, "PressureTemperatureLogGrid");
+                Assert.Equal(first.DisplaySerialNumber, grid[0, 0].Value);
+                grid[1, 0].Value = "WELL-A-NORTH-BAY";
+                dialogs.call(form, "PressureTemperatureLogGrid_CellEndEdit", grid, new DataGridViewCellEventArgs(1, 0));
+                Assert.Equal("WELL-A-N", unit.gaugeName(1));
+                Assert.Equal("WELL-A-N", first.symbolicName);
             }
         }
 

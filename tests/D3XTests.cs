@@ -73,7 +73,7 @@ namespace Talrafen.Tests
         public void LoggingToOneFileWritesARowPerSampleUntilStopped()
         {
             string real = Path.Combine(dialogs.temporaryFolder(), "run.csv");
-            using (new dialogs(DialogResult.Yes, real))
+            using (new dialogs(DialogResult.Yes, real, real))
             using (new standInPort(new d3xUnit(d3xUnit.MODEL_D3X), PORT))
             {
                 mainForm form = dialogs.mainWindow(PORT);
@@ -90,6 +90,14 @@ namespace Talrafen.Tests
                 int written = File.ReadAllLines(real).Length;
                 dialogs.wait(1.5);
                 Assert.Equal(written, File.ReadAllLines(real).Length);
+
+                // A second run's Real graph holds only its own points, one per raw point.
+                deviceNode gauge = form.connectedSAU.mainDeviceList.getDeviceNode(0);
+                dialogs.click(form, "startBtn");
+                dialogs.wait(2.5);
+                dialogs.click(form, "stopBtn");
+                Assert.Equal(gauge.pointsCollectionPressureRaw.Count, gauge.pointsCollectionPressureReal.Count);
+                Assert.Equal(gauge.pointsCollectionTemperatureRaw.Count, gauge.pointsCollectionTemperatureReal.Count);
             }
         }
 
@@ -306,7 +314,15 @@ namespace Talrafen.Tests
                 device.Registers[d3xUnit.SAMPLE_RATE] = 45;
                 device.Coils[d3xUnit.COIL_KPA] = true;
 
-                dialogs.click(dialogs.settingsWindow<settingsFormD3X>(form), "factoryDefaultsBtn");
+                settingsFormD3X window = dialogs.settingsWindow<settingsFormD3X>(form);
+                // Answered No, the reset sends nothing and leaves the main window usable.
+                shown.Answer = DialogResult.No;
+                dialogs.click(window, "factoryDefaultsBtn");
+                Assert.Equal(45, device.Registers[d3xUnit.SAMPLE_RATE]);
+                Assert.True(dialogs.member<Control>(form, "connectBtn").Enabled && dialogs.member<Control>(form, "sampleBtn").Enabled);
+
+                shown.Answer = DialogResult.Yes;
+                dialogs.click(window, "factoryDefaultsBtn");
                 Assert.Equal(10, device.Registers[d3xUnit.SAMPLE_RATE]);
                 Assert.False(device.Coils[d3xUnit.COIL_KPA]);
                 Assert.False(form.deviceConnected);

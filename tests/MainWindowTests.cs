@@ -136,28 +136,59 @@ namespace Talrafen.Tests
         public void AppliedLogFormatLastsAndTheGlobalSettingsWindowsExportImportRoundTrips()
         {
             string file = Path.Combine(dialogs.temporaryFolder(), "settings.xml");
+            string logFolder = Path.GetDirectoryName(file);
+            // A recorder window never used leaves the job folder empty, exported as <JobDirectory />.
+            Properties.Settings.Default.settings_jobDirectory = "";
             using (new dialogs(DialogResult.OK, file, file))
             {
                 mainForm form = startMainWindow();
                 dialogs.click(form, "globalSettingsToolStripMenuItem");
                 globalSettingsForm settings = dialogs.member<globalSettingsForm>(form, "myGlobalSettingsForm");
                 ComboBox format = dialogs.member<ComboBox>(settings, "fileFormatComboBox");
+                TextBox logDirectory = dialogs.member<TextBox>(settings, "logDirectoryTextBox");
 
                 format.SelectedIndex = 2;
+                logDirectory.Text = logFolder;
                 dialogs.click(settings, "applyBtn");
                 Assert.Equal(2, form.FileFormatSelectionIndex);
                 dialogs.click(settings, "exportBtn");
 
                 format.SelectedIndex = 0;
+                logDirectory.Text = "";
                 dialogs.click(settings, "applyBtn");
                 Assert.Equal(0, form.FileFormatSelectionIndex);
                 dialogs.click(settings, "importBtn");
                 Assert.Equal(2, form.FileFormatSelectionIndex);
+                Assert.Equal(logFolder, form.LogDirectory);
                 Assert.Equal(2, format.SelectedIndex);
                 form.Close();
 
                 Properties.Settings.Default.Reload();
                 Assert.Equal(2, Properties.Settings.Default.settings_fileFormatIndex);
+            }
+        }
+
+        [Fact]
+        public void EachLanguageChosenInGlobalSettingsCaptionsTheWindowsAndEnglishBringsThemBack()
+        {
+            using (new dialogs())
+            {
+                mainForm form = startMainWindow();
+                dialogs.click(form, "globalSettingsToolStripMenuItem");
+                globalSettingsForm settings = dialogs.member<globalSettingsForm>(form, "myGlobalSettingsForm");
+                ComboBox language = dialogs.member<ComboBox>(settings, "languageComboBox");
+                Control connect = dialogs.member<Control>(form, "connectBtn");
+                System.Collections.Generic.List<string> captions = new System.Collections.Generic.List<string>();
+                // English, the first item, comes last.
+                for (int i = language.Items.Count - 1; i >= 0; i--)
+                {
+                    language.SelectedIndex = i;
+                    dialogs.click(settings, "applyBtn");
+                    captions.Add(connect.Text + "|" + settings.Text);
+                }
+                Assert.Equal(5, new System.Collections.Generic.HashSet<string>(captions).Count);
+                Assert.Equal("Connect", connect.Text);
+                form.Close();
             }
         }
     }

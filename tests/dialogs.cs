@@ -15,13 +15,13 @@ namespace Talrafen.Tests
     public sealed class dialogs : IDisposable
     {
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-        private readonly DialogResult answer;
+        public DialogResult Answer;
         private readonly Queue<string> fileNames;
         public readonly List<string> Texts = new List<string>();
 
         public dialogs(DialogResult answer = DialogResult.OK, params string[] fileNames)
         {
-            this.answer = answer;
+            Answer = answer;
             this.fileNames = new Queue<string>(fileNames);
             timer.Interval = 100;
             timer.Tick += (sender, e) => answerModalDialogs();
@@ -66,7 +66,7 @@ namespace Talrafen.Tests
                         text += " " + message.GetValue(form);
                     }
                     Texts.Add(text);
-                    form.DialogResult = answer;
+                    form.DialogResult = Answer;
                 }
             }
         }
