@@ -285,6 +285,9 @@ namespace Talrafen
 
             //Update global settings controls
             if (myGlobalSettingsForm != null) myGlobalSettingsForm.enableControls();
+
+            //Update bootloader controls, which disableControls turned off
+            if (myBootloaderForm != null) myBootloaderForm.enableControls();
         }
         //*******************************************************************************************************************************
         public void enableControls()
@@ -556,10 +559,8 @@ namespace Talrafen
             }
 
             Cursor = Cursors.Default;
-            // Runs on every outcome, so the connect controls and the bootloader window's Bootload
-            // button come back after success or failure.
+            // Runs on every outcome, so the connect controls come back after success or failure.
             enableCommunicationControls();
-            if (myBootloaderForm != null) myBootloaderForm.enableControls();
             return returnValue;
         }
         //*******************************************************************************************************************************
