@@ -459,10 +459,18 @@ public class deviceList
             // duplicate scan left.
             switch (DeviceList.ElementAt(j).CalibrationTypeEnumeration)
             {
-                case 2:     /* Pressure/temperature calibration */
-                    // calibrationInfo itself must be non-null at this point; only toolPolyCal is
-                    // tested for null.
-                    if (DeviceList.ElementAt(j).calibrationInfo.toolPolyCal != null)
+                case 2:     /* Pressure/temperature or vibration calibration */
+                    // calibrationInfo itself must be non-null at this point. A vibration node
+                    // (sensor type 4) keeps its calibration in the three vibration axes.
+                    if (DeviceList.ElementAt(j).SensorTypeEnumeration == 4)
+                    {
+                        if ((DeviceList.ElementAt(j).calibrationInfo.toolPolyCal_VibrationX == null) || (DeviceList.ElementAt(j).calibrationInfo.toolPolyCal_VibrationY == null) || (DeviceList.ElementAt(j).calibrationInfo.toolPolyCal_VibrationZ == null))
+                        {
+                            DeviceList.ElementAt(j).statusOK = false;
+                            DeviceList.ElementAt(j).errorConditionsList.Add(deviceLanguageResource.str_CommunicationFailureMessage1);
+                        }
+                    }
+                    else if (DeviceList.ElementAt(j).calibrationInfo.toolPolyCal != null)
                     {
                         /* Compare the chip PCT serial and the cal file PCT serial */
                         if (myCommonUtils.parseFormatedSerialNumber(DeviceList.ElementAt(j).calibrationInfo.toolPolyCal.PressureCoefficients.serialNumber) != DeviceList.ElementAt(j).serialNumber)

@@ -111,6 +111,8 @@ namespace Talrafen.Tests
                 Array.Clear(unit.Registers, calibration + 20, 100);
 
                 dialogs.click(gaugeWindow, "saveCalBtn");
+                deviceNode vibration = form.connectedSAU.mainDeviceList.getDeviceNode(1);
+                Assert.True(vibration.statusOK, string.Join("; ", vibration.errorConditionsList));
                 // Everything but the update date (registers 2 and 3 hold the dates) comes back.
                 for (int i = 4; i < d3x3Unit.CALIBRATION_SIZE; i++)
                 {

@@ -175,10 +175,11 @@ namespace Talrafen.Tests
         }
 
         [Fact]
-        public void SettingsOnlyTheSecondGenerationHasAreReadBackOnTheNextConnect()
+        public void SettingsOnlyTheSecondGenerationHasAreReadBackAndTwoAppliesKeepTheSpeedBytes()
         {
-            using (new dialogs())
-            using (new standInPort(new d3xUnit(d3xUnit.MODEL_D3X), PORT))
+            d3xUnit device = new d3xUnit(d3xUnit.MODEL_D3X);
+            using (new dialogs(DialogResult.Yes))
+            using (new standInPort(device, PORT))
             {
                 mainForm form = dialogs.mainWindow(PORT);
                 SAUSettings settings = (SAUSettings)dialogs.call(dialogs.settingsWindow<settingsFormD3X>(form), "prepareDeviceSettings");
@@ -219,6 +220,18 @@ namespace Talrafen.Tests
                 Assert.Equal(5, read.module2Output1ToggleValue);
                 Assert.Equal(7500, read.module2_Output1_HighSpan);
                 Assert.Equal(19200, read.scadaSpeed_Int);
+
+                // Two Applies on one connection keep the speed bytes the unit holds.
+                ushort[] speeds = device.Registers.Skip(d3xUnit.PERIPHERAL_SPEEDS).Take(2).ToArray();
+                settingsFormD3X window = dialogs.settingsWindow<settingsFormD3X>(form);
+                ComboBox rate = dialogs.member<ComboBox>(window, "sampleRateComboBox");
+                for (int apply = 0; apply < 2; apply++)
+                {
+                    rate.SelectedIndex = (rate.SelectedIndex + 1) % rate.Items.Count;
+                    dialogs.click(window, "applyBtn");
+                    Assert.Equal(form.connectedSAU.DeviceSettings.sampleRate, device.Registers[d3xUnit.SAMPLE_RATE]);
+                }
+                Assert.Equal(speeds, device.Registers.Skip(d3xUnit.PERIPHERAL_SPEEDS).Take(2));
             }
         }
 

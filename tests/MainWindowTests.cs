@@ -185,6 +185,8 @@ namespace Talrafen.Tests
                     language.SelectedIndex = i;
                     dialogs.click(settings, "applyBtn");
                     captions.Add(connect.Text + "|" + settings.Text);
+                    // Device Information's address caption follows the language as the connection's does.
+                    Assert.Equal(dialogs.member<Control>(form, "modbusAddressLbl").Text, dialogs.member<Control>(form, "modbusAddrLbl").Text);
                 }
                 Assert.Equal(5, new System.Collections.Generic.HashSet<string>(captions).Count);
                 Assert.Equal("Connect", connect.Text);

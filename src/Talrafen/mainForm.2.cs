@@ -65,7 +65,7 @@ namespace Talrafen
             dataFileDirLocationLbl.Text = languageResource.str_DataFileDirectory + ":";
             deviceTypeLbl.Text = languageResource.str_Device + ":";
             serialNumberLbl.Text = languageResource.str_SerialNumber + ":";
-            modbusAddressLbl.Text = languageResource.str_ModbusAddress + ":";
+            modbusAddrLbl.Text = languageResource.str_ModbusAddress + ":";
             deviceIDLbl.Text = languageResource.str_DeviceID + ":";
             modelLbl.Text = languageResource.str_Model + ":";
             firmwareDateLbl.Text = languageResource.str_FirmwareDate + ":";

@@ -16,17 +16,25 @@ namespace Talrafen
             SAUSettings connectedSettings = mainFormInstance.connectedSAU.DeviceSettings;
 
             // No control of this window shows these, but the write or the backup needs them: the
-            // write lock, the serial number, the USB and telemetry speeds, the raw display, the
-            // RS485 mode and the flow and tension units keep the unit's values. The gain and
-            // voltage lists are copies, since the device classes change the lists they are handed.
+            // write lock, the serial number, the USB and telemetry speeds and the speed bytes last
+            // read, the raw display, the RS485 mode, Kelvin and the flow and tension units keep the
+            // unit's values. The gain and voltage lists are copies, since the device classes
+            // change the lists they are handed.
             deviceSettings.USBWriteLock = connectedSettings.USBWriteLock;
             deviceSettings.deviceSerialNumber_int = connectedSettings.deviceSerialNumber_int;
             deviceSettings.USBSpeed_Int = connectedSettings.USBSpeed_Int;
             deviceSettings.externalTelemetrySpeed_Int = connectedSettings.externalTelemetrySpeed_Int;
+            deviceSettings.externalTelemetrySpeed_Byte = connectedSettings.externalTelemetrySpeed_Byte;
+            deviceSettings.spriteSpeed_Byte = connectedSettings.spriteSpeed_Byte;
+            deviceSettings.scadaSpeed_Byte = connectedSettings.scadaSpeed_Byte;
+            deviceSettings.USBSpeed_Byte = connectedSettings.USBSpeed_Byte;
             deviceSettings.displayRaw = connectedSettings.displayRaw;
             deviceSettings.RS485CommunicationMode = connectedSettings.RS485CommunicationMode;
+            deviceSettings.unitsTemperature_Kelvin = connectedSettings.unitsTemperature_Kelvin;
             deviceSettings.unitsFlow_galonsPerMinute = connectedSettings.unitsFlow_galonsPerMinute;
+            deviceSettings.unitsFlow_litresPerMinute = connectedSettings.unitsFlow_litresPerMinute;
             deviceSettings.unitsTension_Pounds = connectedSettings.unitsTension_Pounds;
+            deviceSettings.unitsTension_Newtons = connectedSettings.unitsTension_Newtons;
             deviceSettings.gaugeGainList = new List<int>(connectedSettings.gaugeGainList);
             deviceSettings.gaugeVoltageList = new List<double>(connectedSettings.gaugeVoltageList);
 
