@@ -171,7 +171,7 @@ namespace Talrafen.Tests
         [Fact]
         public void EachLanguageChosenInGlobalSettingsCaptionsTheWindowsAndEnglishBringsThemBack()
         {
-            using (new dialogs())
+            using (dialogs shown = new dialogs())
             {
                 mainForm form = startMainWindow();
                 dialogs.click(form, "globalSettingsToolStripMenuItem");
@@ -187,6 +187,23 @@ namespace Talrafen.Tests
                     captions.Add(connect.Text + "|" + settings.Text);
                     // Device Information's address caption follows the language as the connection's does.
                     Assert.Equal(dialogs.member<Control>(form, "modbusAddressLbl").Text, dialogs.member<Control>(form, "modbusAddrLbl").Text);
+                    if (i == 2)
+                    {
+                        // The device classes' messages follow the language too: a failed connect
+                        // to a manual port in German.
+                        CheckBox advanced = dialogs.member<CheckBox>(settings, "advancedCommunicationsCheckBox");
+                        advanced.Checked = true;
+                        dialogs.click(settings, "applyBtn");
+                        dialogs.member<RadioButton>(form, "manualComPortRadioButton").Checked = true;
+                        dialogs.click(form, "manualComPortRadioButton");
+                        dialogs.member<NumericUpDown>(form, "comPortEdit").Value = 9;
+                        dialogs.click(form, "connectBtn");
+                        Assert.Equal("Fehler OK Kommunikationsfehler\nCOM9 ist nicht verfügbar.", shown.Texts[shown.Texts.Count - 1]);
+                        dialogs.member<RadioButton>(form, "autoComPortRadioButton").Checked = true;
+                        dialogs.click(form, "autoComPortRadioButton");
+                        advanced.Checked = false;
+                        dialogs.click(settings, "applyBtn");
+                    }
                 }
                 Assert.Equal(5, new System.Collections.Generic.HashSet<string>(captions).Count);
                 Assert.Equal("Connect", connect.Text);

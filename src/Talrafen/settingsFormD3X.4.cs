@@ -735,7 +735,7 @@ namespace Talrafen
 				mainFormInstance.connectedSAU.fourToTwentyChannelNameParser(selectedChannelsGrid1.Rows[i].Cells[1].Value.ToString(), out tempInstance, out tempModuleInstance, out tempIndex, out tempModuleIndex, out tempUnits);
 				// Only rows whose channel name parses to pressure units are touched, and the match
 				// ignores case.
-				if (tempUnits.ToLower() == languageResource.str_Pressure.ToLower())
+				if (tempUnits.ToLower() == Device_Classes.deviceLanguageResource.str_Pressure.ToLower())
 				{
 					spanLow = Convert.ToDouble(selectedChannelsGrid1.Rows[i].Cells[2].Value);
 					spanHigh = Convert.ToDouble(selectedChannelsGrid1.Rows[i].Cells[3].Value);
@@ -777,7 +777,7 @@ namespace Talrafen
 			for (int i = 0; i < selectedChannelsGrid1.RowCount; i++)
 			{
 				mainFormInstance.connectedSAU.fourToTwentyChannelNameParser(selectedChannelsGrid2.Rows[i].Cells[1].Value.ToString(), out tempInstance, out tempModuleInstance, out tempIndex, out tempModuleIndex, out tempUnits);
-				if (tempUnits.ToLower() == languageResource.str_Pressure.ToLower())
+				if (tempUnits.ToLower() == Device_Classes.deviceLanguageResource.str_Pressure.ToLower())
 				{
 					spanLow = Convert.ToDouble(selectedChannelsGrid2.Rows[i].Cells[2].Value);
 					spanHigh = Convert.ToDouble(selectedChannelsGrid2.Rows[i].Cells[3].Value);
@@ -837,7 +837,7 @@ namespace Talrafen
 			for (int i = 0; i < selectedChannelsGrid1.RowCount; i++)
 			{
 				mainFormInstance.connectedSAU.fourToTwentyChannelNameParser(selectedChannelsGrid1.Rows[i].Cells[1].Value.ToString(), out tempInstance, out tempModuleInstance, out tempIndex, out tempModuleIndex, out tempUnits);
-				if (tempUnits.ToLower() == languageResource.str_Temperature.ToLower())
+				if (tempUnits.ToLower() == Device_Classes.deviceLanguageResource.str_Temperature.ToLower())
 				{
 					spanLow = Convert.ToDouble(selectedChannelsGrid1.Rows[i].Cells[2].Value);
 					spanHigh = Convert.ToDouble(selectedChannelsGrid1.Rows[i].Cells[3].Value);
@@ -869,7 +869,7 @@ namespace Talrafen
 			for (int i = 0; i < selectedChannelsGrid1.RowCount; i++)
 			{
 				mainFormInstance.connectedSAU.fourToTwentyChannelNameParser(selectedChannelsGrid2.Rows[i].Cells[1].Value.ToString(), out tempInstance, out tempModuleInstance, out tempIndex, out tempModuleIndex, out tempUnits);
-				if (tempUnits.ToLower() == languageResource.str_Temperature.ToLower())
+				if (tempUnits.ToLower() == Device_Classes.deviceLanguageResource.str_Temperature.ToLower())
 				{
 					spanLow = Convert.ToDouble(selectedChannelsGrid2.Rows[i].Cells[2].Value);
 					spanHigh = Convert.ToDouble(selectedChannelsGrid2.Rows[i].Cells[3].Value);
