@@ -127,6 +127,33 @@ namespace Talrafen.Tests
         }
 
         [Fact]
+        public void InGermanAUnitChangeInTheSettingsWindowConvertsThe4To20Spans()
+        {
+            d3xUnit device = new d3xUnit(d3xUnit.MODEL_D3X_PLUS);
+            // Module 1 (flag bit 3 on this generation) puts out gauge 1's pressure and temperature.
+            device.Registers[d3xUnit.CONNECTED_FLAGS_1] |= 1 << 3;
+            using (new dialogs())
+            using (new standInPort(device, PORT))
+            {
+                mainForm form = dialogs.mainWindow(PORT, false);
+                dialogs.click(form, "globalSettingsToolStripMenuItem");
+                globalSettingsForm settings = dialogs.member<globalSettingsForm>(form, "myGlobalSettingsForm");
+                dialogs.member<ComboBox>(settings, "languageComboBox").SelectedIndex = 2;
+                dialogs.click(settings, "applyBtn");
+                dialogs.click(form, "connectBtn");
+                settingsFormD3X window = dialogs.settingsWindow<settingsFormD3X>(form);
+                DataGridView channels = dialogs.member<DataGridView>(window, "selectedChannelsGrid1");
+                Assert.Equal(10000, Convert.ToDouble(channels[3, 0].Value));
+
+                // The channel names keep the device table's English words in every language.
+                dialogs.member<ComboBox>(window, "pressureUnitsComboBox").SelectedIndex = 1;
+                Assert.InRange(Convert.ToDouble(channels[3, 0].Value), 68940, 68960);
+                dialogs.member<ComboBox>(window, "temperatureUnitsComboBox").SelectedIndex = 1;
+                Assert.Equal(302, Convert.ToDouble(channels[3, 1].Value), 1);
+            }
+        }
+
+        [Fact]
         public void SettingsWrittenToTheFirstGenerationAreReadBackOnTheNextConnect()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_GEN1);
