@@ -22,21 +22,6 @@ public class coefficientObject_PT {
     /// </summary>
     private static readonly string[] dateFormats = { "d MMM yyyy", "d/M/yyyy", "d-M-yyyy", "yyyy-M-d", "yyyy/M/d", "yy/M/d" };
 
-    /// <summary>
-    /// The date of a coefficient file's fallback date line (here and in coefficientObject_V), or
-    /// the 1899-12-30 placeholder when no layout and no free parse in the given culture reads it.
-    /// </summary>
-    internal static DateTime parseDateLine(string text, CultureInfo culture)
-    {
-        DateTime date;
-        if (!DateTime.TryParseExact(text, dateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out date) &&
-            !DateTime.TryParse(text, culture, DateTimeStyles.None, out date))
-        {
-            date = new DateTime(1899, 12, 30);
-        }
-        return date;
-    }
-
     //Object properties
 
     public string CT, CU;
@@ -213,7 +198,12 @@ public class coefficientObject_PT {
 
                 if (updateDate == true)
                 {
-                    date = parseDateLine(sr.ReadLine(), englishCanadaCultureInfo);
+                    temp_str = sr.ReadLine();
+                    if (!DateTime.TryParseExact(temp_str, dateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out date) &&
+                        !DateTime.TryParse(temp_str, englishCanadaCultureInfo, DateTimeStyles.None, out date))
+                    {
+                        date = new DateTime(1899, 12, 30);
+                    }
                 }
 
                 this.calibrationDate = date;

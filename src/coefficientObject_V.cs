@@ -252,8 +252,59 @@ public class coefficientObject_V {
                 {
                     // The fallback date is the line after VMAX, which writeCoefficientFile always
                     // writes. Day-first formats are tried before year-first ones, so "03/04/2020"
-                    // reads as 3 April; a line no format reads leaves the 1899-12-30 placeholder.
-                    date = coefficientObject_PT.parseDateLine(sr.ReadLine(), englishCanadaCultureInfo);
+                    // reads as 3 April.
+                    try 
+                    {
+                        temp_str = sr.ReadLine();
+                        date = DateTime.ParseExact(temp_str, "d MMM yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    catch 
+                    {
+                        try 
+                        {
+                            date = DateTime.ParseExact(temp_str, "d/M/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                        }
+                        catch
+                        {
+                            try 
+                            {
+                                date = DateTime.ParseExact(temp_str, "d-M-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                            }
+                            catch 
+                            {
+                                try 
+                                {
+                                    date = DateTime.ParseExact(temp_str, "yyyy-M-d", System.Globalization.CultureInfo.InvariantCulture);
+                                }
+                                catch 
+                                {
+                                    try 
+                                    {
+                                        date = DateTime.ParseExact(temp_str, "yyyy/M/d" ,System.Globalization.CultureInfo.InvariantCulture);
+                                    }
+                                    catch 
+                                    {
+                                        try 
+                                        {
+                                            date = DateTime.ParseExact(temp_str, "yy/M/d" ,System.Globalization.CultureInfo.InvariantCulture);
+                                        }
+                                        catch 
+                                        {
+                                            try 
+                                            {
+                                                // This is the last resort. If it fails, the date
+                                                // stays at the 1899-12-30 placeholder.
+                                                date = DateTime.Parse(temp_str, englishCanadaCultureInfo);
+                                            }
+                                            catch 
+                                            {
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
                 }
 
                 // This is reached only when every mandatory line converted, so a failed parse
