@@ -227,7 +227,7 @@ public class coefficientObject_V {
                 }
                 catch
                 {
-                    result = false;
+                    return false;
                 }
 
                 this.span = Convert.ToDouble(sr.ReadLine(),englishCanadaCultureInfo);
