@@ -920,7 +920,7 @@ namespace Talrafen
 			for (int i = 0; i < selectedChannelsGrid1.RowCount; i++)
 			{
 				mainFormInstance.connectedSAU.fourToTwentyChannelNameParser(selectedChannelsGrid1.Rows[i].Cells[1].Value.ToString(), out tempInstance, out tempModuleInstance, out tempIndex, out tempModuleIndex, out tempUnits);
-				if (tempUnits.ToLower() == languageResource.str_Acceleration.ToLower())
+				if (tempUnits.ToLower().StartsWith(Device_Classes.deviceLanguageResource.str_Acceleration.ToLower()))
 				{
 					spanLow = Convert.ToDouble(selectedChannelsGrid1.Rows[i].Cells[2].Value);
 					spanHigh = Convert.ToDouble(selectedChannelsGrid1.Rows[i].Cells[3].Value);
@@ -952,7 +952,7 @@ namespace Talrafen
 			for (int i = 0; i < selectedChannelsGrid1.RowCount; i++)
 			{
 				mainFormInstance.connectedSAU.fourToTwentyChannelNameParser(selectedChannelsGrid2.Rows[i].Cells[1].Value.ToString(), out tempInstance, out tempModuleInstance, out tempIndex, out tempModuleIndex, out tempUnits);
-				if (tempUnits.ToLower() == languageResource.str_Acceleration.ToLower())
+				if (tempUnits.ToLower().StartsWith(Device_Classes.deviceLanguageResource.str_Acceleration.ToLower()))
 				{
 					spanLow = Convert.ToDouble(selectedChannelsGrid2.Rows[i].Cells[2].Value);
 					spanHigh = Convert.ToDouble(selectedChannelsGrid2.Rows[i].Cells[3].Value);
