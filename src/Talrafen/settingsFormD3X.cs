@@ -248,7 +248,7 @@ namespace Talrafen
 		public void applyLanguageText()
 		{
 			okBtn.Text = languageResource.str_OK;
-			selectedChannelsGrid1.Text = languageResource.str_Apply;
+			applyBtn.Text = languageResource.str_Apply;
 			detectModulesBtn.Text = languageResource.str_DetectModules;
 			swapChannelsBtn.Text = languageResource.str_SwapChannels;
 			factoryResetBtn.Text = languageResource.str_FactorReset;
