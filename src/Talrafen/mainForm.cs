@@ -843,8 +843,8 @@ namespace Talrafen
             connectedBootloader = new genericBootloader(setTextCallBack, messageBoxShowCallBack, messageBoxShow_PromptResponseCallBack, updateToolStripCallBack, maxMessageRetries, responseWaitTime);
             
             // The language must be set before applyLanguageText so that control text is taken from
-            // the selected resources.
-            setLanguage(myResource.String_English);
+            // the selected resources: the stored one, English when none is stored.
+            setLanguage(Properties.Settings.Default.settings_language);
 
             // Runs in the constructor, before mainForm_Load, so the stored settings and skin are
             // applied only afterwards.

@@ -804,6 +804,7 @@ namespace Talrafen
 
             // Language, font, toolbar and form layout are rebuilt because the imported file may
             // change settings_language, the bold font and the toolbar style.
+            setLanguage(Properties.Settings.Default.settings_language);
             applyLanguageText();
 
             applyFont();
