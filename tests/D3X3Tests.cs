@@ -94,11 +94,11 @@ namespace Talrafen.Tests
         }
 
         [Fact]
-        public void TheGaugeWindowExportsVibrationCalibrationToThreeAxisFilesThatImportBackUnchanged()
+        public void TheGaugeWindowExportsVibrationCalibrationToThreeAxisFilesThatImportBackUnchangedAndRefusesLettersInACoefficient()
         {
             d3x3Unit unit = new d3x3Unit();
             string[] files = new[] { "X", "Y", "Z" }.Select(axis => Path.Combine(dialogs.temporaryFolder(), axis + ".cfv")).ToArray();
-            using (new dialogs(DialogResult.Yes, files.Concat(files).ToArray()))
+            using (dialogs shown = new dialogs(DialogResult.Yes, files.Concat(files).Concat(files).ToArray()))
             using (new standInPort(unit, 25))
             {
                 mainForm form = dialogs.mainWindow(25);
@@ -118,6 +118,14 @@ namespace Talrafen.Tests
                 {
                     Assert.Equal(before[i], unit.Registers[calibration + i]);
                 }
+
+                // An X file with letters in its first coefficient is refused and nothing is written.
+                string[] x = File.ReadAllLines(files[0]);
+                x[11] += "abc";
+                File.WriteAllLines(files[0], x);
+                dialogs.click(gaugeWindow, "saveCalBtn");
+                Assert.Contains(languageResource.str_InvalidVibrationCoefficients, shown.Texts.Last());
+                Assert.Equal(before.Skip(4), unit.Registers.Skip(calibration + 4).Take(before.Length - 4));
             }
         }
 
@@ -129,7 +137,18 @@ namespace Talrafen.Tests
             using (new standInPort(unit, 26))
             {
                 mainForm form = dialogs.mainWindow(26);
-                SAUSettings settings = (SAUSettings)dialogs.call(dialogs.settingsWindow<settingsFormD3X>(form), "prepareDeviceSettings");
+                settingsFormD3X window = dialogs.settingsWindow<settingsFormD3X>(form);
+                // A 4-20 output of the vibration gauge's X axis follows a change from g to m/s².
+                DataGridView outputs = dialogs.member<DataGridView>(window, "selectedChannelsGrid1");
+                outputs[1, 0].Value = dialogs.member<ListBox>(window, "availableChannelsListBox").Items.Cast().Find(name => name.EndsWith("AccelerationX"));
+                outputs[2, 0].Value = "-5";
+                outputs[3, 0].Value = "5";
+                ComboBox acceleration = dialogs.member<ComboBox>(window, "accelerationUnitsComboBox");
+                Assert.Equal(1, acceleration.SelectedIndex);
+                acceleration.SelectedIndex = 0;
+                Assert.Equal(49.05, Convert.ToDouble(outputs[3, 0].Value), 3);
+
+                SAUSettings settings = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
                 settings.unitsPressure_Bar = false;
                 settings.unitsPressure_PSI = false;
                 settings.unitsPressure_kPa = true;

@@ -127,7 +127,7 @@ namespace Talrafen.Tests
         }
 
         [Fact]
-        public void InGermanAUnitChangeInTheSettingsWindowConvertsThe4To20Spans()
+        public void InGermanTheSettingsWindowCaptionsItsApplyButtonAndAUnitChangeConvertsThe4To20Spans()
         {
             d3xUnit device = new d3xUnit(d3xUnit.MODEL_D3X_PLUS);
             // Module 1 (flag bit 3 on this generation) puts out gauge 1's pressure and temperature.
@@ -150,6 +150,11 @@ namespace Talrafen.Tests
                 Assert.InRange(Convert.ToDouble(channels[3, 0].Value), 68940, 68960);
                 dialogs.member<ComboBox>(window, "temperatureUnitsComboBox").SelectedIndex = 1;
                 Assert.Equal(302, Convert.ToDouble(channels[3, 1].Value), 1);
+                Assert.Equal(languageResource.str_Apply, dialogs.member<Button>(window, "applyBtn").Text);
+
+                // Back to English, which the next start reads from the settings.
+                dialogs.member<ComboBox>(settings, "languageComboBox").SelectedIndex = 0;
+                dialogs.click(settings, "applyBtn");
             }
         }
 

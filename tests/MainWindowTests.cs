@@ -203,6 +203,14 @@ namespace Talrafen.Tests
                         dialogs.click(form, "autoComPortRadioButton");
                         advanced.Checked = false;
                         dialogs.click(settings, "applyBtn");
+
+                        // Stored as the main window's closing stores it, the language is the one the next start opens in.
+                        Properties.Settings.Default.Save();
+                        Properties.Settings.Default.Reload();
+                        using (mainForm next = new mainForm())
+                        {
+                            Assert.Equal(connect.Text, dialogs.member<Control>(next, "connectBtn").Text);
+                        }
                     }
                 }
                 Assert.Equal(5, new System.Collections.Generic.HashSet<string>(captions).Count);
