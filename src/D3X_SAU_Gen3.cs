@@ -320,6 +320,20 @@ public class D3X_SAU_Gen3 : genericSAU
         deviceSettings.numberOfSubstituedSamples = myTypeConversion.assembleTwoByteUInt(response[59], response[60]);
 
         // External Device Communication Speeds
+        deviceSettings.externalTelemetrySpeed_Byte = response[61];
+        switch (response[61])
+        {
+            case 0x5F:
+                deviceSettings.externalTelemetrySpeed_Int = 9600;
+                break;
+            case 0x17:
+                deviceSettings.externalTelemetrySpeed_Int = 38400;
+                break;
+            default:
+                deviceSettings.externalTelemetrySpeed_Int = 9600;
+                break;
+        }
+
         deviceSettings.spriteSpeed_Byte = response[62];
         switch (response[62])
         {

@@ -162,6 +162,7 @@ namespace Talrafen.Tests
 
                 Assert.Equal(5, unit.Registers[137]);
                 Assert.Equal(9000000u, (uint)((unit.Registers[144] << 16) | unit.Registers[145]));
+                Assert.Equal(0x5F5F, unit.Registers[157]);
                 Assert.InRange((unit.Clock - DateTime.Now.AddHours(-3)).TotalSeconds, -5, 5);
                 Assert.True(form.connectedSAU.sampleAllgauges(26));
                 Assert.InRange(form.connectedSAU.mainDeviceList.getDeviceNode(0).getRealOutputSample(0), 1454.7 * 6.8947, 1574.7 * 6.8947);
