@@ -147,7 +147,7 @@ public class D3XT_Bootloader : genericBootloader
                         setDebugText("Read Attempt: " + Convert.ToString(i + 1));
                         if (_sendDataModbus(comPortNumber, transmitBuffer, "Read Confirmation of Successful Erase Ghost Image - COMMAND: Read Holding Register", responseWaitTime, 0, maxMessageRetries, true) == true)
                         {
-                            _return = globalRecBuffer[3] >= 0;
+                            _return = globalRecBuffer[3] < 0x0080;
                             if (_return == true)
                             {
                                 break;
