@@ -106,7 +106,8 @@ public class D3X_Bootloader : genericBootloader
             {
                 // Success means the device echoed the sent packet. A single differing byte makes
                 // the result false.
-                if (bootLoadPacket.Length == globalRecBuffer.Length)
+                returnBool = bootLoadPacket.Length == globalRecBuffer.Length;
+                if (returnBool)
                 {
                     for (int i = 0; i < bootLoadPacket.Length; i++)
                     {
