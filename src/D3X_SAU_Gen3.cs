@@ -1337,13 +1337,13 @@ public class D3X_SAU_Gen3 : genericSAU
             updateToolStrip(deviceLanguageResource.str_WritingPressureCalibrations, 0, 0);
             setDebugText("Writing Pressure Coefficients");
             startAddress = System.Convert.ToUInt32((deviceNode.GaugeIndex - 1) * 512 + 2304);
-            if (_writeCalibrationBlock_PT(comPortNumber, startAddress, pressureCoefficients, channelOpen))
+            if (_writeCalibrationBlock_PT(comPortNumber, startAddress, pressureCoefficients, true))
             {
                 step++;
                 updateToolStrip(deviceLanguageResource.str_WritingTemperatureCalibrations, 0, System.Convert.ToInt16((step / stepCount) * 100));
                 setDebugText("Writing Temperature Coefficients");
                 startAddress = System.Convert.ToUInt32((deviceNode.GaugeIndex - 1) * 512 + 2560);
-                if (_writeCalibrationBlock_PT(comPortNumber, startAddress, temperatureCoefficients, channelOpen))
+                if (_writeCalibrationBlock_PT(comPortNumber, startAddress, temperatureCoefficients, true))
                 {
                     step++;
                     updateToolStrip(deviceLanguageResource.str_ValidatingCalibrationFiles, 0, System.Convert.ToInt16(step / stepCount * 100));
@@ -1394,7 +1394,7 @@ public class D3X_SAU_Gen3 : genericSAU
             updateToolStrip(deviceLanguageResource.str_WritingPressureCalibrations, 0, 0);
             setDebugText("Writing Vibration Coefficients");
             startAddress = System.Convert.ToUInt32((deviceNode.GaugeIndex - 1) * 512 + 2304);
-            if (_writeCalibrationBlock_V(comPortNumber, startAddress, vibrationCoefficientsX, vibrationCoefficientsY, vibrationCoefficientsZ, channelOpen))
+            if (_writeCalibrationBlock_V(comPortNumber, startAddress, vibrationCoefficientsX, vibrationCoefficientsY, vibrationCoefficientsZ, true))
             {
                 step++;
                 updateToolStrip(deviceLanguageResource.str_ValidatingCalibrationFiles, 0, System.Convert.ToInt16(step / stepCount * 100));
@@ -2458,6 +2458,7 @@ public class D3X_SAU_Gen3 : genericSAU
                         // Write 4-20 register [high byte ch1, low byte ch2]
                         if (deviceSettings.fourToTwentyModule1 == true)
                         {
+                            returnFlag = false;
                             if (_write4To20ToggleValues(comPortNumber, deviceSettings.module1Output1ToggleValue, deviceSettings.module1Output2ToggleValue, 1, true))
                             {
                                 returnFlag = true;
@@ -2478,10 +2479,6 @@ public class D3X_SAU_Gen3 : genericSAU
                             {
                                 returnFlag = true;
                             }
-                        }
-                        else
-                        {
-                            returnFlag = true;
                         }
 
                         // Write 4 to 20 Spans
@@ -3126,7 +3123,7 @@ public class D3X_SAU_Gen3 : genericSAU
     */
     protected bool _writeNumberOfPermanentGauges(int comPortNumber, uint totalOnboardGauges, bool channelOpen)
     {
-        bool returnFlag = true;
+        bool returnFlag = false;
         byte[] response = null;
         ushort temp1 = 0;
         uint temp2 = 0;
@@ -3235,7 +3232,7 @@ public class D3X_SAU_Gen3 : genericSAU
 
     private bool _writePassword(int comPortNumber, bool enablePassword, byte password, bool channelOpen)
     {
-        bool returnFlag = true;
+        bool returnFlag = false;
         byte[] command = null;
         byte[] buffer = new byte[2];
         if (enablePassword)
@@ -3263,7 +3260,7 @@ public class D3X_SAU_Gen3 : genericSAU
 
     private bool _writeRawCountFilters(int comPortNumber, bool enableRawFilter, uint rawPressureFilterLow, uint rawTemperatureFilterLow, uint rawPressureFilterHigh, uint rawTemperatureFilterHigh, bool channelOpen)
     {
-        bool returnFlag = true;
+        bool returnFlag = false;
         byte[] command = null;
         byte[] buffer = new byte[16];
 
@@ -3319,7 +3316,7 @@ public class D3X_SAU_Gen3 : genericSAU
 
     private bool _writeSubstituteValues(int comPortNumber, bool enableDataSubstitute, double pressureSubstitute, double temperatureSubstitute, ushort numberOfSubstituedSamples, bool channelOpen)
     {
-        bool returnFlag = true;
+        bool returnFlag = false;
         byte[] command = null;
         byte[] buffer = new byte[10];
         if (enableDataSubstitute)
@@ -3368,7 +3365,7 @@ public class D3X_SAU_Gen3 : genericSAU
 
     private bool _writePeripheralCommunicationSpeed(int comPortNumber, int externalTelemetrySpeed, int spriteSpeed, int scadaSpeed, int USBSpeed, bool channelOpen)
     {
-        bool returnFlag = true;
+        bool returnFlag = false;
         byte[] command = null;
         byte[] buffer = new byte[4];
         switch (externalTelemetrySpeed)
@@ -3544,7 +3541,7 @@ public class D3X_SAU_Gen3 : genericSAU
             try
             {
                 TimeSpan difference = actualDateTime.Subtract(expectedDateTime);
-                if ((difference.Seconds >= lowerLimit) && (difference.Seconds <= upperLimit))
+                if ((difference.TotalSeconds >= lowerLimit) && (difference.TotalSeconds <= upperLimit))
                 {
                     setDebugText("Clock Test Passed");
                     returnFlag = true;
@@ -3799,7 +3796,7 @@ public class D3X_SAU_Gen3 : genericSAU
     private bool _writeGainRegisters(int comPortNumber, List<int> gaugeGainList, bool channelOpen)
     {
         bool returnFlag = false;
-        bool isWriteCompleted = true;
+        bool isWriteCompleted = false;
         byte[] command = null;
         byte[] buffer = new byte[maximumInternalGauges];
 
