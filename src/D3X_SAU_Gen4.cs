@@ -91,6 +91,7 @@ public class D3X_SAU_Gen4 : D3X_SAU_Gen3
         // Must come after maximumInternalGauges is assigned, because the settings object is sized
         // from it.
         deviceSettings = new SAUSettings(maximumInternalGauges);
+        deviceSettings.newModbusAddress = modbusAddress;
        
     }
     #endregion
