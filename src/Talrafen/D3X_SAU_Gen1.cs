@@ -144,6 +144,7 @@ namespace Talrafen
 
 
             this.deviceSettings = new SAUSettings(this.maximumInternalGauges);
+            deviceSettings.newModbusAddress = modbusAddress;
 
             //  Load voltage table
             for (int i = 0; i < voltageTableValues.Length; i++)
@@ -578,6 +579,7 @@ namespace Talrafen
                             // Toggle values go first; the spans that follow are written per toggle
                             // value, and a value of 0 means the output is disabled and its span is
                             // not sent.
+                            overallResult = false;
                             if (_write4To20ToggleValues(comPortNumber, deviceSettings.module1Output1ToggleValue, deviceSettings.module1Output2ToggleValue, 1, true))
                             {
                                 //  write the line 1 values if the toggle value is not disabled
@@ -612,6 +614,7 @@ namespace Talrafen
                         // Module 2 is written only if module 1 succeeded or was not fitted.
                         if (overallResult && deviceSettings.fourToTwentyModule2)
                         {
+                            overallResult = false;
                             if (_write4To20ToggleValues(comPortNumber, deviceSettings.module2Output1ToggleValue, deviceSettings.module2Output2ToggleValue, 2, true))
                             {
                                 //  write the line 1 values if the toggle value does not equal disabled
@@ -631,10 +634,6 @@ namespace Talrafen
                                 }
                             }
                         }//  Module 2
-                        else
-                        {
-                            overallResult = true;
-                        }
 
                         currentOperation++;
                         updateToolStrip(deviceLanguageResource.str_SettingClock, 0, (System.Convert.ToInt16((currentOperation / totalOperations) * 100)));
@@ -642,6 +641,7 @@ namespace Talrafen
                         //  Write the System Clock
                         if (overallResult)
                         {
+                            overallResult = false;
                             // Writes the clock held in the settings object; _setupDevice writes
                             // the PC time instead.
                             if (_writeClock(comPortNumber, deviceSettings.internalClock, true))
@@ -690,6 +690,10 @@ namespace Talrafen
 
                             //  Update the Device Settings upon a success
                             this.deviceSettings = deviceSettings;
+                        }
+                        else
+                        {
+                            overallResult = false;
                         }
 
                     }//write coils
@@ -1712,14 +1716,14 @@ namespace Talrafen
                 // Same addressing as _readCalibrationFiles_PT: 512 registers per gauge, pressure
                 // at 0x2600.
                 startAddress = System.Convert.ToUInt32(((deviceNode.GaugeIndex - 1) * 512) + 0x2600);
-                if (_writeCalibrationBlock(comPortNumber, startAddress, pressureCoefficients, channelOpen))
+                if (_writeCalibrationBlock(comPortNumber, startAddress, pressureCoefficients, true))
                 {
                     currentOperation++;
                     updateToolStrip(deviceLanguageResource.str_WritingTemperatureCalibrations, 0, (System.Convert.ToInt16((currentOperation / totalOperations) * 100)));
                     setDebugText("Writing Temperature Coefficients");
 
                     startAddress = System.Convert.ToUInt32(((deviceNode.GaugeIndex - 1) * 512) + 0x2700);
-                    if (_writeCalibrationBlock(comPortNumber, startAddress, temperatureCoefficients, channelOpen))
+                    if (_writeCalibrationBlock(comPortNumber, startAddress, temperatureCoefficients, true))
                     {
                         currentOperation++;
                         updateToolStrip(deviceLanguageResource.str_ValidatingCalibrationFiles, 0, (System.Convert.ToInt16((currentOperation / totalOperations) * 100)));
@@ -2321,7 +2325,7 @@ namespace Talrafen
                 {
                     var time_dif = ifTime.Subtract(expectedDateTime);
 
-                    if ((time_dif.Seconds >= lowerLimit) || (time_dif.Seconds <= upperLimit))
+                    if ((time_dif.TotalSeconds >= lowerLimit) && (time_dif.TotalSeconds <= upperLimit))
                     {
                         setDebugText("Clock Test Passed");
                         quitFlag = true;
