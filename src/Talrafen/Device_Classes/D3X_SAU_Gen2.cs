@@ -607,10 +607,6 @@ namespace Talrafen.Device_Classes
                                 success = true;
                             }
                         }
-                        else
-                        {
-                            success = true;
-                        }
 
                         counter++;
                         this.updateToolStrip(deviceLanguageResource.str_Writing4to20Settings, 0, Convert.ToInt16((counter / numberOfOperations) * 100));
@@ -622,6 +618,7 @@ namespace Talrafen.Device_Classes
                             // still true at this point.
                             if (success)
                             {
+                                success = false;
                                 if (this._writeClock(comPortNumber, deviceSettings.internalClock, true))
                                 {
                                     counter++;
@@ -642,6 +639,10 @@ namespace Talrafen.Device_Classes
                                     }
                                 }
                             }
+                        }
+                        else
+                        {
+                            success = false;
                         }
 
                         // Gains, voltages, password, raw filters, substitutes and peripheral
@@ -1842,7 +1843,7 @@ namespace Talrafen.Device_Classes
                                             ref uint rawTemperatureFilterHigh,
                                             bool channelOpen)
         {
-            bool result = true;
+            bool result = false;
             byte[] txCommandBuffer = null;
 
             // Eight registers at 105 hold four 32-bit values in the order pressure high, pressure
@@ -1870,7 +1871,7 @@ namespace Talrafen.Device_Classes
                                             uint rawTemperatureFilterHigh,
                                             bool channelOpen)
         {
-            bool result = true;
+            bool result = false;
             byte[] txCommandBuffer = null;
 
             byte[] writeRegisters = new byte[16];
@@ -1935,7 +1936,7 @@ namespace Talrafen.Device_Classes
                                             ref ushort numberOfSubstituedSamples,
                                             bool channelOpen)
         {
-            bool result = true;
+            bool result = false;
             byte[] txCommandBuffer = null;
             byte[] receiveRawData = new byte[4];
 
@@ -1972,7 +1973,7 @@ namespace Talrafen.Device_Classes
                                             ushort numberOfSubstituedSamples,
                                             bool channelOpen)
         {
-            bool result = true;
+            bool result = false;
             byte[] txCommandBuffer = null;
 
             // Ten bytes mirror the read layout: two 4-byte floats, then the 2-byte count.
@@ -2023,7 +2024,7 @@ namespace Talrafen.Device_Classes
 
         private bool _readPeripheralCommunicationSpeed(int comPortNumber, bool channelOpen)
         {
-            bool result = true;
+            bool result = false;
             byte[] txCommandBuffer = null;
 
             // Two registers at 118 give one byte per port, in this order: external telemetry,
@@ -2102,7 +2103,7 @@ namespace Talrafen.Device_Classes
 
         private bool _writePeripheralCommunicationSpeed(int comPortNumber, int externalTelemetrySpeed, int spriteSpeed, int scadaSpeed, int USBSpeed, bool channelOpen)
         {
-            bool result = true;
+            bool result = false;
             byte[] txCommandBuffer = null;
 
             byte[] txRegisters = new byte[4];
@@ -2175,7 +2176,7 @@ namespace Talrafen.Device_Classes
 
         private bool _readPassword(int comPortNumber, ref byte password, bool channelOpen)
         {
-            bool result = true;
+            bool result = false;
             byte[] txCommandBuffer;
 
             txCommandBuffer = this.myModbusCommand.readHoldingRegister(this.modbusAddress, 121, 1, ref this.modbusCommandCode, ref this.packetLength);
@@ -2192,7 +2193,7 @@ namespace Talrafen.Device_Classes
 
         private bool _writePassword(int comPortNumber, bool enablePassword, byte password, bool channelOpen)
         {
-            bool result = true;
+            bool result = false;
             byte[] txCommandBuffer;
             byte[] regBytes = new byte[2];
 
