@@ -246,6 +246,10 @@ namespace Talrafen
                     recState = false;
                 }
             }
+            catch (InvalidOperationException)
+            {
+                recState = false;
+            }
 
             comPortReceiveBusy = false; //Guard against stop and close.
         }
@@ -441,17 +445,17 @@ namespace Talrafen
             long tickStart;
             bool done = false;
 
-            // Receive state is reset before each send so a flag left over from the previous
-            // command cannot end this wait early.
-            recState = false;
-            ackState = false;
-            responseState = 0;
-            globalTempList.Clear();
-            
             // Monitor locks are re-entrant, so the recursive retry call below re-enters this lock
             // on the same thread without deadlocking.
             lock (this.lockThis)//added 2017-07-06 in an attempt to prevent simultaneous calls to this function via async delegeates.
             {
+                // Receive state is reset before each send so a flag left over from the previous
+                // command cannot end this wait early.
+                recState = false;
+                ackState = false;
+                responseState = 0;
+                globalTempList.Clear();
+
                 try
                 {
                     if (channelOpen == false)
@@ -873,10 +877,11 @@ namespace Talrafen
                     // false, counts as success.
                     if ((jobNode != null) && downloadReady)
                     {
-                        _getAllJobDetails(comPortNumber, jobNode.left, true);
+                        bool leftValidated = _getAllJobDetails(comPortNumber, jobNode.left, true);
                         deviceValidated = _getJobDetails(comPortNumber, ref jobNode, true);
                         updateJobDataGrid(jobNode, true);
-                        _getAllJobDetails(comPortNumber, jobNode.right, true);
+                        deviceValidated &= _getAllJobDetails(comPortNumber, jobNode.right, true);
+                        deviceValidated &= leftValidated;
                     }
                     else
                     {
@@ -983,9 +988,9 @@ namespace Talrafen
                         "(" + Convert.ToString(myCommonUtils.parseRedundantFilenameNumber(fileName) + 1) + ").rec";
                 }
 
-                returnVal = _downloadJob(comPortNumber, ref jobNode, true, fileName, softwareVersion, channelOpen);
+                returnVal &= _downloadJob(comPortNumber, ref jobNode, true, fileName, softwareVersion, channelOpen);
                 updateJobDataGrid(jobNode, true);
-                returnVal = _downloadAllJobs(comPortNumber, jobNode.right, folderName, softwareVersion, channelOpen);
+                returnVal &= _downloadAllJobs(comPortNumber, jobNode.right, folderName, softwareVersion, channelOpen);
             }
             else
             {
