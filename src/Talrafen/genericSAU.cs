@@ -666,6 +666,11 @@ namespace Talrafen
                             retval = true;
                         }
                     }
+
+                    if (!(retval && validated) && this.mainSerialPort.IsOpen)
+                    {
+                        closeComPort();
+                    }
                    
                 }
 
@@ -749,6 +754,11 @@ namespace Talrafen
                         {
                             retval = true;
                         }
+                    }
+
+                    if (!(retval && validated) && this.mainSerialPort.IsOpen)
+                    {
+                        closeComPort();
                     }
                 }
 
