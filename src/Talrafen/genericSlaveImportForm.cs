@@ -113,6 +113,7 @@ namespace Talrafen {
 
                 // configure the configurations datagrid
                 slavesDataGrid.RowCount = 0;
+                slaveOutputsDataGrid.RowCount = 0;
                 if (genericSlaveDeviceList.slaveList[slaveDeviceListBox.SelectedIndex].configurationList.Count > 0) {
                     for (int i = 0; i < genericSlaveDeviceList.slaveList[slaveDeviceListBox.SelectedIndex].configurationList.Count; i++) {
                         // Only configurations whose deviceID and model both match the connected
@@ -134,8 +135,7 @@ namespace Talrafen {
                             cell0.FlatStyle = FlatStyle.Standard;
                             cell0.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                             // configure the outputs datagrid
-                            slaveOutputsDataGrid.RowCount = 0;
-                            if (genericSlaveDeviceList.slaveList[slaveDeviceListBox.SelectedIndex].channelList.Count > 0) {
+                            if ((slaveOutputsDataGrid.RowCount == 0) && (genericSlaveDeviceList.slaveList[slaveDeviceListBox.SelectedIndex].channelList.Count > 0)) {
                                 for (int j = 0; j < genericSlaveDeviceList.slaveList[slaveDeviceListBox.SelectedIndex].channelList.Count; j++) {
                                     slaveOutputsDataGrid.RowCount++;
                                     // The grid was cleared, so RowCount here is j + 1: channel 0
