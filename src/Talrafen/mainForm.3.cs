@@ -121,7 +121,10 @@ namespace Talrafen
                                 {
                                     using (imageStream = new FileStream(selectedSkinsDirectory + "\\mainBackground.png", FileMode.Open, FileAccess.Read))
                                     {
-                                        mainBackground = Image.FromStream(imageStream);
+                                        using (Image loadedImage = Image.FromStream(imageStream))
+                                        {
+                                            mainBackground = new Bitmap(loadedImage);
+                                        }
                                     }
                                 }
 
@@ -129,7 +132,10 @@ namespace Talrafen
                                 {
                                     using (imageStream = new FileStream(selectedSkinsDirectory + "\\recorderMainBackground.png", FileMode.Open, FileAccess.Read))
                                     {
-                                        recorderMainBackground = Image.FromStream(imageStream);
+                                        using (Image loadedImage = Image.FromStream(imageStream))
+                                        {
+                                            recorderMainBackground = new Bitmap(loadedImage);
+                                        }
                                     }
                                 }
 
