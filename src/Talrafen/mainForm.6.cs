@@ -435,10 +435,10 @@ namespace Talrafen
                     {
                         for (int i = 0; i < deviceNode.pointsCollectionPressureRaw.Count; i++)
                         {
-                            // Point i is paired with realTimeList[i]. This relies on the
-                            // collection being no longer than realTimeList, which the trim in the
-                            // update methods keeps.
-                            currentRealTime = realTimeList[i];
+                            // Point i is paired with the matching entry at the end of
+                            // realTimeList. This relies on the collection being no longer than
+                            // realTimeList, which the trim in the update methods keeps.
+                            currentRealTime = realTimeList[realTimeList.Count - deviceNode.pointsCollectionPressureRaw.Count + i];
                             realValueQ = deviceNode.pointsCollectionPressureReal[i].output;
                             realValueT = deviceNode.pointsCollectionTemperatureReal[i].output;
                             pressureGraph.Series[deviceNode.DisplaySerialNumber].Points.AddXY(currentRealTime, realValueQ);
@@ -449,7 +449,7 @@ namespace Talrafen
                     {
                         for (int i = 0; i < deviceNode.pointsCollectionPressureRaw.Count; i++)
                         {
-                            currentRealTime = realTimeList[i];
+                            currentRealTime = realTimeList[realTimeList.Count - deviceNode.pointsCollectionPressureRaw.Count + i];
                             realValueQ = deviceNode.pointsCollectionPressureRaw[i].output;
                             realValueT = deviceNode.pointsCollectionTemperatureRaw[i].output;
                             pressureGraph.Series[deviceNode.DisplaySerialNumber].Points.AddXY(currentRealTime, realValueQ);
@@ -531,7 +531,7 @@ namespace Talrafen
                     {
                         for (int i = 0; i < deviceNode.pointsCollectionAccelerationXRaw.Count; i++)
                         {
-                            currentRealTime = realTimeList[i];
+                            currentRealTime = realTimeList[realTimeList.Count - deviceNode.pointsCollectionAccelerationXRaw.Count + i];
                             realValueAX = deviceNode.pointsCollectionAccelerationXReal[i].output;
                             realValueAY = deviceNode.pointsCollectionAccelerationYReal[i].output;
                             realValueAZ = deviceNode.pointsCollectionAccelerationZReal[i].output;
@@ -544,7 +544,7 @@ namespace Talrafen
                     {
                         for (int i = 0; i < deviceNode.pointsCollectionAccelerationXRaw.Count; i++)
                         {
-                            currentRealTime = realTimeList[i];
+                            currentRealTime = realTimeList[realTimeList.Count - deviceNode.pointsCollectionAccelerationXRaw.Count + i];
                             realValueAX = deviceNode.pointsCollectionAccelerationXRaw[i].output;
                             realValueAY = deviceNode.pointsCollectionAccelerationYRaw[i].output;
                             realValueAZ = deviceNode.pointsCollectionAccelerationZRaw[i].output;
