@@ -434,9 +434,10 @@ namespace Talrafen
                 const int DBT_DEVICEARRIVAL = 0x8000;
                 const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
                 const int DBT_DEVTYP_PORT = 3;
+                const int WM_DEVICECHANGE = 0x0219;
 
                 //IntPtr wParam is the "event"
-                switch (m.WParam.ToInt32 ())
+                switch (m.Msg == WM_DEVICECHANGE ? m.WParam.ToInt32 () : 0)
                 {
                     //Device added
                     case DBT_DEVICEARRIVAL:
@@ -456,7 +457,7 @@ namespace Talrafen
                             // The port list is built on a thread-pool thread so the UI thread
                             // stays responsive while ports are enumerated; the result is delivered
                             // to getFriendlyNameListArivalCallback.
-                            mDelegUSBArival.BeginInvoke(callBackObj1, new Object());  
+                            mDelegUSBArival.BeginInvoke(callBackObj1, mDelegUSBArival);  
                         }
                         break;
 
@@ -473,7 +474,7 @@ namespace Talrafen
                             // Same asynchronous refresh as for arrival, but completed through its
                             // own delegate field and callback, so EndInvoke is called on the
                             // delegate that started this call.
-                            mDelegUSBRemoval.BeginInvoke(callBackObj2, new Object());
+                            mDelegUSBRemoval.BeginInvoke(callBackObj2, mDelegUSBRemoval);
                         }
                             break;
                 }
@@ -486,8 +487,8 @@ namespace Talrafen
             try
             {
                 // EndInvoke must be called on the same delegate instance that began the call,
-                // which is why the arrival delegate is kept in a field.
-                List<String> comStringTemp = mDelegUSBArival.EndInvoke(ar);
+                // which is why that delegate is passed as the call's async state.
+                List<String> comStringTemp = ((getFriendlyNameListDelegate)ar.AsyncState).EndInvoke(ar);
                 myPortListForm.refreshPortList(comStringTemp);
             }
             catch { }
@@ -497,7 +498,7 @@ namespace Talrafen
         {
             try
             {
-                List<String> comStringTemp = mDelegUSBRemoval.EndInvoke(ar);
+                List<String> comStringTemp = ((getFriendlyNameListDelegate)ar.AsyncState).EndInvoke(ar);
                 myPortListForm.refreshPortList(comStringTemp);
             }
             catch { }
