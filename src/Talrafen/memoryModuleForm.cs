@@ -1587,7 +1587,7 @@ namespace Talrafen
                 int devType;
                 // The event code is taken from WParam. Only arrival and remove-complete are acted
                 // on; every other code falls through the switch.
-                switch (m.WParam.ToInt32())
+                switch (m.Msg == WM_DEVICECHANGE ? m.WParam.ToInt32() : 0)
                 {
                     case DBT_DEVICEARRIVAL:
                         // Reads a Microsoft Structure shown in the link below in C++
@@ -1602,8 +1602,8 @@ namespace Talrafen
                         devType = Marshal.ReadInt32(m.LParam, 4);
                         if (devType == DBT_DEVTYP_PORT)
                         {
-                            // The delegate is kept in a field because the completion callback must
-                            // call EndInvoke on the same delegate instance. BeginInvoke runs the
+                            // The delegate is passed as the async state because the completion callback
+                            // must call EndInvoke on the same delegate instance. BeginInvoke runs the
                             // port enumeration on a thread-pool thread, so the message loop is not
                             // held up while ports are listed.
                             mDelegUSBArival = new getFriendlyNameListDelegate(connectedRecorder.getFriendlyNameList);
@@ -1611,7 +1611,7 @@ namespace Talrafen
                             AsyncCallback myCallback = new AsyncCallback(getFriendlyNameListArivalCallback);
 
                             // Invoke the functions asynchronously
-                            mDelegUSBArival.BeginInvoke(myCallback, new object());
+                            mDelegUSBArival.BeginInvoke(myCallback, mDelegUSBArival);
                         }
                         break;
                     case DBT_DEVICEREMOVECOMPLETE:
@@ -1626,7 +1626,7 @@ namespace Talrafen
                             AsyncCallback myCallback = new AsyncCallback(getFriendlyNameListRemovalCallback);
 
                             // Invoke the functions asynchronously
-                            mDelegUSBRemoval.BeginInvoke(myCallback, new object());
+                            mDelegUSBRemoval.BeginInvoke(myCallback, mDelegUSBRemoval);
                         }
                         break;
                 }
@@ -1642,13 +1642,13 @@ namespace Talrafen
         private void getFriendlyNameListArivalCallback(IAsyncResult ar)
         {
             // Retrieve the list of ports from the original function
-            List<string> myNameList = mDelegUSBArival.EndInvoke(ar);
+            List<string> myNameList = ((getFriendlyNameListDelegate)ar.AsyncState).EndInvoke(ar);
             myPortListForm.refreshPortList(myNameList);
         }
         private void getFriendlyNameListRemovalCallback(IAsyncResult ar)
         {
             // Retrieve the list of ports from the original function
-            List<string> myNameList = mDelegUSBRemoval.EndInvoke(ar);
+            List<string> myNameList = ((getFriendlyNameListDelegate)ar.AsyncState).EndInvoke(ar);
             myPortListForm.refreshPortList(myNameList);
         }
         private void comPortLbl_DoubleClick(object sender, EventArgs e)
