@@ -46,7 +46,7 @@ namespace Talrafen
             this.DoubleBuffered = true;
             this.ForeColor = System.Drawing.Color.Black;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.KeyPreview = true;
+            this.KeyPreview = false;
             this.Name = "portListForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
