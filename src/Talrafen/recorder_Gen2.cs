@@ -868,7 +868,6 @@ namespace Talrafen
                     {
                         updateToolStrip(deviceLanguageResource.str_ReadingJobUnreadable, 3, 0);
                     }
-                    return tmpReturnStatus1;
                 }
                 catch (NullReferenceException)
                 {
@@ -1122,7 +1121,7 @@ namespace Talrafen
                                     // length 60 gives a 64-byte frame. The frame is accepted only
                                     // if the XOR checksum matches.
                                     byte[] tmpReceivedBytes = new byte[mainSerialPort.BytesToRead];
-                                    mainSerialPort.Read(tmpReceivedBytes, 0, mainSerialPort.BytesToRead);
+                                    mainSerialPort.Read(tmpReceivedBytes, 0, tmpReceivedBytes.Length);
 
                                     for (int i = 0; i < tmpReceivedBytes.Length; i++)
                                             {
@@ -1228,6 +1227,10 @@ namespace Talrafen
                 updateToolStrip(deviceLanguageResource.str_JobDownloadError, 1, 0);
                 tmpReturnStatus1 = false;
                 setMessageBoxMessageText(deviceLanguageResource.str_FileAccessDenied + Convert.ToChar(13) + deviceLanguageResource.str_FileAccessMessage, 0);
+                if (!channelOpen && tmpReturnStatus) //We opened the channel, close it
+                {
+                    closeComPort();
+                }
 
             }
             return tmpReturnStatus1;
