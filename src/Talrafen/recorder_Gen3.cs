@@ -124,6 +124,10 @@ namespace Talrafen
                     recState = false;
                 }
             }
+            catch
+            {
+                recState = false;
+            }
             comPortReceiveBusy = false;
         }
 
@@ -639,6 +643,7 @@ namespace Talrafen
                                 updateToolStrip(deviceLanguageResource.str_JobDownloadError, 1, 0);
                                 jobNode.jobDownloadOk = false;
                                 returnValue = false;
+                                break;
                             }
                         }
 
