@@ -1000,9 +1000,13 @@ namespace Talrafen
                         mainFormInstance.disableCommunicationControls();
                         mainFormInstance.disableControls();
                         settingsState = prepareDeviceSettings(); // get the current settings window configuration 
-                        // Here the result of the write is not checked, and no status is shown
-                        // either way.
-                        mainFormInstance.connectedSAU.writeDeviceSettings(mainFormInstance.GlobalComPortNumber, settingsState);
+                        // A failed write is reported in the status bar; success shows no status.
+                        if (!mainFormInstance.connectedSAU.writeDeviceSettings(mainFormInstance.GlobalComPortNumber, settingsState))
+                        {
+                            mainFormInstance.setToolStripColor(1);
+                            mainFormInstance.setToolStripStatusLabel(languageResource.str_SavingDeviceSettingsFail);  // print fail message
+                            mainFormInstance.setProgressBarValue(mainFormInstance.getProgressBarMinimum());
+                        }
                         mainFormInstance.update();
                         mainFormInstance.enableCommunicationControls();
                         mainFormInstance.enableControls();
