@@ -43,6 +43,8 @@ namespace Talrafen
 					mainFormInstance.setToolStripStatusLabel(languageResource.str_CommunicationFailure);
 					mainFormInstance.setProgressBarValue(mainFormInstance.getProgressBarMinimum());
 					mainFormInstance.showMessageBox(languageResource.str_CommunicationFailure, mainFormInstance.str_message_error);
+					mainFormInstance.enableCommunicationControls();
+					mainFormInstance.enableControls();
 				}
 			}
 		}
@@ -993,11 +995,12 @@ namespace Talrafen
 		/// </summary>
 		private void supplyVoltageEdit_ValueChanged(object sender, EventArgs e)
 		{
-			// A tool voltage above the sync voltage is always answered by raising sync, never by
-			// lowering the tool voltage.
+			// A tool voltage above the sync voltage is answered by raising sync, and the tool
+			// voltage is lowered only when sync reaches its maximum.
 			if (toolVoltageEdit.Value > syncVoltageEdit.Value) //if the tool is being set to be higher than the sync detection limit, bump up the sync detection limit
 			{
-				syncVoltageEdit.Value = toolVoltageEdit.Value + voltageDifferential;
+				syncVoltageEdit.Value = Math.Min(toolVoltageEdit.Value + voltageDifferential, syncVoltageEdit.Maximum);
+				toolVoltageEdit.Value = Math.Min(toolVoltageEdit.Value, syncVoltageEdit.Value - voltageDifferential);
 			}
 			else if (Math.Abs(toolVoltageEdit.Value - syncVoltageEdit.Value) < voltageDifferential) //volage difference too small
 			{
