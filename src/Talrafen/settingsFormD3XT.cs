@@ -1604,7 +1604,12 @@ namespace Talrafen
                     this.settingsState = this.prepareDeviceSettings();
 
                     //If you wish to proceed, transfer the settings to the connected SAU
-                    mainFormInstance.connectedSAU.writeDeviceSettings(mainFormInstance.GlobalComPortNumber, this.settingsState);
+                    if (mainFormInstance.connectedSAU.writeDeviceSettings(mainFormInstance.GlobalComPortNumber, this.settingsState) == false)
+                    {
+                        mainFormInstance.setToolStripColor(1);
+                        mainFormInstance.setToolStripStatusLabel(languageResource.str_SavingDeviceSettingsFail);
+                        mainFormInstance.setProgressBarValue(mainFormInstance.getProgressBarMinimum());
+                    }
                     
                     /* Reload the main form as some settings may have affected it */
                     mainFormInstance.update();
