@@ -46,8 +46,8 @@ public class commonUtils
 			// Process any Windows Forms messages (such as button clicking) 
 			Application.DoEvents();
 			// Run the watch timer for another iteration
-			currentTimerTicks = (DateTime.Now.Ticks - watchTimerTicks) / TimeSpan.TicksPerSecond;
-		} while (currentTimerTicks <= seconds);
+			currentTimerTicks = DateTime.Now.Ticks - watchTimerTicks;
+		} while (currentTimerTicks <= seconds * TimeSpan.TicksPerSecond);
 
 	}
 
@@ -94,7 +94,7 @@ public class commonUtils
 			number = upperBound + 1 + number - lowerBound;
 		else if (number > upperBound)
 			number = number - (upperBound + 1) + lowerBound;
-		if (number < lowerBound || number > upperBound+1)
+		if (number < lowerBound || number > upperBound)
 			number = integerWrapAround(number,lowerBound,upperBound);
 		return number;
 	}
