@@ -244,7 +244,14 @@ public partial class genericSAU
         catch
         {
             // Any other exception gets one immediate second attempt with no pause.
-            _responseHandler();
+            try
+            {
+                _responseHandler();
+            }
+            catch
+            {
+                recState = false;
+            }
         }
         comPortReceiveBusy = false;
     }
