@@ -183,7 +183,7 @@ public partial class genericSAU
                             tmpString2 = "(" + titleLine2 + ")" + Convert.ToChar(0x09) + Convert.ToChar(0x09) + Convert.ToChar(0x09);
                             for (int i = 0; i < gaugeNode.NumberOfRealMeasurements - 1; i++)
                             {
-                                tmpString2 = tmpString2 + "(" + gaugeNode.getRealOutputUnits(i) + ")" + Convert.ToChar(0x09) + Convert.ToChar(0x09) + Convert.ToChar(0x09);
+                                tmpString2 = tmpString2 + "(" + gaugeNode.getRealOutputUnits(i) + ")" + Convert.ToChar(0x09) + Convert.ToChar(0x09);
                             }
                             //Final column of units line - these details are final and do not require any extra tab delimiters at the end of the line
                             tmpString2 = tmpString2 + "(" + gaugeNode.getRealOutputUnits(gaugeNode.NumberOfRealMeasurements - 1) + ")";
