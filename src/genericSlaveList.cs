@@ -159,12 +159,15 @@ public class genericSlaveList
                                                                     case "channel":
                                                                         try
                                                                         {
-                                                                            // Text that is not a number becomes channel 0. Only
-                                                                            // FormatException is caught, so a number outside
-                                                                            // 0..255 such as "300" is not handled here.
+                                                                            // Text that is not a number, or a number outside
+                                                                            // 0..255 such as "300", becomes channel 0.
                                                                             tmpChannel = Convert.ToByte(tmpAttribute2.Value);
                                                                         }
                                                                         catch (FormatException)
+                                                                        {
+                                                                            tmpChannel = 0;
+                                                                        }
+                                                                        catch (OverflowException)
                                                                         {
                                                                             tmpChannel = 0;
                                                                         }
@@ -279,10 +282,14 @@ public class genericSlaveList
                                                                                             try
                                                                                             {
                                                                                                 // The first attribute is used as the start address
-                                                                                                // whatever its name. Non-numeric text becomes 0.
+                                                                                                // whatever its name. Non-numeric or out-of-range text becomes 0.
                                                                                                 tmpAddress = Convert.ToUInt32(tmpNode3.Attributes[0].Value);
                                                                                             }
                                                                                             catch (FormatException)
+                                                                                            {
+                                                                                                tmpAddress = 0;
+                                                                                            }
+                                                                                            catch (OverflowException)
                                                                                             {
                                                                                                 tmpAddress = 0;
                                                                                             }
