@@ -351,8 +351,8 @@ public class polyCal
 
             // Offsets are the first raw readings truncated toward zero, so 51234.9 becomes 51234
             // and the first normalized value lies in [0, MP). They must be non-negative, or the
-            // UInt32 conversions below throw and the empty catch leaves the remaining fields
-            // unset.
+            // UInt32 conversions below throw, the remaining fields stay unset and the exception
+            // is passed on to the caller.
             int FP0 = Convert.ToInt32(Math.Truncate(Convert.ToDouble(datFile.rawPressureArray[0])), englishCanadaCultureInfo);
             int FT0 = Convert.ToInt32(Math.Truncate(Convert.ToDouble(datFile.rawTemperatureArray[0])), englishCanadaCultureInfo);
 
@@ -609,7 +609,7 @@ public class polyCal
         }
         catch
         {
-
+            throw;
         }
     }
     #endregion
