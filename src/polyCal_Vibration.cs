@@ -365,7 +365,7 @@ public class polyCal_Vibration
             vibrationCoefficients.MT = MT;
 
             // FT0 and FV0 are unsigned, so a negative first raw reading makes the conversion
-            // throw. The empty catch then leaves the fields assigned so far in place.
+            // throw, and the exception is passed on to the caller.
             vibrationCoefficients.FT0 = Convert.ToUInt32(aj, englishCanadaCultureInfo); ;
 
             vibrationCoefficients.NT = Convert.ToUInt16(N2V, englishCanadaCultureInfo); ;
@@ -397,7 +397,7 @@ public class polyCal_Vibration
         }
         catch
         {
-
+            throw;
         }
 
     }
