@@ -39,32 +39,39 @@ public class recorder_Bootloader : genericBootloader
     protected override void _mainSerialPort_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
     {
         comPortReceiveBusy = true;
-        if (transmittingHexFile == true)
+        try
         {
-            _responseHandlerBootloader();
-        }
-        else
-        {
-            try
+            if (transmittingHexFile == true)
             {
-                _processAcknowledgeOnlyResponse();
+                _responseHandlerBootloader();
             }
-            catch (ArgumentException)
+            else
             {
-                //Short ticks based delay before retrying; a long delay here upsets the USB driver
-                myCommonUtils.timeOutTicks(100);
-                
-                // There is only one retry. If it fails with any exception, recState is set to
-                // false.
                 try
                 {
                     _processAcknowledgeOnlyResponse();
                 }
-                catch
+                catch (ArgumentException)
                 {
-                    recState = false;
+                    //Short ticks based delay before retrying; a long delay here upsets the USB driver
+                    myCommonUtils.timeOutTicks(100);
+                
+                    // There is only one retry. If it fails with any exception, recState is set to
+                    // false.
+                    try
+                    {
+                        _processAcknowledgeOnlyResponse();
+                    }
+                    catch
+                    {
+                        recState = false;
+                    }
                 }
             }
+        }
+        catch
+        {
+            recState = false;
         }
         comPortReceiveBusy = false;
     }//_mainSerialPort_DataReceived
@@ -92,6 +99,7 @@ public class recorder_Bootloader : genericBootloader
 
                     setDebugText("Full Acknowledge");
                     Byte[] fullMessage = globalTempList.ToArray();
+                    globalTempList.Clear();
 
                     if (myChecksum.checkXOR(fullMessage) == true)
                     {
