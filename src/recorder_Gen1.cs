@@ -559,17 +559,17 @@ public class recorder_Gen1 : genericRecorder
         return currentBlock;
     } // end int
     /// <summary>
-    /// Single-step wrap for page numbers: 524225 becomes 256 and 255 becomes 524224.
+    /// Single-step wrap for page numbers: 524288 becomes 256 and 255 becomes 524287.
     /// </summary>
     protected int _loopAroundCheckPages(int currentPage)
     {
-        if (currentPage > lastPage)
+        if (currentPage > lastPage + pagesInABlock - 1)
         {
             currentPage = firstPage;
         }
         else if (currentPage < firstPage)
         {
-            currentPage = lastPage;
+            currentPage = lastPage + pagesInABlock - 1;
         }
         return currentPage;
     } // end int
@@ -1066,6 +1066,12 @@ public class recorder_Gen1 : genericRecorder
                                 lastWrittenPage.endPage = -1;
                             }
                         }
+                        else
+                        {
+                            lastWrittenPage.endPage = -1;
+                            lastWrittenPage.endTime = new DateTime(1899, 12, 30);
+                            errorHandler = false;
+                        }
                     }
                 }
                 else
@@ -1114,9 +1120,12 @@ public class recorder_Gen1 : genericRecorder
             // When the end bound is the job's own start block there is nothing to search.
             if (_loopAroundCheckBlocks(endBlock) != n.startPage / pagesInABlock)
             {
-                _findLastValidBlock(comPortNumber, ref endBlock, n.startPage / pagesInABlock, endBlock, true);
-                _findLastWrittenPage(comPortNumber, endBlock, ref lastWrittenPage, true);
-                while (endBlock != n.startPage / pagesInABlock && lastWrittenPage.endPage < 0)
+                errorHandler = _findLastValidBlock(comPortNumber, ref endBlock, n.startPage / pagesInABlock, endBlock, true);
+                if (errorHandler)
+                {
+                    _findLastWrittenPage(comPortNumber, endBlock, ref lastWrittenPage, true);
+                }
+                while (errorHandler && endBlock != n.startPage / pagesInABlock && lastWrittenPage.endPage < 0)
                 {
                     endBlock = _loopAroundCheckBlocks(endBlock - 1);
                     _findLastWrittenPage(comPortNumber, _loopAroundCheckBlocks(endBlock), ref lastWrittenPage, true);
@@ -1702,7 +1711,8 @@ public class recorder_Gen1 : genericRecorder
                         switch (headerStatus)
                         {
                             case 2:
-                                if (_findLastValidBlock(comPortNumber, ref lastValidBlock, myJobTreeNode.startPage / pagesInABlock, lastBlock, true))
+                                tempBool = _findLastValidBlock(comPortNumber, ref lastValidBlock, myJobTreeNode.startPage / pagesInABlock, lastBlock, true);
+                                if (tempBool)
                                 {
                                     tempBool = _findLastWrittenPage(comPortNumber, lastValidBlock, ref lastDataPoint, true);
                                 }
@@ -1710,7 +1720,8 @@ public class recorder_Gen1 : genericRecorder
                             default:
                                 if (sequenceJobNumber < myJobTreeNode.sequenceJobNumber)
                                 {
-                                    if (_findLastValidBlock(comPortNumber, ref lastValidBlock, myJobTreeNode.startPage / pagesInABlock, lastBlock, true))
+                                    tempBool = _findLastValidBlock(comPortNumber, ref lastValidBlock, myJobTreeNode.startPage / pagesInABlock, lastBlock, true);
+                                    if (tempBool)
                                     {
                                         tempBool = _findLastWrittenPage(comPortNumber, lastValidBlock, ref lastDataPoint, true);
                                     }
