@@ -70,6 +70,7 @@ public class D3XT_SAU_Gen1 : genericSAU
 
             // Sized from maximumInternalGauges, so this line must come after that field is set.
             deviceSettings = new SAUSettings(maximumInternalGauges);
+            deviceSettings.newModbusAddress = modbusAddress;
 
 
             // Fills entries 0 through 254 of voltage_table. No index above 254 is assigned here.
