@@ -147,6 +147,14 @@ namespace Talrafen.Tests
                 Assert.Equal(1, acceleration.SelectedIndex);
                 acceleration.SelectedIndex = 0;
                 Assert.Equal(49.05, Convert.ToDouble(outputs[3, 0].Value), 3);
+                // A tool voltage raised to its maximum above the sync voltage pins sync at its
+                // maximum and keeps the tool voltage the unit's differential of 5 V below it.
+                NumericUpDown sync = dialogs.member<NumericUpDown>(window, "syncVoltageEdit");
+                NumericUpDown tool = dialogs.member<NumericUpDown>(window, "toolVoltageEdit");
+                sync.Value = 30;
+                tool.Value = tool.Maximum;
+                Assert.Equal(sync.Maximum, sync.Value);
+                Assert.Equal(sync.Maximum - 5, tool.Value);
 
                 SAUSettings settings = (SAUSettings)dialogs.call(window, "prepareDeviceSettings");
                 settings.unitsPressure_Bar = false;

@@ -74,8 +74,12 @@ namespace Talrafen.Tests
                 Assert.Equal(2, Directory.GetDirectories(folder).Length);
                 foreach (string file in files)
                 {
-                    int rows = File.ReadAllLines(file).Count(line => line.Length > 0 && char.IsDigit(line[0]));
+                    string[] lines = File.ReadAllLines(file);
+                    int rows = lines.Count(line => line.Length > 0 && char.IsDigit(line[0]));
                     Assert.InRange(rows, 3, 6);
+                    // The units line has the tab layout of the title line above it.
+                    int units = Array.FindIndex(lines, line => line.StartsWith("("));
+                    Assert.Equal(lines[units - 1].Split('\t').Length, lines[units].Split('\t').Length);
                 }
             }
         }
