@@ -897,9 +897,9 @@ namespace Talrafen
             // Both counters start one before the job's first page and block because each loop
             // increments before reading. The wrap check keeps the value on the circle when the job
             // starts at the first page or block.
-            int tmpCurrentPage = (int) myJobTreeNode.startPage - 1;
+            int tmpCurrentPage = myJobTreeNode.startPage - 1;
             tmpCurrentPage = _loopAroundCheckPages(tmpCurrentPage);
-            int tmpCurrentBlock = (int) myJobTreeNode.startPage / pagesInABlock - 1;
+            int tmpCurrentBlock = myJobTreeNode.startPage / pagesInABlock - 1;
             tmpCurrentBlock = _loopAroundCheckBlocks(tmpCurrentBlock);
 
             string chamberTemp = "";
@@ -997,12 +997,12 @@ namespace Talrafen
 
                         if (myJobTreeNode.startPage <= myJobTreeNode.endPage)
                         {
-                            tmpNumberOfPages = (int) (myJobTreeNode.endPage / pagesInABlock) - (int) (myJobTreeNode.startPage / pagesInABlock) + 1;
+                            tmpNumberOfPages = (myJobTreeNode.endPage / pagesInABlock) - (myJobTreeNode.startPage / pagesInABlock) + 1;
                             numberOfPagesToRead = myJobTreeNode.endPage - myJobTreeNode.startPage + 1;
                         }
                         else if (myJobTreeNode.startPage > myJobTreeNode.endPage)
                         {
-                            tmpNumberOfPages = ((int) (myJobTreeNode.endPage / pagesInABlock) - (int) (myJobTreeNode.startPage / pagesInABlock) + 1 + ((lastPage + pagesInABlock - 1) / pagesInABlock - firstPage / pagesInABlock));
+                            tmpNumberOfPages = ((myJobTreeNode.endPage / pagesInABlock) - (myJobTreeNode.startPage / pagesInABlock) + 1 + ((lastPage + pagesInABlock - 1) / pagesInABlock - firstPage / pagesInABlock));
                             numberOfPagesToRead = (myJobTreeNode.endPage - myJobTreeNode.startPage + 1 + (lastPage - 1 - firstPage));
                         }
 
@@ -1073,7 +1073,7 @@ namespace Talrafen
                                 // Bad blocks are skipped, but never past the job's end block, so
                                 // the loop cannot run beyond the job. Skipped blocks still advance
                                 // the progress bar, so it reaches 100% at the end block.
-                                while (badBlockTable.Contains(tmpCurrentBlock) && (tmpCurrentBlock != (int) (myJobTreeNode.endPage / pagesInABlock)))
+                                while (badBlockTable.Contains(tmpCurrentBlock) && (tmpCurrentBlock != (myJobTreeNode.endPage / pagesInABlock)))
                                 {
                                     tmpCurrentBlock = _loopAroundCheckBlocks(tmpCurrentBlock + 1);
                                     totalNumberOfPagesFlag += 1f / tmpNumberOfPages;
@@ -1082,11 +1082,11 @@ namespace Talrafen
                                 sendData = myRecorderCommand.readBlock(Convert.ToUInt32(tmpCurrentBlock), ref standardMessageResponse, ref readMessageResponse, ref acknowledgeOnlyResponse, ref packetLength);
                                 if (_sendData(comPortNumber, sendData, "Read Block " + Convert.ToString(tmpCurrentBlock), downloadWaitTime, 0, maxMessageRetries, true))
                                 {
-                                    if (tmpCurrentBlock == (int) (myJobTreeNode.endPage / pagesInABlock))
+                                    if (tmpCurrentBlock == (myJobTreeNode.endPage / pagesInABlock))
                                     {
                                         cleanSendData = _parseIncompleteEndData(_parseCleanData(myTypeConversion.byteArrayToCharArray(globalRecBuffer)));
                                     }
-                                    else if (tmpCurrentBlock == (int) (myJobTreeNode.startPage / pagesInABlock))
+                                    else if (tmpCurrentBlock == (myJobTreeNode.startPage / pagesInABlock))
                                     {
                                         if ((globalRecBuffer[2] == (byte)'/') && (globalRecBuffer[5] == (byte)'/') && (globalRecBuffer[8] == (byte)' ') &&
                                                 (globalRecBuffer[11] == (byte)':') && (globalRecBuffer[14] == (byte)':'))
@@ -1190,7 +1190,7 @@ namespace Talrafen
 
                                     }
                                 }
-                                hasMore = ((tmpCurrentBlock != (int) (myJobTreeNode.endPage / pagesInABlock)) && downloadReady); //Track i+1, since startPage is a unique entity.  p +1 iterations after knowing start
+                                hasMore = ((tmpCurrentBlock != (myJobTreeNode.endPage / pagesInABlock)) && downloadReady); //Track i+1, since startPage is a unique entity.  p +1 iterations after knowing start
                             } while (hasMore);
                         }
 
