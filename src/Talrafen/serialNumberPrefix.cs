@@ -26,8 +26,8 @@ namespace Talrafen
             Stream myFile;
             string header;
             string tempString;
+            string tempDescription;
             string tempPrefix;
-            string tempID;
             char[] tempArray;
             int i;
 
@@ -46,26 +46,26 @@ namespace Talrafen
                 {
                     if (tempString != "")
                     {
-                        // Each line has the form prefix|ID, split at the first '|'. Any later '|'
-                        // stays in the ID, and a line with no '|' gives an empty ID.
+                        // Each line has the form description|prefix, split at the first '|'. Any
+                        // later '|' stays in the prefix, and a line with no '|' gives an empty prefix.
                         tempArray = tempString.ToCharArray();
                         i = 0;
+                        tempDescription = "";
                         tempPrefix = "";
-                        tempID = "";
                         while (i < tempArray.Length && tempArray[i] != '|')
                         {
-                            tempPrefix += tempArray[i];
+                            tempDescription += tempArray[i];
                             i += 1;
                         }
                         i += 1;
 
                         while (i < tempArray.Length)
                         {
-                            tempID += tempArray[i];
+                            tempPrefix += tempArray[i];
                             i += 1;
                         }
-                        // The ID goes first and the prefix second, the reverse of the line layout.
-                        mySerialPrefixTree.insert(tempID, tempPrefix);
+                        // The prefix is the key, so it goes first, the reverse of the line layout.
+                        mySerialPrefixTree.insert(tempPrefix, tempDescription);
                     }
                 }
 
