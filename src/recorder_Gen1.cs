@@ -1843,10 +1843,9 @@ public class recorder_Gen1 : genericRecorder
         int numberOfPagesInJob = 0;
         double downloadPer = 0;
         char[] cleanedOutput;
-        // Holds a page number, starting one before startPage so that the first increment lands on
-        // startPage.
-        int numberOfBlocksChecked = myJobTreeNode.startPage - 1;
-        numberOfBlocksChecked = _loopAroundCheckPages(numberOfBlocksChecked);
+        // Starts one before startPage so that the first increment lands on startPage.
+        int lastCheckedPage = myJobTreeNode.startPage - 1;
+        lastCheckedPage = _loopAroundCheckPages(lastCheckedPage);
         int lastCheckedBlock = (myJobTreeNode.startPage / pagesInABlock) - 1;
         lastCheckedBlock = _loopAroundCheckBlocks(lastCheckedBlock);
         string displayUnitsString = "";
@@ -1959,16 +1958,16 @@ public class recorder_Gen1 : genericRecorder
                     {
                         do
                         {
-                            numberOfBlocksChecked += 1;
-                            numberOfBlocksChecked = _loopAroundCheckPages(numberOfBlocksChecked);
+                            lastCheckedPage += 1;
+                            lastCheckedPage = _loopAroundCheckPages(lastCheckedPage);
 
                             downloadPer += (1f / numberOfPagesInJob);
                             updateToolStrip(deviceLanguageResource.str_DownloadingJob + ": " + Convert.ToString(myJobTreeNode.sequenceJobNumber), 0, Convert.ToInt16(downloadPer * 100));
-                            tempJobResponse = myRecorderCommand.readPage(System.Convert.ToUInt32(numberOfBlocksChecked), ref standardMessageResponse, ref readMessageResponse, ref acknowledgeOnlyResponse, ref packetLength);
+                            tempJobResponse = myRecorderCommand.readPage(System.Convert.ToUInt32(lastCheckedPage), ref standardMessageResponse, ref readMessageResponse, ref acknowledgeOnlyResponse, ref packetLength);
                             if (this._sendData(
                                 comPortNumber,
                                 tempJobResponse,
-                                "Read Page" + System.Convert.ToString(numberOfBlocksChecked),
+                                "Read Page" + System.Convert.ToString(lastCheckedPage),
                                 downloadWaitTime,
                                 0,
                                 maxMessageRetries,
@@ -1976,11 +1975,11 @@ public class recorder_Gen1 : genericRecorder
                             {
                                 // The end page is tested first, so a one-page job only has its
                                 // trailing partial line removed.
-                                if (numberOfBlocksChecked == myJobTreeNode.endPage)
+                                if (lastCheckedPage == myJobTreeNode.endPage)
                                 {
                                     cleanedOutput = _parseIncompleteEndData(_parseCleanData(myTypeConversion.byteArrayToCharArray(globalRecBuffer)));
                                 }
-                                else if (numberOfBlocksChecked == myJobTreeNode.startPage)
+                                else if (lastCheckedPage == myJobTreeNode.startPage)
                                 {
                                     // 47, 32 and 58 are '/', ' ' and ':'. When bytes 2, 5, 8, 11
                                     // and 14 match them, the buffer opens on a full yy/MM/dd
@@ -2008,7 +2007,7 @@ public class recorder_Gen1 : genericRecorder
                                 updateToolStrip(deviceLanguageResource.str_JobDownloadWarning + ": " + Convert.ToString(myJobTreeNode.sequenceJobNumber), 3, 0);
                                 break;
                             }
-                        } while ((numberOfBlocksChecked != myJobTreeNode.endPage) && downloadReady == true);
+                        } while ((lastCheckedPage != myJobTreeNode.endPage) && downloadReady == true);
                     }
                     else
                     {
