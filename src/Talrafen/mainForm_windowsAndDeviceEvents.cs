@@ -434,7 +434,6 @@ namespace Talrafen
                 const int DBT_DEVICEARRIVAL = 0x8000;
                 const int DBT_DEVICEREMOVECOMPLETE = 0x8004;
                 const int DBT_DEVTYP_PORT = 3;
-                const int WM_DEVICECHANGE = 0x0219;
 
                 //IntPtr wParam is the "event"
                 switch (m.Msg == WM_DEVICECHANGE ? m.WParam.ToInt32 () : 0)
