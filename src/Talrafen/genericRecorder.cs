@@ -877,11 +877,10 @@ namespace Talrafen
                     // false, counts as success.
                     if ((jobNode != null) && downloadReady)
                     {
-                        bool leftValidated = _getAllJobDetails(comPortNumber, jobNode.left, true);
-                        deviceValidated = _getJobDetails(comPortNumber, ref jobNode, true);
+                        deviceValidated = _getAllJobDetails(comPortNumber, jobNode.left, true);
+                        deviceValidated &= _getJobDetails(comPortNumber, ref jobNode, true);
                         updateJobDataGrid(jobNode, true);
                         deviceValidated &= _getAllJobDetails(comPortNumber, jobNode.right, true);
-                        deviceValidated &= leftValidated;
                     }
                     else
                     {
