@@ -995,12 +995,11 @@ namespace Talrafen
 		/// </summary>
 		private void supplyVoltageEdit_ValueChanged(object sender, EventArgs e)
 		{
-			// A tool voltage above the sync voltage is answered by raising sync, and the tool
-			// voltage is lowered only when sync reaches its maximum.
+			// A tool voltage above the sync voltage is answered by raising sync, at most to its
+			// maximum; the sync handler then lowers the tool voltage if the gap is too small.
 			if (toolVoltageEdit.Value > syncVoltageEdit.Value) //if the tool is being set to be higher than the sync detection limit, bump up the sync detection limit
 			{
 				syncVoltageEdit.Value = Math.Min(toolVoltageEdit.Value + voltageDifferential, syncVoltageEdit.Maximum);
-				toolVoltageEdit.Value = Math.Min(toolVoltageEdit.Value, syncVoltageEdit.Value - voltageDifferential);
 			}
 			else if (Math.Abs(toolVoltageEdit.Value - syncVoltageEdit.Value) < voltageDifferential) //volage difference too small
 			{
