@@ -269,7 +269,7 @@ public class SROGauge_Bootloader : genericBootloader
             }
         }//if channelOpenStatus
 
-        return transmitHexState;
+        return channelOpenStatus && transmitHexState;
     }
 
     /// <summary>

@@ -171,6 +171,12 @@ public class genericBootloader
 					recState = false;
 				}
 			}
+			catch
+			{
+				// Any other failure, such as a read on a port being closed, also leaves recState
+				// false and lets the busy flag clear.
+				recState = false;
+			}
 		}
 		comPortReceiveBusy = false;
 	}
@@ -251,7 +257,7 @@ public class genericBootloader
 	{
 		myCommonUtils.timeOutTicks(1);
 		byte[] array = new byte[mainSerialPort.BytesToRead];
-		mainSerialPort.Read(array, 0, mainSerialPort.BytesToRead);
+		mainSerialPort.Read(array, 0, array.Length);
 		setDebugText(myTypeConversion.ByteArrayToHexString(array, " "));
 		if (array.Length > 0)
 		{
@@ -327,8 +333,7 @@ public class genericBootloader
 
 	/// <summary>
 	/// Returns, sorted, the names of present Plug and Play devices with no configuration error
-	/// whose name contains "(COM". A device with no Name throws NullReferenceException, and the
-	/// names gathered up to that point are returned unsorted.
+	/// whose name contains "(COM". A device with no Name reads as an empty name and is skipped.
 	/// </summary>
 	public List<string> getFriendlyNameList()
 	{
@@ -338,7 +343,7 @@ public class genericBootloader
 		{
 			foreach (System.Management.ManagementObject item in managementObjectSearcher.Get())
 			{
-				string text = item.GetPropertyValue("Name").ToString();
+				string text = Convert.ToString(item.GetPropertyValue("Name"));
 				if (text.Contains("(COM"))
 				{
 					list.Add(text);
@@ -495,6 +500,9 @@ public class genericBootloader
 							setDebugText("Trying Baud Rate: " + Convert.ToString(communicationBaudRates[num]));
 							mainSerialPort.BaudRate = communicationBaudRates[num];
 						}
+						// Bytes heard at an earlier rate are dropped, so only this rate's reply
+						// is judged.
+						globalTempBuffer.SetLength(0L);
 						mainSerialPort.Write(sendPacket, 0, sendPacket.Length);
 						setDebugText(cmd);
 						setDebugText("MESSAGE OUT:");
@@ -969,7 +977,7 @@ public class genericBootloader
 			}
 		}
 		transmittingHexFile = false;
-		return result2;
+		return result && result2;
 	}
 
 	protected virtual bool _initiateBootload(int comPortNumber, bool channelOpen)

@@ -444,7 +444,7 @@ public partial class genericSAU
         {
             foreach (ManagementObject item in searcher.Get())
             {
-                string name = item.GetPropertyValue("Name").ToString();
+                string name = Convert.ToString(item.GetPropertyValue("Name"));
                 // Serial ports show their port in brackets, for example "USB Serial Port (COM3)".
                 if (name.Contains("(COM"))
                 {
@@ -456,8 +456,6 @@ public partial class genericSAU
         }
         catch (NullReferenceException)
         {
-            // A device with no Name makes ToString throw; the names gathered so far are returned,
-            // unsorted.
             return friendlyNames;
         }
         return friendlyNames;
@@ -604,6 +602,9 @@ public partial class genericSAU
                             setDebugText("Trying Baud Rate: " + Convert.ToString(communicationBaudRates[br]));
                             mainSerialPort.BaudRate = communicationBaudRates[br];
                         }
+
+                        // Bytes heard at an earlier rate are dropped, so only this rate's reply is judged.
+                        globalTempBuffer.SetLength(0);
 
                         //Send The Packet Out on the Wire
                         mainSerialPort.Write(sendPacket, 0, sendPacket.Length);

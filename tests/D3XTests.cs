@@ -428,6 +428,36 @@ namespace Talrafen.Tests
                 Assert.Contains("Modbus Exception 04: Slave Device Failure", debugText);
                 Assert.DoesNotContain(debugText, text => text.StartsWith("Retry"));
             }
+
+            // Rate detection: noise heard at the first rate does not spoil the reply at the next.
+            using (new standInPort(new noisyAtFirst(), PORT))
+            {
+                genericSAU probe = new genericSAU(text => { }, (text, type) => { }, (text, type) => false, (text, color, progress) => { }, () => { }, 0, 0);
+                int port = PORT, baudRate = 1;
+                Assert.True(probe.identifyConnectedDevice(false, ref port, ref baudRate, 250));
+                Assert.Equal(115200, baudRate);
+            }
+        }
+
+        /// <summary>
+        /// A unit first heard at a wrong rate: its first reply arrives as noise.
+        /// </summary>
+        private sealed class noisyAtFirst : d3xUnit
+        {
+            private bool heard;
+
+            public noisyAtFirst() : base(MODEL_GEN1) { }
+
+            protected override byte[] handle(byte[] frame)
+            {
+                byte[] reply = base.handle(frame);
+                if (heard)
+                {
+                    return reply;
+                }
+                heard = true;
+                return new byte[] { 0xF8, 0x80, 0x00 };
+            }
         }
 
         private static List<string> failedIdentification()

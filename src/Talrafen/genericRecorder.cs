@@ -597,9 +597,8 @@ namespace Talrafen
                 string tempString;
                 foreach (ManagementObject SerialPort in SerialComms.Get())
                 {
-                    // A device with no Name makes ToString throw NullReferenceException. The catch
-                    // then returns the names gathered so far, unsorted.
-                    tempString = SerialPort.GetPropertyValue("Name").ToString();
+                    // A device with no Name reads as an empty name and is skipped.
+                    tempString = Convert.ToString(SerialPort.GetPropertyValue("Name"));
                     if (tempString.Contains("(COM"))
                     {
                         friendlyNameList.Add(tempString);

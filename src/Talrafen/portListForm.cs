@@ -123,9 +123,8 @@ namespace Talrafen
             {
                 foreach (ManagementObject queryObj in searcherWMI.Get())
                 {
-                    // A device with no Name throws NullReferenceException here. The catch then
-                    // returns the entries gathered so far, unsorted.
-                    var str = queryObj.GetPropertyValue("Name").ToString();
+                    // A device with no Name reads as an empty name and is skipped.
+                    var str = Convert.ToString(queryObj.GetPropertyValue("Name"));
 
                     if (str.Contains("(COM") == true)
                     {
