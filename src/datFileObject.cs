@@ -680,11 +680,8 @@ public class datFileObject
                                         }
                                         catch
                                         {
-                                            i = i + 1;
-                                            if ((i >= 4))
-                                            {
-                                                i = 0;
-                                            }
+                                            // The try has already moved i past this column, so an
+                                            // unreadable number still takes only its own column.
                                         }
                                         tempInput = "";
                                     }

@@ -574,8 +574,8 @@ public class vdatFileObject
                                         }//try
                                         catch
                                         {
-                                            arrayPosition++;
-                                            if (arrayPosition >= 4) { arrayPosition = 0; }
+                                            // The try has already moved arrayPosition past this column, so an
+                                            // unreadable number still takes only its own column.
                                         }//catch
                                         s = "";
                                     }

@@ -204,6 +204,8 @@ namespace Talrafen.Tests
                 }
             }
             points.ForEach(point => lines.Add(row(point, ", ")));
+            // A repeat of the first point whose vibration is unreadable keeps its columns and adds no point.
+            lines.Add("-, 25, 20000, 30000");
             string vdat = file("gauge.vdat", lines);
 
             calibrationObject calibration = new calibrationObject();
