@@ -112,8 +112,11 @@ public class coefficientObject_V {
     //Function to do a deep copy of a coefficitent object.
     public coefficientObject_V deepCopy()
     {
-        // MemberwiseClone shares the coefficients array between the copy and the original.
         coefficientObject_V result = (coefficientObject_V)this.MemberwiseClone();
+        if (this.coefficients != null)
+        {
+            result.coefficients = (double[])this.coefficients.Clone();
+        }
         // This rebuilds only year, month and day, so any time of day is dropped. dateUpdated is
         // copied as is.
         result.calibrationDate = new DateTime(this.calibrationDate.Year,this.calibrationDate.Month,this.calibrationDate.Day); //Create a new Date and copy the original one to make sure that it is not a shallow copy.       
