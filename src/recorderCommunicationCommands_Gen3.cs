@@ -14,7 +14,7 @@ namespace Talrafen;
 public class recorderCommunicationCommands_Gen3 : recorderCommunicationCommands_General {
 
     /// <summary>
-    /// Frame layout is EA 57, length, 16 00, module, command, payload, CRC, with every 16-bit field
+    /// Frame layout is EA 57, length, 10 00, module, command, payload, CRC, with every 16-bit field
     /// low byte first. wLength counts every byte except the two CRC bytes, and the CRC covers index
     /// 2 to the end of the payload. With no payload, wLength is 10, the frame is 12 bytes and the
     /// CRC covers 8 bytes. A payload over 65525 bytes would wrap wLength.
